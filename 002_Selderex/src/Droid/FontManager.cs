@@ -1,0 +1,34 @@
+using Android.Content;
+using Android.Graphics;
+using Android.Util;
+using Android.Widget;
+
+namespace Selderex.Droid
+{
+	public static class FontManager
+	{
+		public const string HelveticaCn = "HELVETICANEUELTPRO-CN.OTF";
+		public const string HelveticaHvcn = "HELVETICANEUELTPRO-HVCN.OTF";
+
+		/// <summary>
+		/// Does nothing when the layout gives no fontName; the typed array obtained here is not
+		/// recycled.
+		/// </summary>
+		public static void ApplyTypeface(this TextView textView, IAttributeSet attrs)
+		{
+			string fontName = textView.Context.ObtainStyledAttributes(attrs, Resource.Styleable.Typeface).GetString(Resource.Styleable.Typeface_fontName);
+			if (fontName != null)
+			{
+				textView.Typeface = FontCache.GetFont(textView.Context, fontName);
+			}
+		}
+
+		/// <summary>
+		/// fontName is a file name under the Fonts asset folder, such as HelveticaCn.
+		/// </summary>
+		public static void ApplyTypeface(this Paint Paint, Context context, string fontName)
+		{
+			Paint.SetTypeface(FontCache.GetFont(context, fontName));
+		}
+	}
+}

@@ -1,0 +1,15 @@
+using System;
+namespace Selderex
+{
+	/// <summary>
+	/// Configuration item that reports its type, its current value and the values the product
+	/// supports.
+	/// </summary>
+	public interface IProductSupportedConfgurationItem
+	{
+		Type GetConfigType ();
+		void SetCurrentValue (object value, bool byUser);
+		Tuple<Type, object> GetCurrentValue ();
+		Tuple<Type, object[]> GetSupportedValues ();
+	}
+}
