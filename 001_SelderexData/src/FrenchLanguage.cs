@@ -95,7 +95,7 @@ namespace Selderex.Data
 			SettingsPageConnected = "Connecté";
 			SettingsPageNotConnected = "Jamais connecté";
 
-			SettingsPageZublinLabel = "Nom de la télécommande universelle";
+			SettingsPageTalmevexLabel = "Nom de la télécommande universelle";
 
 			SettingsPagePersonalize = "Personnaliser";
 

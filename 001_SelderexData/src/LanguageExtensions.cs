@@ -73,7 +73,7 @@ namespace Selderex.Data
         /// The comparison is exact and case-sensitive, so "DE" or "de-CH" gives English, and a null
         /// argument also gives English. Because the codes are unique, "de" maps back to German.
         /// </summary>
-        public static LocalizationLanguage FindIso693(string lang)
+        public static LocalizationLanguage FindIso693(this string lang)
         {
             if (!iso693_2.ContainsValue(lang))
                 return LocalizationLanguage.English;

@@ -1,4 +1,4 @@
-using Selderex.Droid.App;
+using static Selderex.Droid.App;
 using System;
 
 namespace Selderex

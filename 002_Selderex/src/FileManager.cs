@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using Java.IO;
 using Environment = System.Environment;
 
 namespace Selderex

@@ -1,16 +1,8 @@
-using Talralor.BleLibrary.DfuFacility.Android;
-using Talralor.BleLibrary.DfuFacility.CustomConnection;
 using Talralor.BleLibrary.Extention;
 using Talralor.DotNETLibrary;
-using Talralor.DotNETLibrary.Extension;
 using Talralor.DotNETLibrary.Log;
 using Talralor.UniversalRemoteControlLibrary;
 using Talralor.UniversalRemoteControlLibrary.Ble;
-using Talralor.UniversalRemoteControlLibrary.Ble.Operations;
-using Talralor.UniversalRemoteControlLibrary.Contracts;
-using Talralor.UniversalRemoteControlLibrary.NavigationPad;
-using Talralor.UniversalRemoteControlLibrary.Storage;
-using Talralor.UniversalRemoteControlLibrary.Symphony;
 using Newtonsoft.Json;
 using System;
 

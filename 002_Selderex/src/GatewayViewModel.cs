@@ -5,6 +5,7 @@ using Talralor.UniversalRemoteControlLibrary.Gateway;
 using Talralor.BleLibrary.Extention;
 using System;
 using System.Windows.Input;
+using GalaSoft.MvvmLight;
 using CommonServiceLocator;
 using Selderex.Models;
 using Selderex.Data;

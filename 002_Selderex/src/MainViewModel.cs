@@ -8,7 +8,6 @@ using Talralor.UniversalRemoteControlLibrary.Ble;
 using Talralor.UniversalRemoteControlLibrary.Product;
 using Selderex.Models.Gateways;
 using System.Threading;
-using Talralor.UniversalRemoteControlLibrary.Extentions;
 
 namespace Selderex
 {
@@ -60,7 +59,7 @@ namespace Selderex
         /// Throws if SelectedProduct is null, for example when SetProduct rejected the initial
         /// product.
         /// </summary>
-        public bool IsDuo => (SelectedProduct.Type == ProductType.SelderexDaliDuo);
+        public bool IsDuo => (SelectedProduct.Type == ProductType.SG360PresenceMasterDuo24m);
 
         public bool IsDaliBroadcastSupported => gwManager.Product.IsDaliBroadcastSupported;
 
@@ -190,7 +189,7 @@ namespace Selderex
                 try
                 {
                     await gwManager.SendCommand(Command.ZoneAutomaticOn, CancellationToken.None);
-                    await gwManager.SendCommand(Command.ZoneDaylightGroupsOn, CancellationToken.None);
+                    await gwManager.SendCommand(Command.DayLightZone, CancellationToken.None);
                 }
                 catch (BleException exception)
                 {
@@ -226,11 +225,11 @@ namespace Selderex
                     await gwManager.SendCommand(Command.ZoneAutomaticOn, CancellationToken.None);
                     if (zone == 3)
                     {
-                        await gwManager.SendCommand(Command.ZoneDaylightOn, CancellationToken.None);
+                        await gwManager.SendCommand(Command.SecZone3, CancellationToken.None);
                     }
                     else if (zone == 4)
                     {
-                        await gwManager.SendCommand(Command.ZoneDynamicDaylightOn, CancellationToken.None);
+                        await gwManager.SendCommand(Command.SecZone4, CancellationToken.None);
                     }
                 }
                 catch (BleException exception)
@@ -254,7 +253,7 @@ namespace Selderex
         /// Failures, including cancellation through the token, are logged and swallowed, so callers
         /// cannot tell success from failure.
         /// </summary>
-        public async Task SendCommand(Command command, CancellationToken token, int zone = 0)
+        public async Task SendCommand(Command command, CancellationToken token = default(CancellationToken), int zone = 0)
         {
             await CommandSemaphore.WaitAsync();
 
@@ -302,7 +301,7 @@ namespace Selderex
                     {
                         if (luxLevel[i] > 0)
                         {
-                            await gwManager.SendCommand(Command.DaliLuxAtDeskSet, CancellationToken.None, i+1, luxLevel[i]);
+                            await gwManager.SendCommand(Command.SetLuxAtDesk, CancellationToken.None, i+1, luxLevel[i]);
                            
                         }
                     }

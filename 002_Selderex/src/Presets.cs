@@ -100,23 +100,23 @@ namespace Selderex
 			// added, so looking them up gives null.
 			Add(Situation.Outdoor, Light.Fluorescent, Sensitivity.Medium, Time.Fluorescent, LightLevel.Lux1, LightLevel.Lux1, Technology.Fluorescent, Mode.Onlighter, Mode.Onlighter);
 			Add(Situation.Outdoor, Light.Bulb, Sensitivity.Medium, Time.ThreeMin, LightLevel.Lux1, LightLevel.Lux1, Technology.Fluorescent, Mode.Onlighter, Mode.Onlighter);
-			Add(Situation.Outdoor, Light.Led, Sensitivity.Medium, Time.TwoMin, LightLevel.Lux1, LightLevel.Lux1, Technology.Fluorescent, Mode.Onlighter, Mode.Onlighter);
-			Add(Situation.Outdoor, Light.Impulse, Sensitivity.Medium, Time.One3Sec, LightLevel.Lux1, LightLevel.Lux1, Technology.Fluorescent, Mode.Onlighter, Mode.Onlighter);
+			Add(Situation.Outdoor, Light.Led, Sensitivity.Medium, Time.T2min, LightLevel.Lux1, LightLevel.Lux1, Technology.Fluorescent, Mode.Onlighter, Mode.Onlighter);
+			Add(Situation.Outdoor, Light.Impulse, Sensitivity.Medium, Time.Impulse, LightLevel.Lux1, LightLevel.Lux1, Technology.Fluorescent, Mode.Onlighter, Mode.Onlighter);
 
-			Add(Situation.Garage, Light.Fluorescent, Sensitivity.High, Time.Fluorescent, LightLevel.Lux100, LightLevel.Lux50, Technology.HighPressure, Mode.Onlighter, Mode.Onlighter);
-			Add(Situation.Garage, Light.Bulb, Sensitivity.High, Time.FiveMin, LightLevel.Lux100, LightLevel.Lux50, Technology.HighPressure, Mode.Onlighter, Mode.Onlighter);
-			Add(Situation.Garage, Light.Led, Sensitivity.High, Time.FiveMin, LightLevel.Lux100, LightLevel.Lux50, Technology.HighPressure, Mode.Onlighter, Mode.Onlighter);
-			Add(Situation.Garage, Light.Impulse, Sensitivity.High, Time.One3Sec, LightLevel.Lux100, LightLevel.Lux50, Technology.HighPressure, Mode.Onlighter, Mode.Onlighter);
+			Add(Situation.Garage, Light.Fluorescent, Sensitivity.Max, Time.Fluorescent, LightLevel.Lux100, LightLevel.Lux50, Technology.HighPressure, Mode.Onlighter, Mode.Onlighter);
+			Add(Situation.Garage, Light.Bulb, Sensitivity.Max, Time.T5min, LightLevel.Lux100, LightLevel.Lux50, Technology.HighPressure, Mode.Onlighter, Mode.Onlighter);
+			Add(Situation.Garage, Light.Led, Sensitivity.Max, Time.T5min, LightLevel.Lux100, LightLevel.Lux50, Technology.HighPressure, Mode.Onlighter, Mode.Onlighter);
+			Add(Situation.Garage, Light.Impulse, Sensitivity.Max, Time.Impulse, LightLevel.Lux100, LightLevel.Lux50, Technology.HighPressure, Mode.Onlighter, Mode.Onlighter);
 
-			Add(Situation.Staircase, Light.Fluorescent, Sensitivity.High, Time.Fluorescent, LightLevel.Lux5, LightLevel.Lux5, Technology.Fluorescent, Mode.Onlighter, Mode.Timed);
-			Add(Situation.Staircase, Light.Bulb, Sensitivity.High, Time.ThreeMin, LightLevel.Lux5, LightLevel.Lux5, Technology.Fluorescent, Mode.Onlighter, Mode.Timed);
-			Add(Situation.Staircase, Light.Led, Sensitivity.High, Time.ThreeMin, LightLevel.Lux5, LightLevel.Lux5, Technology.Fluorescent, Mode.Onlighter, Mode.Timed);
-			Add(Situation.Staircase, Light.Impulse, Sensitivity.High, Time.One3Sec, LightLevel.Lux5, LightLevel.Lux5, Technology.Fluorescent, Mode.Onlighter, Mode.Timed);
+			Add(Situation.Staircase, Light.Fluorescent, Sensitivity.Max, Time.Fluorescent, LightLevel.Lux5, LightLevel.Lux5, Technology.Fluorescent, Mode.Onlighter, Mode.Timed);
+			Add(Situation.Staircase, Light.Bulb, Sensitivity.Max, Time.ThreeMin, LightLevel.Lux5, LightLevel.Lux5, Technology.Fluorescent, Mode.Onlighter, Mode.Timed);
+			Add(Situation.Staircase, Light.Led, Sensitivity.Max, Time.ThreeMin, LightLevel.Lux5, LightLevel.Lux5, Technology.Fluorescent, Mode.Onlighter, Mode.Timed);
+			Add(Situation.Staircase, Light.Impulse, Sensitivity.Max, Time.Impulse, LightLevel.Lux5, LightLevel.Lux5, Technology.Fluorescent, Mode.Onlighter, Mode.Timed);
 
-			Add(Situation.Office, Light.Fluorescent, Sensitivity.High, Time.Fluorescent, LightLevel.Lux100, LightLevel.Lux200, Technology.LowPressure, Mode.OnlighterOffAbsence, Mode.Onlighter);
-			Add(Situation.Office, Light.Bulb, Sensitivity.High, Time.FiveMin, LightLevel.Lux100, LightLevel.Lux200, Technology.LowPressure, Mode.OnlighterOffAbsence, Mode.Onlighter);
-			Add(Situation.Office, Light.Led, Sensitivity.High, Time.FiveMin, LightLevel.Lux100, LightLevel.Lux200, Technology.LowPressure, Mode.OnlighterOffAbsence, Mode.Onlighter);
-			Add(Situation.Office, Light.Impulse, Sensitivity.High, Time.One3Sec, LightLevel.Lux100, LightLevel.Lux200, Technology.LowPressure, Mode.OnlighterOffAbsence, Mode.Onlighter);
+			Add(Situation.Office, Light.Fluorescent, Sensitivity.Max, Time.Fluorescent, LightLevel.Lux100, LightLevel.Lux200, Technology.LowPressure, Mode.OnlighterOffAbsence, Mode.Onlighter);
+			Add(Situation.Office, Light.Bulb, Sensitivity.Max, Time.T5min, LightLevel.Lux100, LightLevel.Lux200, Technology.LowPressure, Mode.OnlighterOffAbsence, Mode.Onlighter);
+			Add(Situation.Office, Light.Led, Sensitivity.Max, Time.T5min, LightLevel.Lux100, LightLevel.Lux200, Technology.LowPressure, Mode.OnlighterOffAbsence, Mode.Onlighter);
+			Add(Situation.Office, Light.Impulse, Sensitivity.Max, Time.Impulse, LightLevel.Lux100, LightLevel.Lux200, Technology.LowPressure, Mode.OnlighterOffAbsence, Mode.Onlighter);
 		}
 
 		public void Add(Situation situation, Light light, Sensitivity sensitivity, Time time,

@@ -93,15 +93,15 @@ namespace Selderex
             
                         currentSettings.Tech = null;
                         
-                        if (viewModel.IsCommandSupported(Command.TechnologyDaylight))
+                        if (viewModel.IsCommandSupported(Command.TechNext))
                         {
                             currentSettings.Tech = p.Technology;
                         }
             
-                        if ((viewModel.IsCommandSupported(Command.ModeBoth) || viewModel.IsCommandSupported(Command.DaliModeBoth)))
+                        if ((viewModel.IsCommandSupported(Command.ModeSemiAuto) || viewModel.IsCommandSupported(Command.ModeSemiAuto)))
                         {
-                            // Mode.None leaves the stored mode untouched rather than clearing it.
-                            if (p.GetMode(typeNr) != Mode.None)
+                            // Mode.NoChange leaves the stored mode untouched rather than clearing it.
+                            if (p.GetMode(typeNr) != Mode.NoChange)
                             {
                                 currentSettings.Modus = p.GetMode(typeNr);
                             }

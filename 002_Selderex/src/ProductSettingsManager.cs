@@ -20,9 +20,8 @@ namespace Selderex
 
         readonly string documentPath = FileManager.GetPlatformDocumentsPath();
         /// <summary>
-        /// In-memory copy of the index. It starts empty and is replaced whenever a list is loaded,
-        /// so a save before any load rewrites the index with only the presets added since
-        /// construction.
+        /// In-memory copy of the index. It starts as the stored index and is replaced whenever a
+        /// list is loaded.
         /// </summary>
         private List<GuidProductType > settingsGuidList;
 
@@ -51,7 +50,10 @@ namespace Selderex
 
         public ProductSettingsManager()
         {
-            settingsGuidList = new List<GuidProductType>();
+            var guidCollectionFullPath = Path.Combine(documentPath, SettingsGuidListFilename);
+            settingsGuidList = File.Exists(guidCollectionFullPath)
+                ? JsonConvert.DeserializeObject<List<GuidProductType>>(File.ReadAllText(guidCollectionFullPath))
+                : new List<GuidProductType>();
         }
 
         public void SaveSettings(SettingsBase settings)

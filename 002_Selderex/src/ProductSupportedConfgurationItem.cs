@@ -5,14 +5,6 @@ using Talralor.UniversalRemoteControlLibrary.Product;
 
 namespace Selderex
 {
-    public interface IProductSupportedConfgurationItem
-    {
-        Type GetConfigType();
-        Tuple<Type, object[]> GetSupportedValues();
-        Tuple<Type, object> GetCurrentValue();
-        void SetCurrentValue(object value, bool ByUser);
-    }
-
     public class ProductSupportedConfgurationItem<T> : IProductSupportedConfgurationItem
     {
         public SupportedList<T> Values { get; set; }
@@ -49,7 +41,7 @@ namespace Selderex
             IsEnable = true;
         }
 
-        public void SetCurrentValue(object value, bool byUser)
+        public void SetCurrentValue(object value, bool byUser = false)
         {
             // The value must be convertible to T by Convert.ChangeType, or this throws before
             // anything is assigned.

@@ -80,9 +80,9 @@ namespace Selderex
                 product.SupportedSensitivity(out var sensitivityValues);
                 // The three sensitivity zones share one supported list and one default, so they
                 // always start with the same value.
-                SensitivityA.Init(sensitivityValues, new[] {Sensitivity.High});
-                SensitivityB.Init(sensitivityValues, new[] {Sensitivity.High});
-                SensitivityC.Init(sensitivityValues, new[] {Sensitivity.High});
+                SensitivityA.Init(sensitivityValues, new[] {Sensitivity.Sens3});
+                SensitivityB.Init(sensitivityValues, new[] {Sensitivity.Sens3});
+                SensitivityC.Init(sensitivityValues, new[] {Sensitivity.Sens3});
                 configurations.Add(SensitivityA);
                 configurations.Add(SensitivityB);
                 configurations.Add(SensitivityC);
@@ -93,7 +93,7 @@ namespace Selderex
                 product.SupportedTime(out var times);
                 // Five minutes is tried first, then thirty minutes, then the last supported time.
                 TimeChannel1.Init(times,
-                    new[] { Time.FiveMin, Time.ThirtyMin });
+                    new[] { Time.T5min, Time.T30min });
                 configurations.Add(TimeChannel1);
             }
 
@@ -103,7 +103,7 @@ namespace Selderex
             {
                 product.SupportedTime(out var times);
                 TimeChannel2.Init(times,
-                    new[] {Time.FiveMin, Time.ThirtyMin});
+                    new[] {Time.T5min, Time.T30min});
                 configurations.Add(TimeChannel2);
             }
 
@@ -111,7 +111,7 @@ namespace Selderex
             {
                 product.SupportedHvacTime(out var times);
                 Hvac.Init(times,
-                    new[] { Time.InfinitePlus, Time.ThirtyMin});
+                    new[] { Time.TOn, Time.T30min});
                 configurations.Add(Hvac);
             }
 
@@ -119,7 +119,7 @@ namespace Selderex
             {
                 product.SupportedCutOff(out var times);
                 CutOff.Init(times,
-                    new[] { Time.CutOffNightDownload, Time.ThirtyMin });
+                    new[] { Time.CutOffNightDownload, Time.T30min });
                 configurations.Add(CutOff);
             }
 
@@ -127,7 +127,7 @@ namespace Selderex
             {
                 product.SupportedStandbyTime(out var times);
                 Standby.Init(times,
-                    new[] { Time.InfinitePlus, Time.ThirtyMin });
+                    new[] { Time.TOn, Time.T30min });
                 configurations.Add(Standby);
             }
 

@@ -1,3 +1,4 @@
+using GalaSoft.MvvmLight;
 namespace Selderex
 {
   public class SelderexViewModel : ViewModelBase

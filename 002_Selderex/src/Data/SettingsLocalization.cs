@@ -81,8 +81,8 @@ namespace Selderex.Data
             }
             if (settings.DetectionLedCmd.HasValue)
             {
-                // Shows On only for Command.ON. Every other command shows Off.
-                description += $"- {currentTexts.DetectionLed}: {(settings.DetectionLedCmd.Value == Command.ON ? currentTexts.On : currentTexts.Off)}\n";
+                // Shows On only for Command.IndicationOn. Every other command shows Off.
+                description += $"- {currentTexts.DetectionLed}: {(settings.DetectionLedCmd.Value == Command.IndicationOn ? currentTexts.On : currentTexts.Off)}\n";
             }
             if (settings.Standby.HasValue)
             {
@@ -127,7 +127,7 @@ namespace Selderex.Data
                 string sensDescription = null;
                 // A three-segment sensor shows its A, B and C sliders on one line. Every other
                 // type shows only the single slider.
-                if (settings.SensType == Talralor.UniversalRemoteControlLibrary.Product.SensType.ThreeSegment)
+                if (settings.SensType == Talralor.UniversalRemoteControlLibrary.Product.SensType.Sectors)
                 {
                     sensDescription = $"{Localization.Current.SensSliderATitle}: {Localization.Current.GetLocalizedEnumValue(settings.SensA)}, " +
                                 $"{Localization.Current.SensSliderBTitle}: {Localization.Current.GetLocalizedEnumValue(settings.SensB)}, " +
@@ -152,7 +152,7 @@ namespace Selderex.Data
 
             string nightControlDescription = null;
             // Night presence, absence and standby-timer lines appear only in HighBayMode.
-            if (settings.Function == Mode.HighBayMode)
+            if (settings.Function == Mode.Corridor)
             {
                 var standByTimerInNightAbsence = settings.NightAbsenceStandbyTimerOn ? Localization.Current.On : Localization.Current.Off;
                 nightControlDescription = $"- {Localization.Current.NightPresenceTitle}: {Localization.Current.GetLocalizedEnumValue(settings.NightPresence)}\n" +

@@ -140,7 +140,7 @@ namespace Selderex.Droid
                 {Talralor.UniversalRemoteControlLibrary.Product.Mode.SemiAuto, SemiAuto },
                 {Talralor.UniversalRemoteControlLibrary.Product.Mode.Corridor, Corridor },
                 {Talralor.UniversalRemoteControlLibrary.Product.Mode.Test, Auto },
-                {Talralor.UniversalRemoteControlLibrary.Product.Mode.None, Auto },
+                {Talralor.UniversalRemoteControlLibrary.Product.Mode.NoChange, Auto },
             };
         }
 

@@ -5,6 +5,7 @@ using Android.OS;
 using Android.Widget;
 using Android.Views;
 using Talralor.UniversalRemoteControlLibrary;
+using Product = Talralor.UniversalRemoteControlLibrary.Product;
 using System.Threading;
 using System;
 
@@ -47,7 +48,7 @@ namespace Selderex.Droid
             // Tells the device which mode the screen opened in: BackEvent for building zones,
             // EditZones for changing them. Nothing is sent while disconnected.
             if(ViewModel.IsConnected)
-                SendCommand(IsBuildZones ? Product.Command.BackEvent : Product.Command.EditZones);
+                SendCommand(IsBuildZones ? Product.Command.AssignZonesStart : Product.Command.ChangeZonesStart);
         }
 
         void InitializeViews()
@@ -185,11 +186,11 @@ namespace Selderex.Droid
                     break;
 
                 case Resource.Id.ButtonWipeUnit:
-                    SendCommand(Product.Command.DaliHlk);
+                    SendCommand(Product.Command.AssignHlk);
                     break;
 
                 case Resource.Id.ButtonResetAddress:
-                    SendCommand(Product.Command.DaliCutOff);
+                    SendCommand(Product.Command.AssignCutOf);
                     break;
             }
         }
@@ -221,17 +222,17 @@ namespace Selderex.Droid
         public void SendFinishCommand()
         {
             if (ViewModel.IsConnected)
-                SendCommand(Product.Command.FinishButton);
+                SendCommand(Product.Command.AssignZonesFinish);
         }
 
         public void SendNextCommand()
         {
-            SendCommand(Product.Command.NextButton);
+            SendCommand(Product.Command.AssignNext);
         }
 
         public void SendZoneCommand(int zone)
         {
-            SendCommand(Product.Command.ZoneAssigner,  zone); 
+            SendCommand(Product.Command.AssignZone,  zone); 
         }
 
         /// <summary>
@@ -242,11 +243,11 @@ namespace Selderex.Droid
         {
             if (MultizoneCheckBox.Checked)
             {
-                SendCommand(Product.Command.Multizone, zone);
+                SendCommand(Product.Command.AssignZoneWithMultizone, zone);
             }
             else
             {
-                SendCommand(Product.Command.ZoneAssigner, zone);
+                SendCommand(Product.Command.AssignZone, zone);
             }
         }
 

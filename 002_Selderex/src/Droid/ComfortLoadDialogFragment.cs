@@ -50,7 +50,7 @@ namespace Selderex.Droid
 
 			// Both tunable types load the comfort list, and every other type loads the standard
 			// list.
-			if (type == ProductType.Tunable1_10EB || type == ProductType.Tunable1_10EBWP)
+			if (type == ProductType.SG360PresenceDALIMasterComfort24m || type == ProductType.SG360PresenceDALIMasterBasic12m)
 				data = settingsManager.LoadComfortSettingsList(type).Cast<SettingsBase>().ToList();
 			else
 				data = settingsManager.LoadStandartSettingsList(type).Cast<SettingsBase>().ToList();

@@ -2,7 +2,6 @@ using System;
 using Android.Widget;
 using Android.Content;
 using Android.Util;
-using Talralor.Common.Utilities;
 using Android.Content.Res;
 using Android.Graphics.Drawables;
 using Android.Graphics;

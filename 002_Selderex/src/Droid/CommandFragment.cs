@@ -184,34 +184,34 @@ namespace Selderex.Droid
             int index = 0;
             bool isConnected = ViewModel.IsConnected;
 
-            if (ViewModel.IsCommandSupported(Command.Aus6h))
+            if (ViewModel.IsCommandSupported(Command.Off))
             {
                 CommandButtons[index].Button.Text = Localization.Current.Aus6h;
-                CommandButtons[index].Cmd = Command.Aus6h;
+                CommandButtons[index].Cmd = Command.Off;
                 CommandButtons[index].Button.SetBackgroundResource(Resource.Drawable.command_button_off_selector);
                 CommandButtons[index].Button.Visibility = ViewStates.Visible;
                 index++;
             }
-            if (ViewModel.IsCommandSupported(Command.Ein6h))
+            if (ViewModel.IsCommandSupported(Command.On))
             {
                 CommandButtons[index].Button.Text = Localization.Current.Ein6h;
-                CommandButtons[index].Cmd = Command.Ein6h;
+                CommandButtons[index].Cmd = Command.On;
                 CommandButtons[index].Button.SetBackgroundResource(Resource.Drawable.command_button_on_selector);
                 CommandButtons[index].Button.Visibility = ViewStates.Visible;
                 index++;
             }
-            if (ViewModel.IsCommandSupported(Command.Automatic))
+            if (ViewModel.IsCommandSupported(Command.Auto))
             {
                 CommandButtons[index].Button.Text = Localization.Current.Automatic;
-                CommandButtons[index].Cmd = Command.Automatic;
+                CommandButtons[index].Cmd = Command.Auto;
                 CommandButtons[index].Button.SetBackgroundResource(Resource.Drawable.command_button_time_selector);
                 CommandButtons[index].Button.Visibility = ViewStates.Visible;
                 index++;
             }
-            if (ViewModel.IsCommandSupported(Command.Urlaub))
+            if (ViewModel.IsCommandSupported(Command.VacationalMode))
             {
                 CommandButtons[index].Button.Text = Localization.Current.Holiday;
-                CommandButtons[index].Cmd = Command.Urlaub;
+                CommandButtons[index].Cmd = Command.VacationalMode;
                 CommandButtons[index].Button.SetBackgroundResource(Resource.Drawable.command_button_vacation_selector);
                 CommandButtons[index].Button.Visibility = ViewStates.Visible;
                 index++;
@@ -256,26 +256,26 @@ namespace Selderex.Droid
                 CommandButtons[index].Button.Visibility = ViewStates.Visible;
                 index++;
             }
-            if (ViewModel.IsCommandSupported(Command.OnOffChannel1))
+            if (ViewModel.IsCommandSupported(Command.LightOnOffChannel1))
             {
                 CommandButtons[index].Button.Text = Localization.Current.LightOnOffChannel1;
-                CommandButtons[index].Cmd = Command.OnOffChannel1;
+                CommandButtons[index].Cmd = Command.LightOnOffChannel1;
                 CommandButtons[index].Button.SetBackgroundResource(Resource.Drawable.command_button_light_selector);
                 CommandButtons[index].Button.Visibility = ViewStates.Visible;
                 index++;
             }
-            if (ViewModel.IsCommandSupported(Command.OnOffChannel2))
+            if (ViewModel.IsCommandSupported(Command.LightOnOffChannel2))
             {
                 CommandButtons[index].Button.Text = Localization.Current.LightOnOffChannel2;
-                CommandButtons[index].Cmd = Command.OnOffChannel2;
+                CommandButtons[index].Cmd = Command.LightOnOffChannel2;
                 CommandButtons[index].Button.SetBackgroundResource(Resource.Drawable.command_button_cord_light_selector);
                 CommandButtons[index].Button.Visibility = ViewStates.Visible;
                 index++;
             }
-            if (ViewModel.IsCommandSupported(Command.OnOffDisplayLight))
+            if (ViewModel.IsCommandSupported(Command.IndicationOnOff))
             {
                 CommandButtons[index].Button.Text = Localization.Current.IndicationOnOff;
-                CommandButtons[index].Cmd = Command.OnOffDisplayLight;
+                CommandButtons[index].Cmd = Command.IndicationOnOff;
                 CommandButtons[index].Button.SetBackgroundResource(Resource.Drawable.command_button_indications_selector);
                 CommandButtons[index].Button.Visibility = ViewStates.Visible;
                 index++;

@@ -14,9 +14,7 @@ using Selderex.Data;
 using Talralor.UniversalRemoteControlLibrary.Product;
 using Selderex.Models.Gateways;
 using CommonServiceLocator;
-using ReverseInteractionLibrary;
 using System.Threading.Tasks;
-using static Talralor.BleLibrary.BleCode;
 using Android.Views.InputMethods;
 using Selderex.Droid.Helpers;
 using Selderex;
@@ -279,7 +277,7 @@ namespace Selderex.Droid
             string[] dlcOnList = { Localization.Current.DaylightControlPickerActive, Localization.Current.DaylightControlPickerNotActive };
             DlcOnSpinner = view.FindViewById<SelderexSpinner>(Resource.Id.config_dlc_on_spinner);
             DlcOnSpinner.Adapter = new SpinnerAdapter(Activity, dlcOnList);
-            DlcOnSpinner.EnumValues = new object[] { DaylightControl.Activate, DaylightControl.Deactivate };
+            DlcOnSpinner.EnumValues = new object[] { DaylightControl.Active, DaylightControl.NoActive };
             FunctionSpinner.OnItemSelected += OnOrPetSpinnerItemSelected;
             RelaySpinner.OnItemSelected += OnOrPetSpinnerItemSelected;
             SectorsSpinner.OnItemSelected += OnOrPetSpinnerItemSelected;
@@ -373,7 +371,7 @@ namespace Selderex.Droid
             DaliComfortStandby.ProgressChanged += delegate {
                 if (gwManager.Product.IsStandbyPercentSupported) {
                     DaliComfortStandbyPercent.Visibility =
-                        DaliComfortStandby.CurrentValue == Time.Off
+                        DaliComfortStandby.CurrentValue == Time.TOff
                         ? ViewStates.Gone
                         : DaliComfortR11FeaturesCheckBox.Checked ? ViewStates.Visible : ViewStates.Gone;
                 }
@@ -515,7 +513,7 @@ namespace Selderex.Droid
                     await Send(SectorsSpinner.CurrentItem);
                     break;
                 case Resource.Id.configTechnologyOrModeButton:
-                    var isNewModeCommand = gwManager.Product.SupportedCommand().IsSupported(Command.SetTechnology);
+                    var isNewModeCommand = gwManager.Product.SupportedCommand().IsSupported(Command.TechNext);
                     FlowManager.OpenTechnologyActivity(Activity, isNewModeCommand, product.ProductId.Type);
                     break;
                 case Resource.Id.configComfortLuxAtDesk:
@@ -525,10 +523,10 @@ namespace Selderex.Droid
                     FlowManager.OpenDaylightActivity(Activity);
                     break;
                 case Resource.Id.butLuxMinus:
-                    SendCommand(Command.GlobalDecreaseLightLevel);
+                    SendCommand(Command.LuxMinus);
                     break;
                 case Resource.Id.butLuxPlus:
-                    SendCommand(Command.GlobalIncreaseLightLevel);
+                    SendCommand(Command.LuxPlus);
                     break;
                 case Resource.Id.SaveButton:
                     UpdateSettings();
@@ -619,7 +617,7 @@ namespace Selderex.Droid
 
                         ComfortLuxAtDesk.Visibility = ViewStates.Visible;
                         // Standby percent reappears only when standby is not Off.
-                        DaliComfortStandbyPercent.Visibility = DaliComfortStandby.CurrentValue != Time.Off ? ViewStates.Visible : ViewStates.Gone;
+                        DaliComfortStandbyPercent.Visibility = DaliComfortStandby.CurrentValue != Time.TOff ? ViewStates.Visible : ViewStates.Gone;
                         DlcOnSpinner.Visibility = ViewStates.Visible;
                     }
                     else
@@ -650,7 +648,7 @@ namespace Selderex.Droid
                 var lightValues = config.LightLevelChannel1.Values.List.ToList();
                 // Max is put first so it is the lowest slider position, ahead of the device's own
                 // light levels.
-                lightValues.Insert(0, LightLevel.Max);
+                lightValues.Insert(0, LightLevel.Unused);
                 DaliComfortLuxMax.InitValues(lightValues);
                 DaliComfortLuxMax.Visibility = isBasicSupported ? ViewStates.Gone : ViewStates.Visible;
                 DaliComfortLux.InitValues(lightValues);
@@ -672,7 +670,7 @@ namespace Selderex.Droid
                     var hvacValues = config.Hvac.Values.List.ToList();
                     // NoChange is placed at index 0 of each time and percent list, so the first
                     // slider position leaves the device value unchanged.
-                    hvacValues.Insert(0, Time.NoChange);
+                    hvacValues.Insert(0, Time.Unused);
                     DaliComfortHvac.InitValues(hvacValues);
                 }
 
@@ -682,7 +680,7 @@ namespace Selderex.Droid
                 if (gwManager.Product.IsCutOffSupported)
                 {
                     var cutoffValues = config.CutOff.Values.List.ToList();
-                    cutoffValues.Insert(0, Time.NoChange);
+                    cutoffValues.Insert(0, Time.Unused);
                     DaliComfortCutOff.InitValues(cutoffValues);
                 }
 
@@ -692,7 +690,7 @@ namespace Selderex.Droid
                 if (gwManager.Product.IsStandbyTimeSupported)
                 {
                     var standbyValues = config.Standby.Values.List.ToList();
-                    standbyValues.Insert(0, Time.NoChange);
+                    standbyValues.Insert(0, Time.Unused);
                     DaliComfortStandby.InitValues(standbyValues);
                 }
 
@@ -701,7 +699,7 @@ namespace Selderex.Droid
                 DaliComfortStandbyPercent.Visibility = gwManager.Product.IsDaliComfortSupported
                     ? gwManager.Product.IsStandbyPercentSupported
                         ? DaliComfortR11FeaturesCheckBox.Checked
-                            ? config.Standby.CurrentValue != Time.Off
+                            ? config.Standby.CurrentValue != Time.TOff
                                 ? ViewStates.Visible
                                 : ViewStates.Gone
                             : ViewStates.Gone
@@ -744,14 +742,14 @@ namespace Selderex.Droid
                 if (gwManager.Product.IsTimeSupported)
                 {
                     var lightStandbyValues = config.TimeChannel1.Values.List.ToList();
-                    lightStandbyValues.Insert(0, Time.NoChange);
+                    lightStandbyValues.Insert(0, Time.Unused);
                     DaliComfortLight.InitValues(lightStandbyValues);
                 }
             }
             else
             {
                 // Both broadcast buttons depend on support for the decrease command alone.
-                var buttonEnabled = product.SupportedCommand().IsSupported(Command.GlobalDecreaseLightLevel);
+                var buttonEnabled = product.SupportedCommand().IsSupported(Command.LuxMinus);
                 BroadcastLuxMinus.Visibility = buttonEnabled ? ViewStates.Visible : ViewStates.Gone;
                 BroadcastLuxPlus.Visibility = buttonEnabled ? ViewStates.Visible : ViewStates.Gone;
 
@@ -819,8 +817,8 @@ namespace Selderex.Droid
         /// </summary>
         void AlterTechnologyButtonState()
         {
-            bool isButtonEnabled = gwManager.Product.SupportedCommand().IsSupported(Command.SetTechnology)
-                || product.SupportedCommand().IsSupported(Command.SetMode);
+            bool isButtonEnabled = gwManager.Product.SupportedCommand().IsSupported(Command.TechNext)
+                || product.SupportedCommand().IsSupported(Command.ModeCorridor);
             TechnologyOrModeButton.Visibility = isButtonEnabled ? ViewStates.Visible : ViewStates.Gone;
         }
 
@@ -914,11 +912,11 @@ namespace Selderex.Droid
                 = true;
             SendButton.Clickable = viewModel.IsConnected;
 
-            bool isPet = product.SupportedCommand().IsSupported(Command.SetPetCommand);
+            bool isPet = product.SupportedCommand().IsSupported(Command.PET_On);
             // The mode spinner is used only when the device reports mode support but not SetMode;
             // SetMode devices use the technology/mode button instead.
-            bool isMode = product.SupportedCommand().IsSupported(Command.SetModeSupported)
-                && !product.SupportedCommand().IsSupported(Command.SetMode);
+            bool isMode = product.SupportedCommand().IsSupported(Command.ModeAuto)
+                && !product.SupportedCommand().IsSupported(Command.ModeCorridor);
 
             bool isModePetSupported = isPet || isMode;
 
@@ -941,13 +939,13 @@ namespace Selderex.Droid
                 NotDaliModeOrPetSpinner.DefaultText = Localization.Current.Mode;
             }
 
-            DetectionLedSpinner.Visibility = product.SupportedCommand().IsSupported(Command.SetDetectionLed)
+            DetectionLedSpinner.Visibility = product.SupportedCommand().IsSupported(Command.IndicationOn)
                 ? ViewStates.Visible
                 : ViewStates.Gone;
 
             // Comfort and ComfortDimOnly share the comfort preset format; every other type uses
             // the standard format.
-            if (product.ProductId.Type == ProductType.Comfort || product.ProductId.Type == ProductType.ComfortDimOnly)
+            if (product.ProductId.Type == ProductType.SG360PresenceDALIMasterComfort24m || product.ProductId.Type == ProductType.SG360PresenceDALIMasterBasic12m)
             {
                 LoadComfortSettings();
             }
@@ -961,7 +959,7 @@ namespace Selderex.Droid
 
         void ApplySettings()
         {
-            if (product.ProductId.Type == ProductType.Comfort || product.ProductId.Type == ProductType.ComfortDimOnly)
+            if (product.ProductId.Type == ProductType.SG360PresenceDALIMasterComfort24m || product.ProductId.Type == ProductType.SG360PresenceDALIMasterBasic12m)
             {
                 ApplyComfortSettings();
             }
@@ -1021,8 +1019,8 @@ namespace Selderex.Droid
                 DaliComfortSenseC.CurrentValue = (Sensitivity)comfortSettings.SensC;
             }
 
-            DlcOnSpinner.CurrentItem = comfortSettings.DaylightControlActive == DaylightControl.Activate ? Localization.Current.DaylightControlPickerActive : Localization.Current.DaylightControlPickerNotActive;
-            DlcZoneSpinner.CurrentItem = comfortSettings.DaylightZones == Zones.Both ? "1+2" : comfortSettings.DaylightZones == Zones.All ? "1+2+3" : Localization.Current.NoChange;
+            DlcOnSpinner.CurrentItem = comfortSettings.DaylightControlActive == DaylightControl.Active ? Localization.Current.DaylightControlPickerActive : Localization.Current.DaylightControlPickerNotActive;
+            DlcZoneSpinner.CurrentItem = comfortSettings.DaylightZones == Zones.Zones2 ? "1+2" : comfortSettings.DaylightZones == Zones.Zones3 ? "1+2+3" : Localization.Current.NoChange;
             DlcModeSpinner.CurrentItem = LocalizationHelper.GetLocalizedEnumValue(Localization.Current, comfortSettings.DaylightGroup);
             DlcMinIlluninationSpinner.CurrentItem = comfortSettings.MinIllumination == null ? Localization.Current.NoChange
                 : (bool)comfortSettings.MinIllumination ? Localization.Current.On : Localization.Current.Off;
@@ -1047,7 +1045,7 @@ namespace Selderex.Droid
                 ZoneFourSpinner.CurrentItem = LocalizationHelper.GetLocalizedEnumValue(Localization.Current, (ZoneMode)comfortSettings.Zone4);
             }
 
-            if (gwManager.Product.IsLightLevelSupported)
+            if (gwManager.Product.IsTimeSupported)
             {
                 if (comfortSettings.Light != null)
                 {
@@ -1104,7 +1102,7 @@ namespace Selderex.Droid
                     // Off. The cast of Standby throws if Standby is null while StandbyPercent is
                     // set.
                     DaliComfortStandbyPercent.Visibility = DaliComfortR11FeaturesCheckBox.Checked
-                        ? (Time)comfortSettings.Standby == Time.Off
+                        ? (Time)comfortSettings.Standby == Time.TOff
                             ? ViewStates.Gone
                             : ViewStates.Visible
                         : ViewStates.Gone;
@@ -1118,7 +1116,7 @@ namespace Selderex.Droid
             DlcOnSpinner.Visibility = DaliComfortR11FeaturesCheckBox.Checked ? ViewStates.Visible : ViewStates.Gone;
             // DlcOnSpinner is set a second time after the R11 checkbox, so it ends up with the
             // stored value after the checkbox event has changed visibility.
-            DlcOnSpinner.CurrentItem = comfortSettings.DaylightControlActive == DaylightControl.Activate ? Localization.Current.DaylightControlPickerActive : Localization.Current.DaylightControlPickerNotActive;
+            DlcOnSpinner.CurrentItem = comfortSettings.DaylightControlActive == DaylightControl.Active ? Localization.Current.DaylightControlPickerActive : Localization.Current.DaylightControlPickerNotActive;
 
             ComfortLuxAtDesk.Visibility = comfortSettings.R11FeaturesActive ? ViewStates.Visible : ViewStates.Gone;
             IsSettingsSavingAllowed = true;
@@ -1157,7 +1155,7 @@ namespace Selderex.Droid
                 NotDaliStandBy.CurrentValue = (Time)standardSettings.Standby;
             }
 
-            if (product.SupportedCommand().IsSupported(Command.SetTechnology))
+            if (product.SupportedCommand().IsSupported(Command.TechNext))
             {
                 if (standardSettings.Tech != null)
                 {
@@ -1170,21 +1168,21 @@ namespace Selderex.Droid
             }
             if (standardSettings.Modus != null)
             {
-                if (product.SupportedCommand().IsSupported(Command.SetMode))
+                if (product.SupportedCommand().IsSupported(Command.ModeCorridor))
                 {
                     selectedMode = (Mode)standardSettings.Modus;
                     TechnologyOrModeButton.ConfigureTechnologyOrMode(standardSettings.Modus);
                 }
-                else if (product.SupportedCommand().IsSupported(Command.SetModeSupported))
+                else if (product.SupportedCommand().IsSupported(Command.ModeAuto))
                 {
                     // SetModeSupported devices choose their mode from the spinner. Anything other
                     // than Auto maps to SemiAuto.
                     NotDaliModeOrPetSpinner.CurrentItem = (Mode)standardSettings.Modus == Mode.Auto ? Localization.Current.Auto : Localization.Current.SemiAuto;
                 }
             }
-            if (product.SupportedCommand().IsSupported(Command.SetDetectionLed) && standardSettings.DetectionLedCmd != null)
+            if (product.SupportedCommand().IsSupported(Command.IndicationOn) && standardSettings.DetectionLedCmd != null)
             {
-                DetectionLedSpinner.CurrentItem = (Command)standardSettings.DetectionLedCmd == Command.DetectionLedOff ? Localization.Current.Off : Localization.Current.On;
+                DetectionLedSpinner.CurrentItem = (Command)standardSettings.DetectionLedCmd == Command.IndicationOff ? Localization.Current.Off : Localization.Current.On;
             }
 
             if (standardSettings.EcoSetting != null)
@@ -1251,7 +1249,7 @@ namespace Selderex.Droid
             // standard update path even if currentSettings was loaded for a different type. A
             // mismatch makes the cast below fail and throw.
             currentSettings.ProductType = gwManager.ProductInfo.Type;
-            if (currentSettings.ProductType == ProductType.Comfort || currentSettings.ProductType == ProductType.ComfortDimOnly)
+            if (currentSettings.ProductType == ProductType.SG360PresenceDALIMasterComfort24m || currentSettings.ProductType == ProductType.SG360PresenceDALIMasterBasic12m)
             {
                 UpdateComfortSettings();
             }
@@ -1273,18 +1271,18 @@ namespace Selderex.Droid
             // Each optional field is first cleared to null and then filled only if the device
             // supports it, so values from another device type never leak into a saved preset.
             standartSettings.Tech = null;
-            if (product.SupportedCommand().IsSupported(Command.SetTechnology))
+            if (product.SupportedCommand().IsSupported(Command.TechNext))
             {
                 standartSettings.Tech = selectedTechnology;
                 gwManager.SupportedConfiguration.Technology = selectedTechnology;
             }
 
             standartSettings.Modus = null;
-            if (product.SupportedCommand().IsSupported(Command.SetMode))
+            if (product.SupportedCommand().IsSupported(Command.ModeCorridor))
             {
                 standartSettings.Modus = selectedMode;
             }
-            else if (product.SupportedCommand().IsSupported(Command.SetModeSupported))
+            else if (product.SupportedCommand().IsSupported(Command.ModeAuto))
             {
                 // This compares localised strings by reference equality; anything other than the
                 // Auto text is saved as SemiAuto.
@@ -1292,9 +1290,9 @@ namespace Selderex.Droid
             }
 
             standartSettings.DetectionLedCmd = null;
-            if (product.SupportedCommand().IsSupported(Command.SetDetectionLed))
+            if (product.SupportedCommand().IsSupported(Command.IndicationOn))
             {
-                standartSettings.DetectionLedCmd = (DetectionLedSpinner.CurrentItem == Localization.Current.Off) ? Command.DetectionLedOff : Command.DetectionLedOn;
+                standartSettings.DetectionLedCmd = (DetectionLedSpinner.CurrentItem == Localization.Current.Off) ? Command.IndicationOff : Command.IndicationOn;
             }
 
             standartSettings.Sens = null;
@@ -1316,7 +1314,7 @@ namespace Selderex.Droid
             }
 
             standartSettings.PetCmd = null;
-            if (product.SupportedCommand().IsSupported(Command.SetPetCommand))
+            if (product.SupportedCommand().IsSupported(Command.PET_On))
             {
                 standartSettings.PetCmd = NotDaliModeOrPetSpinner.CurrentItem == Localization.Current.On ? PetCommand.On : PetCommand.Off;
             }
@@ -1393,15 +1391,13 @@ namespace Selderex.Droid
             gwManager.SupportedConfiguration.LightLevelChannel1.SetCurrentValue(DaliComfortLux.CurrentValue);
             // Basic devices have no max-lux slider, so LuxMax is forced to Max and the hidden
             // slider's value is ignored.
-            comfortSettings.LuxMax = LightLevel.Max;
+            comfortSettings.LuxMax = LightLevel.Unused;
             if (viewModel.IsDaliComfortSupported)
             {
                 comfortSettings.LuxMax = DaliComfortLuxMax.CurrentValue;
             }
 
-            // The light time is gated on light level support, not IsTimeSupported, which is what
-            // decides whether DaliComfortLight is shown and initialised.
-            if (gwManager.Product.IsLightLevelSupported)
+            if (gwManager.Product.IsTimeSupported)
             {
                 comfortSettings.Light = DaliComfortLight.CurrentValue;
                 gwManager.SupportedConfiguration.TimeChannel1.SetCurrentValue(DaliComfortLight.CurrentValue);
@@ -1517,7 +1513,7 @@ namespace Selderex.Droid
         {
             if (value.Equals("1+2"))
             {
-                return Zones.Both;
+                return Zones.Zones2;
             }
             else if (value.Equals(Localization.Current.NoChange))
             {
@@ -1525,7 +1521,7 @@ namespace Selderex.Droid
             }
             else
             {
-                return Zones.All;
+                return Zones.Zones3;
             }
         }
 
@@ -1542,7 +1538,7 @@ namespace Selderex.Droid
             {
                 return ZoneMode.Auto;
             }
-            else if (value.Equals(Localization.Current.SemiAuto))
+            else if (value.Equals(Localization.Current.GetLocalizedEnumValue(ZoneMode.SemiAuto)))
             {
                 return ZoneMode.SemiAuto;
             }
@@ -1558,7 +1554,7 @@ namespace Selderex.Droid
             {
                 return ZoneMode.Auto;
             }
-            else if (value.Equals(Localization.Current.SemiAuto))
+            else if (value.Equals(Localization.Current.GetLocalizedEnumValue(ZoneMode.SemiAuto)))
             {
                 return ZoneMode.SemiAuto;
             }
@@ -1574,7 +1570,7 @@ namespace Selderex.Droid
             {
                 return ZoneMode.Auto;
             }
-            else if (value.Equals(Localization.Current.SemiAuto))
+            else if (value.Equals(Localization.Current.GetLocalizedEnumValue(ZoneMode.SemiAuto)))
             {
                 return ZoneMode.SemiAuto;
             }
@@ -1611,11 +1607,11 @@ namespace Selderex.Droid
             {
                 if (value == Localization.Current.DaylightControlPickerActive)
                 {
-                    return DaylightControl.Activate;
+                    return DaylightControl.Active;
                 }
                 else if (value == Localization.Current.DaylightControlPickerNotActive)
                 {
-                    return DaylightControl.Deactivate;
+                    return DaylightControl.NoActive;
                 }
             }
 
@@ -1643,7 +1639,7 @@ namespace Selderex.Droid
         public void SetSwissGuardLedState(string ledString)
         {
             // Any text other than the localised On switches the LED off.
-            MainViewModelInteractor.Instance.SG180PresenceMasterLedCommand = ledString == Localization.Current.On ? Command.DetectionLedOn : Command.DetectionLedOff;
+            MainViewModelInteractor.Instance.SG180PresenceMasterLedCommand = ledString == Localization.Current.On ? Command.IndicationOn : Command.IndicationOff;
         }
         
         /// <summary>

@@ -46,8 +46,9 @@ namespace Selderex.Droid
 
 			Manager.LaunchUrl(url, TabsIntent);
 
-			// The returned value comes from the service bind, not from the launch.
-			return Manager.BindService(null);
+			// The tab is launched whatever the service bind gives, so the caller opens nothing more.
+			Manager.BindService(null);
+			return true;
 		}
 	}
 }

@@ -5,7 +5,6 @@ using Android.Support.V7.Widget;
 using Android.Views;
 using Android.Widget;
 using Talralor.UniversalRemoteControlLibrary.Ble;
-using Talralor.UniversalRemoteControlLibrary.Dali;
 using Talralor.UniversalRemoteControlLibrary.Product;
 using Selderex.Data;
 

@@ -1,6 +1,7 @@
 using Android.Views;
 using Android.Widget;
 using Talralor.UniversalRemoteControlLibrary;
+using Product = Talralor.UniversalRemoteControlLibrary.Product;
 using Selderex.Data;
 using System.Collections.Generic;
 using System.Linq;
@@ -155,10 +156,10 @@ namespace Selderex.Droid
                 itemView.Visibility = ViewStates.Visible;
                 // Dim commands go on touch so they can repeat while held; the rest use click.
                 // Removing before adding stops handlers from piling up across repeated resumes.
-                if (zoneButtonInfo.Command == Product.Command.HoldingBrightAll
-                    || zoneButtonInfo.Command == Product.Command.HoldingDimAll
-                    || zoneButtonInfo.Command == Product.Command.HoldingDimZone
-                    || zoneButtonInfo.Command == Product.Command.HoldingBrightZone)
+                if (zoneButtonInfo.Command == Product.Command.DimPlusAll
+                    || zoneButtonInfo.Command == Product.Command.DimMinusAll
+                    || zoneButtonInfo.Command == Product.Command.DimMinus
+                    || zoneButtonInfo.Command == Product.Command.DimPlus)
                 {
                     itemView.ButtonTouched -= OnDimPlusMinusTouched;
                     itemView.ButtonTouched += OnDimPlusMinusTouched;

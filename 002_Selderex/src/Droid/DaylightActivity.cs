@@ -57,7 +57,7 @@ namespace Selderex.Droid
             // Subscribed here and removed in OnPause so brightness updates only reach a visible
             // screen; the two must stay paired to avoid double subscriptions.
             ViewModel.AmbientLightChange += OnLightValueChanged;
-            if (ViewModel.IsCommandSupported(Command.START_DAYLIGHT_MESASURING))
+            if (ViewModel.IsCommandSupported(Command.CalibrateLux))
             {
                 Calibration.Visibility = CalibrationLabel.Visibility = ViewStates.Visible;
             }
@@ -89,7 +89,7 @@ namespace Selderex.Droid
             FindViewById<TextView>(Resource.Id.LightTuningTitle).Text = Localization.Current.LightTuning;
             FindViewById<TextView>(Resource.Id.StandbyIlluminanceLabel).Text = Localization.Current.StandbyIlluminance;
             // Corridor products get the extra corridor instructions appended after a blank line.
-            if (ViewModel.SelectedProduct.Type == ProductType.Corridorfunction)
+            if (ViewModel.SelectedProduct.Type == ProductType.SG360PresenceDALIMasterComfort24m)
             {
                 FindViewById<TextView>(Resource.Id.LightTuningInstructions).Text =
                     Localization.Current.LightTuningInstructions + "\n\n" + Localization.Current.CorridorInstructions;
@@ -160,7 +160,7 @@ namespace Selderex.Droid
                 standByAdjustmentMinusButton.Enabled = ViewModel.IsConnected;
             // Night level applies to corridor products only; other products keep its space but
             // hide it.
-            nightButton.Visibility = ViewModel.SelectedProduct.Type == ProductType.Corridorfunction ? ViewStates.Visible : ViewStates.Invisible;
+            nightButton.Visibility = ViewModel.SelectedProduct.Type == ProductType.SG360PresenceDALIMasterComfort24m ? ViewStates.Visible : ViewStates.Invisible;
         }
 
         private void InitializePager()
@@ -169,7 +169,7 @@ namespace Selderex.Droid
             var settings = ServiceLocator.Current.GetInstance<ProductSettingsManager>().LoadConfortPreference(ViewModel.SelectedProduct.Type);
             // One daylight zone gives 2 pages, any other zone setting gives 3; fragments get
             // ordinals starting at 1, so page 0 is zone 1.
-            viewPager.Adapter = new DaylightZoneAdapter(this.SupportFragmentManager, (settings.DaylightZones == Talralor.UniversalRemoteControlLibrary.Product.Zones.OneZone ? 2 : 3));
+            viewPager.Adapter = new DaylightZoneAdapter(this.SupportFragmentManager, (settings.DaylightZones == Talralor.UniversalRemoteControlLibrary.Product.Zones.Zones2 ? 2 : 3));
 
             var dotsIndicator = FindViewById<DotsIndicator>(Resource.Id.LightTuningDotsIndicator);
             dotsIndicator.DotsNumber = viewPager.Adapter.Count;
@@ -223,8 +223,8 @@ namespace Selderex.Droid
                     (sender as TouchButton).Pressed = true;
                     // Both commands are chosen on press, before the timer starts, so the timer
                     // callbacks always read values for the current button.
-                    this.CmdSent = ((((((sender as View).Parent as View).Parent) as View).Id == Resource.Id.StandbyAdjustmentPlusButton) ? Command.STANDBY_ADJ_PLUS : Command.STANDBY_ADJ_MINUS);
-                    this.CmdSentRepeatedly = ((((((sender as View).Parent as View).Parent) as View).Id == Resource.Id.StandbyAdjustmentPlusButton) ? Command.STANDBY_ADJ_REPEAT_PLUS : Command.STANDBY_ADJ_REPEAT_MINUS);
+                    this.CmdSent = ((((((sender as View).Parent as View).Parent) as View).Id == Resource.Id.StandbyAdjustmentPlusButton) ? Command.StandbyPlus : Command.StandbyMinus);
+                    this.CmdSentRepeatedly = ((((((sender as View).Parent as View).Parent) as View).Id == Resource.Id.StandbyAdjustmentPlusButton) ? Command.StandbyPlusHold : Command.StandbyMinusHold);
 
                     this.StartSendingCommand();
                     break;
@@ -254,16 +254,16 @@ namespace Selderex.Droid
             switch (senderButtonId)
             {
                 case Resource.Id.LightSettingStartButton:
-                    await this.ViewModel.SendCommand(Command.START_DAYLIGHT_SETTING, CancellationToken.None, 0).ConfigureAwait(true);
+                    await this.ViewModel.SendCommand(Command.StandbyStart, CancellationToken.None, 0).ConfigureAwait(true);
                     break;
                 case Resource.Id.SetStopButton:
-                    await this.ViewModel.SendCommand(Command.END_DAYLIGHT_SETTING, CancellationToken.None, 0).ConfigureAwait(true);
+                    await this.ViewModel.SendCommand(Command.StandbyStop, CancellationToken.None, 0).ConfigureAwait(true);
                     break;
                 case Resource.Id.NightLevelSetButton:
-                    await this.ViewModel.SendCommand(Command.START_NIGHTLIGHT_SETTING, CancellationToken.None, 0).ConfigureAwait(true);
+                    await this.ViewModel.SendCommand(Command.NightLevel, CancellationToken.None, 0).ConfigureAwait(true);
                     break;
                 case Resource.Id.CalibrationButton:
-                    await this.ViewModel.SendCommand(Command.START_DAYLIGHT_MESASURING, CancellationToken.None, 0).ConfigureAwait(true);
+                    await this.ViewModel.SendCommand(Command.CalibrateLux, CancellationToken.None, 0).ConfigureAwait(true);
                     break;
                 default:
                     break;
@@ -376,9 +376,9 @@ namespace Selderex.Droid
                     // As on the standby buttons, the id of the grandparent decides between plus
                     // and minus.
                     this.CmdSent = ((((((sender as View).Parent) as View).Parent) as View).Id == Resource.Id.DaylightAdjustmentPlusButton
-                        ? Command.DAYLIGHT_ADJ_PLUS : Command.DAYLIGHT_ADJ_MINUS);
+                        ? Command.LuxPlus : Command.LuxMinus);
                     this.CmdSentRepeatedly = ((((((sender as View).Parent) as View).Parent) as View).Id == Resource.Id.DaylightAdjustmentPlusButton
-                        ? Command.DAYLIGHT_ADJ_REPEAT_PLUS : Command.DAYLIGHT_ADJ_REPEAT_MINUS);
+                        ? Command.LuxPlusHold : Command.LuxMinusHold);
                     await this.StartSendingCommand(ZoneOrdinal).ConfigureAwait(true);
                     break;
                 case MotionEventActions.Up:

@@ -10,7 +10,6 @@ using Android.Support.V4.Content;
 using Android.Util;
 using Android.Views;
 using Android.Widget;
-using Talralor.Xamarin.Utilities;
 using Talralor.UniversalRemoteControlLibrary.Product;
 using Talralor.UniversalRemoteControlLibrary;
 
@@ -328,9 +327,9 @@ namespace Selderex.Droid
                 Time castedValue = (Time)Convert.ChangeType(localizedItem.Value, typeof(Time));
                 switch (castedValue)
                 {
-                    case Time.PulseCountUnlimited:
-                    case Time.Pulses1:
-                    case Time.Pulses2:
+                    case Time.Impulse:
+                    case Time.Impulse20s:
+                    case Time.Impulse60s:
                         showImpulseIcon = true;
                         break;
                 }

@@ -61,8 +61,8 @@ namespace Selderex.Droid
             // High comes first, so sensitivity drops as the seek bar position rises.
             this.FixedValues = new List<Sensitivity>()
             {
-                Sensitivity.High,
-                Sensitivity.Low,
+                Sensitivity.Sens3,
+                Sensitivity.Sens2,
                 
             };
         }

@@ -6,6 +6,7 @@ using Android.Support.V7.App;
 using Android.Views;
 using Android.Widget;
 using Talralor.UniversalRemoteControlLibrary.Product;
+using Product = Talralor.UniversalRemoteControlLibrary.Product;
 
 namespace Selderex.Droid
 {
@@ -143,7 +144,7 @@ namespace Selderex.Droid
         /// </summary>
         private void AlterDaliViews()
         {
-            bool isSde = ViewModel.SelectedProduct.Type == Product.ProductType.Sde;
+            bool isSde = ViewModel.SelectedProduct.Type == Product.ProductType.SG360PresenceMasterDuo24m;
 
             // Sde products get no build or change zone buttons; Gone removes them from the layout
             // rather than leaving a gap.
@@ -153,8 +154,8 @@ namespace Selderex.Droid
             // Unsupported commands use Invisible, not Gone, so the remaining buttons keep their
             // positions.
             FactoryReset.Visibility = ViewModel.IsCommandSupported(Product.Command.FactoryReset) ? ViewStates.Visible : ViewStates.Invisible;
-            Stop.Visibility = ViewModel.IsCommandSupported(Product.Command.StopBurnIn) ? ViewStates.Visible : ViewStates.Invisible;
-            Start.Visibility = ViewModel.IsCommandSupported(Product.Command.StartBurnIn) ? ViewStates.Visible : ViewStates.Invisible;
+            Stop.Visibility = ViewModel.IsCommandSupported(Product.Command.BurnInOff) ? ViewStates.Visible : ViewStates.Invisible;
+            Start.Visibility = ViewModel.IsCommandSupported(Product.Command.BurnInOn) ? ViewStates.Visible : ViewStates.Invisible;
 
             // Visibility follows command support and clickability follows connection, so a
             // supported command stays visible but inert while disconnected.
@@ -162,12 +163,12 @@ namespace Selderex.Droid
             Stop.Clickable = ViewModel.IsConnected;
             Start.Clickable = ViewModel.IsConnected;
 
-            instructionText.Text = ViewModel.SelectedProduct.Type == Product.ProductType.Sde
+            instructionText.Text = ViewModel.SelectedProduct.Type == Product.ProductType.SG360PresenceMasterDuo24m
                 ? Data.Localization.Current.InstallationInstructionDuo
                 : Data.Localization.Current.InstallationInstruction;
 
             // The wireless learning button appears only for Dynamic products.
-            daliEnOcean.Visibility = ViewModel.SelectedProduct.Type == Product.ProductType.Dynamic ? ViewStates.Visible : ViewStates.Invisible;
+            daliEnOcean.Visibility = ViewModel.SelectedProduct.Type == Product.ProductType.SG360PresenceDALIMasterComfort24m ? ViewStates.Visible : ViewStates.Invisible;
         }
 
         private void AlterNotDaliViews()
@@ -217,10 +218,10 @@ namespace Selderex.Droid
                     await presetsModel.SendPresets();
                     break;
                 case Resource.Id.DaliBuildZones:
-                    FlowManager.OpenBuildChangeZonesActivity(Activity, buildZones: true);
+                    FlowManager.OpenBuildChangeZonesActivity(Activity, isBuildZones: true);
                     break;
                 case Resource.Id.DaliChangeZones:
-                    FlowManager.OpenBuildChangeZonesActivity(Activity, buildZones: false);
+                    FlowManager.OpenBuildChangeZonesActivity(Activity, isBuildZones: false);
                     break;
                 case Resource.Id.DaliStatus:
                     FlowManager.OpenStatusActivity(Activity);
@@ -232,10 +233,10 @@ namespace Selderex.Droid
                     ShowFactoryResetDialog();
                     break;
                 case Resource.Id.StopBurnIn:
-                    await ViewModel.SendCommand(Product.Command.StopBurnIn);
+                    await ViewModel.SendCommand(Product.Command.BurnInOff);
                     break;
                 case Resource.Id.StartBurnIn:
-                    await ViewModel.SendCommand(Product.Command.StartBurnIn);
+                    await ViewModel.SendCommand(Product.Command.BurnInOn);
                     break;
             }
         }
@@ -306,7 +307,7 @@ namespace Selderex.Droid
             Product.ProductType type = ViewModel.SelectedProduct.Type;
             // Sde, Dynamic and SHDL use the zone-based layout; Laso and Wind show the
             // not-supported notice; every other type gets the preset picker.
-            bool isDali = type == Product.ProductType.Sde || type == Product.ProductType.Dynamic || type == Product.ProductType.SHDL;
+            bool isDali = type == Product.ProductType.SG360PresenceMasterDuo24m || type == Product.ProductType.SG360PresenceDALIMasterComfort24m || type == Product.ProductType.SG360PresenceDALIMasterBasic12m;
             bool isNotObject = type == Product.ProductType.Laso || type == Product.ProductType.Wind;
 
             if (isDali)

@@ -63,7 +63,7 @@ namespace Selderex.Droid
 				try
 				{
 					// Any failure to enter teach-in mode closes the screen.
-					await this.ViewModel.SendCommand (Command.EnOceanTeachInMode, CancellationToken.None);
+					await this.ViewModel.SendCommand (Command.RfLearn, CancellationToken.None);
 				}
 				catch (Exception e)
 				{
@@ -137,11 +137,12 @@ namespace Selderex.Droid
 			this.zoneThree.Enabled = false;
 			this.zoneFour.Clickable = false;
 			this.zoneFour.Enabled = false;
-			// Fires once; the callback runs on a thread-pool thread, not the UI thread.
+			// Fires once; the callback runs on a thread-pool thread and hands the views to the UI
+			// thread.
 			lockTimer = new Timer (new TimerCallback (
 				o =>
 				{
-					this.SetButtonEnabled ();
+					this.RunOnUiThread (this.SetButtonEnabled);
 				}), null, LearningEnOceanActivity.lockTimeout, Timeout.Infinite);
 		}
 
@@ -155,7 +156,7 @@ namespace Selderex.Droid
 			this.lockTimer = null;
 			if (this.ViewModel.IsConnected)
 			{
-				await this.ViewModel.SendCommand (Command.EnOceanTeachInMode, CancellationToken.None);
+				await this.ViewModel.SendCommand (Command.RfLearn, CancellationToken.None);
 			}
 			base.Finish ();
 		}

@@ -176,17 +176,6 @@ namespace Selderex.Droid
 				await this.ViewModel.StopMeasuringAmbientLight ();
 			}
 			catch (Exception) { }
-
-			// Handlers come off here but are only added in OnCreate, so after pause and resume
-			// these buttons and labels no longer react.
-			this.deskZoneOneButton.Click -= this.OnButtonClick;
-			this.luxZoneOneLabel.Click -= this.OnButtonClick;
-			this.deskZoneTwoButton.Click -= this.OnButtonClick;
-			this.luxZoneTwoLabel.Click -= this.OnButtonClick;
-			this.deskZoneThreeButton.Click -= this.OnButtonClick;
-			this.luxZoneThreeLabel.Click -= this.OnButtonClick;
-			this.resetButton.Click -= this.OnButtonClick;
-			this.sendButton.Click -= this.OnButtonClick;
 		}
 
 		/// <summary>

@@ -94,7 +94,12 @@ namespace Selderex.Droid
 
         private async void OnProgressChanged(object sender, SeekBar.ProgressChangedEventArgs e)
         {
-            // Each progress change writes straight to the device.
+            // Each change by the user writes straight to the device; the value set in OnResume is
+            // not written back.
+            if (!e.FromUser)
+            {
+                return;
+            }
             await SetAmbientCalibration(Converter.FromAndroidToBle(e.Progress));
         }
 

@@ -39,6 +39,8 @@ namespace Selderex.Droid
             base.OnCreate(savedInstanceState);
             App.UiDispatcher = this;
             InitializeViews();
+            // A settings file opened while the app was closed arrives with the starting intent.
+            OnNewIntent(Intent);
         }
 
         protected override void OnResume()
@@ -60,7 +62,7 @@ namespace Selderex.Droid
         {
             base.OnPropertyChanged(sender, e);
             // A connect moves to the command tab and a disconnect moves back to settings.
-            if (e.PropertyName.Equals(nameof(MainActivityViewModel.IsConnected)))
+            if (e.PropertyName.Equals(nameof(MainViewModel.IsConnected)))
             {
                 AlterTabsState();
             }
@@ -138,7 +140,7 @@ namespace Selderex.Droid
                     // whitespace character, then digits. The match is not anchored, so names that
                     // merely contain this pattern count too.
                     Regex rx = new Regex($"{Regex.Escape(settingsBase.Name ?? string.Empty)}\\s{{1}}[0-9]+");
-                    if (settingsBase.ProductType == ProductType.DuoPushButton || settingsBase.ProductType == ProductType.DaliPushButton)
+                    if (settingsBase.ProductType == ProductType.SG360PresenceDALIMasterComfort24m || settingsBase.ProductType == ProductType.SG360PresenceDALIMasterBasic12m)
                     {
                         var buf = JsonConvert.DeserializeObject<ComfortSettings>(fileContent);
                         // A count of 0 means the name is free and the file is saved unchanged.
@@ -173,7 +175,7 @@ namespace Selderex.Droid
                     ProductManager.SaveSettings(settingsBase);
                     Toast.MakeText(this, $"{settingsBase.ProductType}: {settingsBase.Name}", ToastLength.Long).Show();
                 }
-                catch (Java.Lang.Exception e)
+                catch (System.Exception e)
                 {
 
                 }

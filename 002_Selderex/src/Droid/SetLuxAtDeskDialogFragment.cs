@@ -7,6 +7,7 @@ using Android.App;
 using Android.Content;
 using Android.Text;
 using CommonServiceLocator;
+using Selderex.Data;
 
 namespace Selderex.Droid
 {

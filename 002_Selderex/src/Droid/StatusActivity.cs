@@ -6,6 +6,7 @@ using Android.Webkit;
 using Android.Widget;
 using Android.Views;
 using Talralor.UniversalRemoteControlLibrary;
+using Product = Talralor.UniversalRemoteControlLibrary.Product;
 using System.ComponentModel;
 using System.Threading;
 using System;
@@ -92,10 +93,10 @@ namespace Selderex.Droid
         {
             switch (ViewModel.SelectedProduct.Type)
             {
-                case Product.ProductType.Duo:
+                case Product.ProductType.SG360PresenceMasterDuo24m:
                     return StatusInfo.DuoStatusRequestList;
                     
-                case Product.ProductType.Comfort:
+                case Product.ProductType.SG360PresenceDALIMasterComfort24m:
                     return StatusInfo.ComfortStatusRequestList;
                     
                 default:

@@ -55,28 +55,28 @@ namespace Selderex.Droid
 		/// </summary>
 		static StatusInfo()
 		{
-			Time1				    = new StatusInfo(Localization.Current.StatusPopupTime1,					"status_time1.html",		Command.TimeState1Status);
-			Time2				    = new StatusInfo(Localization.Current.StatusPopupTime2,					"status_time2.html",		Command.TimeState2Status);
-			Time3				    = new StatusInfo(Localization.Current.StatusPopupTime3,					"status_time3.html",		Command.TimeState3Status);
-			Time4				    = new StatusInfo(Localization.Current.StatusPopupTime4,					"status_time4.html",		Command.TimeState4Status);
-			BurnIn				    = new StatusInfo(Localization.Current.StatusPopupBurnIn,					"status_burn_in.html",		Command.BurnInTime);
-			LuxLevel			    = new StatusInfo(Localization.Current.StatusPopupLuxLevel,					"status_lux.html",			Command.LivingLightLevel);
-			Mode				    = new StatusInfo(Localization.Current.StatusPopupMode,						"status_mode.html",			Command.CurrentModeStatus);
-			MinOff				    = new StatusInfo(Localization.Current.StatusPopupMinimumOrOff,				"status_min_off.html",		Command.MinOffStatus);
-			TwoThreeZones		    = new StatusInfo(Localization.Current.StatusPopupDaylightZonesSwitch,		"status_2_3_zones.html",	Command.DuoMode);
+			Time1				    = new StatusInfo(Localization.Current.StatusPopupTime1,					"status_time1.html",		Command.StatusTime1);
+			Time2				    = new StatusInfo(Localization.Current.StatusPopupTime2,					"status_time2.html",		Command.StatusTime2);
+			Time3				    = new StatusInfo(Localization.Current.StatusPopupTime3,					"status_time3.html",		Command.StatusTime3);
+			Time4				    = new StatusInfo(Localization.Current.StatusPopupTime4,					"status_time4.html",		Command.StatusTime4);
+			BurnIn				    = new StatusInfo(Localization.Current.StatusPopupBurnIn,					"status_burn_in.html",		Command.StatusBurnIn);
+			LuxLevel			    = new StatusInfo(Localization.Current.StatusPopupLuxLevel,					"status_lux.html",			Command.StatusLuxLevel);
+			Mode				    = new StatusInfo(Localization.Current.StatusPopupMode,						"status_mode.html",			Command.StatusMode);
+			MinOff				    = new StatusInfo(Localization.Current.StatusPopupMinimumOrOff,				"status_min_off.html",		Command.StatusMinOrOff);
+			TwoThreeZones		    = new StatusInfo(Localization.Current.StatusPopupDaylightZonesSwitch,		"status_2_3_zones.html",	Command.Status23DaylightZones);
 			// Zones 1 to 4 share one page and one command and differ only by Zone.
-			ZoneOne				    = new StatusInfo(Localization.Current.Zone1,								"status_zone1_4.html",		Command.ZoneStatus, 1);
-			ZoneTwo				    = new StatusInfo(Localization.Current.Zone2,								"status_zone1_4.html",		Command.ZoneStatus, 2);
-			ZoneThree			    = new StatusInfo(Localization.Current.Zone3,								"status_zone1_4.html",		Command.ZoneStatus, 3);
-			ZoneFour			    = new StatusInfo(Localization.Current.Zone4,								"status_zone1_4.html",		Command.ZoneStatus, 4);
-			AutoSemiAutoDaylight    = new StatusInfo(Localization.Current.StatusPopupAutoSemiDaylightZones,	"status_auto_semi1_4.html",	Command.AutoDimMode, 1);
+			ZoneOne				    = new StatusInfo(Localization.Current.Zone1,								"status_zone1_4.html",		Command.StatusZone, 1);
+			ZoneTwo				    = new StatusInfo(Localization.Current.Zone2,								"status_zone1_4.html",		Command.StatusZone, 2);
+			ZoneThree			    = new StatusInfo(Localization.Current.Zone3,								"status_zone1_4.html",		Command.StatusZone, 3);
+			ZoneFour			    = new StatusInfo(Localization.Current.Zone4,								"status_zone1_4.html",		Command.StatusZone, 4);
+			AutoSemiAutoDaylight    = new StatusInfo(Localization.Current.StatusPopupAutoSemiDaylightZones,	"status_auto_semi1_4.html",	Command.StatusAutoSemi, 1);
 			// The auto/semi-auto entries use zones 1, 3 and 4; none uses zone 2.
-			AutoSemiAutoTwo		    = new StatusInfo(Localization.Current.StatusPopupAutoSemiZone2,			"status_auto_semi1_4.html",	Command.AutoDimMode, 3);
-			AutoSemiAutoThree	    = new StatusInfo(Localization.Current.StatusPopupAutoSemiZone3,			"status_auto_semi1_4.html",	Command.AutoDimMode, 4);
-			Calibration			    = new StatusInfo(Localization.Current.StatusPopupCalibration,				"status_calibration.html",	Command.CalibrationStatus);
-			Version				    = new StatusInfo(Localization.Current.StatusPopupVersion,					"status_version.html",		Command.FirmwareVersionStatus);
-			Channel1			    = new StatusInfo(Localization.Current.StatusPopupChannel1,					"status_duo.html",			Command.FwChannel1Status);
-			Channel2			    = new StatusInfo(Localization.Current.StatusPopupChannel2,					"status_duo.html",			Command.FwChannel2Status);
+			AutoSemiAutoTwo		    = new StatusInfo(Localization.Current.StatusPopupAutoSemiZone2,			"status_auto_semi1_4.html",	Command.StatusAutoSemi, 3);
+			AutoSemiAutoThree	    = new StatusInfo(Localization.Current.StatusPopupAutoSemiZone3,			"status_auto_semi1_4.html",	Command.StatusAutoSemi, 4);
+			Calibration			    = new StatusInfo(Localization.Current.StatusPopupCalibration,				"status_calibration.html",	Command.StatusCalibration);
+			Version				    = new StatusInfo(Localization.Current.StatusPopupVersion,					"status_version.html",		Command.StatusVersion);
+			Channel1			    = new StatusInfo(Localization.Current.StatusPopupChannel1,					"status_duo.html",			Command.StatusChannel1);
+			Channel2			    = new StatusInfo(Localization.Current.StatusPopupChannel2,					"status_duo.html",			Command.StatusChannel2);
 
 			// Keys are the localized titles, so two titles with the same text in a language would
 			// make this initializer throw.

@@ -82,11 +82,11 @@ namespace Selderex.Droid
 				var pirButton = FindViewById<Button>(Resource.Id.TechnologyPirOnly);
 
 
-				AndroidExtensions.ConfigureTechnologyOrMode(autoButton, Technology.Auto);
-				AndroidExtensions.ConfigureTechnologyOrMode(dftButton, Technology.DistanceFieldTechnology);
-				AndroidExtensions.ConfigureTechnologyOrMode(mbButton, Technology.MixedBackground);
-				AndroidExtensions.ConfigureTechnologyOrMode(noDimButton, Technology.NoDim);
-				AndroidExtensions.ConfigureTechnologyOrMode(pirButton, Technology.PirOnly);
+				AndroidExtensions.ConfigureTechnologyOrMode(autoButton, Technology.PIRonHFPIRoff);
+				AndroidExtensions.ConfigureTechnologyOrMode(dftButton, Technology.HF);
+				AndroidExtensions.ConfigureTechnologyOrMode(mbButton, Technology.HForPIR);
+				AndroidExtensions.ConfigureTechnologyOrMode(noDimButton, Technology.HFandPIR);
+				AndroidExtensions.ConfigureTechnologyOrMode(pirButton, Technology.PIR);
 
                 autoButton.Click += OnButtonClick;
                 dftButton.Click += OnButtonClick;
@@ -100,9 +100,9 @@ namespace Selderex.Droid
 				var dynamicButton = FindViewById<Button>(Resource.Id.ModeDynamic);
 				var powerDownButton = FindViewById<Button>(Resource.Id.ModePowerDown);
 
-				AndroidExtensions.ConfigureTechnologyOrMode(discreteButton, Mode.Discret);
-				AndroidExtensions.ConfigureTechnologyOrMode(dynamicButton, Mode.Dynamic);
-				AndroidExtensions.ConfigureTechnologyOrMode(powerDownButton, Mode.PowerDown);
+				AndroidExtensions.ConfigureTechnologyOrMode(discreteButton, Mode.Auto);
+				AndroidExtensions.ConfigureTechnologyOrMode(dynamicButton, Mode.SemiAuto);
+				AndroidExtensions.ConfigureTechnologyOrMode(powerDownButton, Mode.Corridor);
 
                 discreteButton.Click += OnButtonClick;
                 dynamicButton.Click += OnButtonClick;
@@ -121,8 +121,8 @@ namespace Selderex.Droid
 
 	        // These defaults are never saved as such: each switch either assigns a value or
 	        // throws, and only the variable matching isTechnology is written.
-	        Technology technology = Technology.Auto;
-	        Mode mode = Mode.PowerDown;
+	        Technology technology = Technology.PIRonHFPIRoff;
+	        Mode mode = Mode.Corridor;
 
 	        if (isTechnology)
             {
@@ -131,19 +131,19 @@ namespace Selderex.Droid
                 switch ((sender as View).Id)
                 {
                     case Resource.Id.TechnologyAuto:
-                        technology = Technology.Auto;
+                        technology = Technology.PIRonHFPIRoff;
                         break;
                     case Resource.Id.TechnologyDistance:
-                        technology = Technology.DistanceFieldTechnology;
+                        technology = Technology.HF;
                         break;
                     case Resource.Id.TechnologyMixedBackground:
-                        technology = Technology.MixedBackground;
+                        technology = Technology.HForPIR;
                         break;
                     case Resource.Id.TechnologyNoDim:
-                        technology = Technology.NoDim;
+                        technology = Technology.HFandPIR;
                         break;
                     case Resource.Id.TechnologyPirOnly:
-                        technology = Technology.PirOnly;
+                        technology = Technology.PIR;
                         break;
                     default:
                         throw new Exception("Wrong button pressed in TechnologyActivity showing technology");
@@ -154,13 +154,13 @@ namespace Selderex.Droid
                 switch ((sender as View).Id)
                 {
                     case Resource.Id.ModeDiscrete:
-                        mode = Mode.Discret;
+                        mode = Mode.Auto;
                         break;
                     case Resource.Id.ModeDynamic:
-                        mode = Mode.Dynamic;
+                        mode = Mode.SemiAuto;
                         break;
                     case Resource.Id.ModePowerDown:
-                        mode = Mode.PowerDown;
+                        mode = Mode.Corridor;
                         break;
                     default:
                         throw new Exception("Wrong button pressed in TechnologyActivity showing mode");

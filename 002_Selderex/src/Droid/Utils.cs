@@ -10,12 +10,8 @@ namespace Selderex.Droid
     using Android.OS;
     using Talralor.UniversalRemoteControlLibrary.Ble;
     using Talralor.UniversalRemoteControlLibrary.Product;
-    using Talralor.UniversalRemoteControlLibrary.ReS800;
-    using Talralor.UniversalRemoteControlLibrary.Tools;
     using Selderex.Data;
-    using Selderex.Models.DFU;
     using Selderex.Models.Gateways;
-    using Selderex.Models.Log;
     using CommonServiceLocator;
     using Java.IO;
     using Java.Nio;
@@ -92,16 +88,16 @@ namespace Selderex.Droid
             // other languages keep the country-based region with the "www" host.
             switch (Localization.CurrentLanguage)
             {
-                case LocalizationLanguage.en:
+                case LocalizationLanguage.English:
                     language = "en";
                     locale = "de";
                     break;
-                case LocalizationLanguage.fr:
-                case LocalizationLanguage.it:
+                case LocalizationLanguage.French:
+                case LocalizationLanguage.Italian:
                     language = "fr";
                     locale = "ch";
                     break;
-                case LocalizationLanguage.pl:
+                case LocalizationLanguage.Polish:
                     language = "pl";
                     locale = "pl";
                     break;

@@ -1,4 +1,5 @@
 using Talralor.UniversalRemoteControlLibrary;
+using Product = Talralor.UniversalRemoteControlLibrary.Product;
 using Selderex.Data;
 
 namespace Selderex.Droid
@@ -21,24 +22,24 @@ namespace Selderex.Droid
         /// Static fields read Localization.Current once, when the type is first used, so a later
         /// language change does not update these texts.
         /// </summary>
-        public static ZoneButtonInfo DimMinusAll = new ZoneButtonInfo(Product.Command.HoldingDimAll, Resource.Drawable.ic_remove, Localization.Current.Dim + " -");
-        public static ZoneButtonInfo DimPlusAll = new ZoneButtonInfo(Product.Command.HoldingBrightAll, Resource.Drawable.ic_add, Localization.Current.Dim + " +");
+        public static ZoneButtonInfo DimMinusAll = new ZoneButtonInfo(Product.Command.DimMinusAll, Resource.Drawable.ic_remove, Localization.Current.Dim + " -");
+        public static ZoneButtonInfo DimPlusAll = new ZoneButtonInfo(Product.Command.DimPlusAll, Resource.Drawable.ic_add, Localization.Current.Dim + " +");
         public static ZoneButtonInfo SaveScene1 = new ZoneButtonInfo(Product.Command.SaveScene1, Resource.Drawable.ic_save_scene, Localization.Current.Scenes);
         public static ZoneButtonInfo LightOnOffAll = new ZoneButtonInfo(Product.Command.LightOnOffAll, Resource.Drawable.ic_power, Localization.Current.OnOff);
-        public static ZoneButtonInfo Test = new ZoneButtonInfo(Product.Command.SelfTest, Resource.Drawable.ic_test, Localization.Current.Test);
-        public static ZoneButtonInfo TestExchange = new ZoneButtonInfo(Product.Command.SelfTestExchange, Resource.Drawable.ic_test_exchange, Localization.Current.TestExchange);
-        public static ZoneButtonInfo Automatic = new ZoneButtonInfo(Product.Command.LightToggle, Resource.Drawable.ic_automatic, Localization.Current.Automatic);
+        public static ZoneButtonInfo Test = new ZoneButtonInfo(Product.Command.Test, Resource.Drawable.ic_test, Localization.Current.Test);
+        public static ZoneButtonInfo TestExchange = new ZoneButtonInfo(Product.Command.TestExchange, Resource.Drawable.ic_test_exchange, Localization.Current.TestExchange);
+        public static ZoneButtonInfo Automatic = new ZoneButtonInfo(Product.Command.Auto, Resource.Drawable.ic_automatic, Localization.Current.Automatic);
         #endregion
 
         #region Single zone
-        public static ZoneButtonInfo DimMinus = new ZoneButtonInfo(Product.Command.HoldingDimZone, Resource.Drawable.ic_remove, Localization.Current.Dim + " -");
-        public static ZoneButtonInfo DimPlus = new ZoneButtonInfo(Product.Command.HoldingBrightZone, Resource.Drawable.ic_add, Localization.Current.Dim + " +");
-        public static ZoneButtonInfo LightOnOff = new ZoneButtonInfo(Product.Command.LightOnOffZone, Resource.Drawable.ic_power, Localization.Current.OnOff);
+        public static ZoneButtonInfo DimMinus = new ZoneButtonInfo(Product.Command.DimMinus, Resource.Drawable.ic_remove, Localization.Current.Dim + " -");
+        public static ZoneButtonInfo DimPlus = new ZoneButtonInfo(Product.Command.DimPlus, Resource.Drawable.ic_add, Localization.Current.Dim + " +");
+        public static ZoneButtonInfo LightOnOff = new ZoneButtonInfo(Product.Command.LightOnOff, Resource.Drawable.ic_power, Localization.Current.OnOff);
         #endregion
 
         #region DALI 16m
-        public static ZoneButtonInfo Auto = new ZoneButtonInfo(Product.Command.DaliAutomaticMode, Resource.Drawable.ic_auto, Localization.Current.Auto);
-        public static ZoneButtonInfo SemiAuto = new ZoneButtonInfo(Product.Command.DaliManualSemiAutoMode, Resource.Drawable.ic_semi_auto, Localization.Current.SemiAuto);
+        public static ZoneButtonInfo Auto = new ZoneButtonInfo(Product.Command.ModeAuto, Resource.Drawable.ic_auto, Localization.Current.Auto);
+        public static ZoneButtonInfo SemiAuto = new ZoneButtonInfo(Product.Command.ModeSemiAuto, Resource.Drawable.ic_semi_auto, Localization.Current.SemiAuto);
         #endregion
 
         /// <summary>

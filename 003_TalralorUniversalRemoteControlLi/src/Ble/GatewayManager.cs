@@ -48,6 +48,11 @@ namespace Talralor.UniversalRemoteControlLibrary.Ble
                     {
                         // Passing true also updates the stored selection.
                         SetSelected(value, true);
+                        // A gateway that SetSelected rejected changes nothing: no event.
+                        if (value != selected)
+                        {
+                            return;
+                        }
                     }
                     else
                     {

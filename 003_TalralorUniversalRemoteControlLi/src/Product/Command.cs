@@ -184,6 +184,18 @@ namespace Talralor.UniversalRemoteControlLibrary.Product
 
         SecZone3,
 
-        SecZone4
+        SecZone4,
+
+        LuxMin,
+
+        Lux,
+
+        ZoneAutomaticOn,
+
+        Scss5MinPresence,
+
+        Scss15MinPresence,
+
+        SgPresence
     }
 }

@@ -47,7 +47,17 @@ namespace Talralor.UniversalRemoteControlLibrary.Product
 
         Learn,
 
-        Unused
+        Unused,
+
+        Lux1,
+
+        Lux5,
+
+        NetDay,
+
+        Default,
+
+        LowExclusion
     }
 
 }

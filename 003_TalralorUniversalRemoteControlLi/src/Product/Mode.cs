@@ -1,7 +1,7 @@
 namespace Talralor.UniversalRemoteControlLibrary.Product
 {
     /// <summary>
-    /// The explicit values run from 0x00 to 0x04. NoChange is 0x04.
+    /// The explicit values run from 0x00 to 0x0B. NoChange is 0x04.
     /// </summary>
     public enum Mode
     {
@@ -13,6 +13,20 @@ namespace Talralor.UniversalRemoteControlLibrary.Product
 
         SemiAuto = 0x03,
 
-        NoChange = 0x04
+        NoChange = 0x04,
+
+        Onlighter = 0x05,
+
+        OnlighterOffAbsence = 0x06,
+
+        Timed = 0x07,
+
+        Test = 0x08,
+
+        Presence = 0x09,
+
+        Presence15Minutes = 0x0A,
+
+        PresenceMaster = 0x0B
     }
 }

@@ -49,6 +49,8 @@ namespace Talralor.UniversalRemoteControlLibrary.Product
 
         Percent100,
 
-        NoChange
+        NoChange,
+
+        Nld
     }
 }

@@ -14,7 +14,7 @@ namespace Talralor.UniversalRemoteControlLibrary.Product
         public override string ToString()
         {
             // The default variant is left out of the display name.
-            if (Variant == ProductVariant.DEFAULT)
+            if (Variant == ProductVariant.None)
             {
                 return this.Type.ToString();
             }

@@ -1,7 +1,7 @@
 namespace Talralor.UniversalRemoteControlLibrary.Product
 {
     /// <summary>
-    /// These are explicit codes from 0x00 to 0x28 with no gaps. Keep the values fixed when adding
+    /// These are explicit codes from 0x00 to 0x2A with no gaps. Keep the values fixed when adding
     /// types.
     /// </summary>
     public enum ProductType
@@ -86,6 +86,10 @@ namespace Talralor.UniversalRemoteControlLibrary.Product
 
         SG2100 = 0x27,
 
-        SG310024V = 0x28
+        SG310024V = 0x28,
+
+        Laso = 0x29,
+
+        Wind = 0x2A
     }
 }

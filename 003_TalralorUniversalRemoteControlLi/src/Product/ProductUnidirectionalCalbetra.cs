@@ -261,5 +261,13 @@ namespace Talralor.UniversalRemoteControlLibrary.Product
             await Gateway.WriteDaliTx(0, CustomerCode, data);
             await Task.Delay(IRTransmitDelay * data.Length);
         }
+
+        /// <summary>
+        /// No command takes data on this product, so every call fails.
+        /// </summary>
+        public async Task SendCommand(Command command, int zone, ushort data)
+        {
+            throw new Exception("Method call not supported for this product");
+        }
     }
 }

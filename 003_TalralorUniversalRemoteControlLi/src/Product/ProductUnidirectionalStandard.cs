@@ -470,5 +470,13 @@ namespace Talralor.UniversalRemoteControlLibrary.Product
 
             await Task.Delay(IRTransmitDelay);
         }
+
+        /// <summary>
+        /// No command takes data on this product, so every call fails.
+        /// </summary>
+        public async Task SendCommand(Command command, int zone, ushort data)
+        {
+            throw new System.Exception("Method call not supported for this product");
+        }
     }
 }

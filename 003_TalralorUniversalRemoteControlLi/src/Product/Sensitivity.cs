@@ -23,6 +23,8 @@ namespace Talralor.UniversalRemoteControlLibrary.Product
 
         Sens4,
 
-        Unused
+        Unused,
+
+        Medium
     }
 }

@@ -1,7 +1,7 @@
 namespace Talralor.UniversalRemoteControlLibrary.Product
 {
     /// <summary>
-    /// Explicit values run from 0x00 to 0x04.
+    /// Explicit values run from 0x00 to 0x07.
     /// </summary>
     public enum Technology
     {
@@ -14,5 +14,11 @@ namespace Talralor.UniversalRemoteControlLibrary.Product
         HForPIR = 0x03,
 
         HFandPIR = 0x04,
+
+        Fluorescent = 0x05,
+
+        HighPressure = 0x06,
+
+        LowPressure = 0x07,
     }
 }

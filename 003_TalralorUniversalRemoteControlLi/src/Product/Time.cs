@@ -42,6 +42,12 @@ namespace Talralor.UniversalRemoteControlLibrary.Product
 
         TOn,
 
-        Unused
+        Unused,
+
+        ThreeMin,
+
+        Fluorescent,
+
+        CutOffNightDownload
     }
 }

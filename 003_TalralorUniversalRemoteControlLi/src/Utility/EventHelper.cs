@@ -10,7 +10,7 @@ namespace Talralor.UniversalRemoteControlLibrary.Utility
     /// </summary>
     public static class EventHelper
     {
-        public static void TriggerEvent<T>(EventHandler<T> eventHandler, Object source, T args)
+        public static void TriggerEvent<T>(this EventHandler<T> eventHandler, Object source, T args)
         {
             if (eventHandler == null)
             {

@@ -7,7 +7,6 @@ using Talralor.UniversalRemoteControlLibrary.Ble;
 using Talralor.UniversalRemoteControlLibrary.Utility;
 using Selderex.Models;
 using Selderex.Models.Gateways;
-using Selderex.ViewModels.Header;
 using CommonServiceLocator;
 using System;
 using System.Reflection;

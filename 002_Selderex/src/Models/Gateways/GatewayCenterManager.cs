@@ -6,6 +6,7 @@ using Talralor.BleLibrary.Remote;
 using Talralor.BleLibrary.Utility;
 using Talralor.DotNETLibrary.Log;
 using Talralor.UniversalRemoteControlLibrary.Ble;
+using Talralor.UniversalRemoteControlLibrary.Gateway;
 using Talralor.UniversalRemoteControlLibrary.Utility;
 
 namespace Selderex.Models.Gateways
@@ -15,6 +16,15 @@ namespace Selderex.Models.Gateways
         private static readonly ILog Log = LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
 
         private bool isConnected;
+
+        public GatewayCenterManager(AppSettingsService appSettings, ICentral central)
+            : base(central, (peripheral, advertiseInfo, rssi) => new Gateway(peripheral), new GatewayManagerStorageProvider(appSettings))
+        {
+            // OnSelectedChanged keeps the StateChanged subscription and IsConnected in step with
+            // the selected gateway.
+            SelectedChanged += OnSelectedChanged;
+            central.BluetoothStateChanged += OnBluetoothStateChanged;
+        }
 
         private bool userActionInProgress;
 

@@ -376,9 +376,7 @@ namespace Selderex.Models.Gateways
 
                 this.PeripheralRemoved.TriggerEvent(this, new PeripheralRemovedEventArgs<IGateway>(peripheral));
             }
-            // Returns null rather than a Task, so callers awaiting this method would get a
-            // NullReferenceException.
-            return null;
+            return Task.CompletedTask;
         }
 
         /// <summary>
@@ -402,7 +400,7 @@ namespace Selderex.Models.Gateways
 
             this.PeripheralAdded.TriggerEvent(this, new PeripheralAddedEventArgs<IGateway>(peripheral));
 
-            return null;
+            return Task.CompletedTask;
         }
 
         /// <summary>
@@ -429,7 +427,7 @@ namespace Selderex.Models.Gateways
                 this.PeripheralRemoved.TriggerEvent(this, new PeripheralRemovedEventArgs<IGateway>(peripheral));
             }
 
-            return null;
+            return Task.CompletedTask;
         }
         public Task RemoveAsync(IEnumerable<IGateway> gateways)
         {
@@ -437,7 +435,7 @@ namespace Selderex.Models.Gateways
             {
                 RemoveAsync(fixture);
             }
-            return null;
+            return Task.CompletedTask;
         }
 
         /// <summary>

@@ -31,7 +31,7 @@ namespace Selderex.Models.Gateways
 
         public bool SetProduct(ProductInfo productInfo)
         {
-            var productId = new ProductId(productInfo.Type, ProductVariant.Default);
+            var productId = new ProductId(productInfo.Type, ProductVariant.None);
             try
             {
                 // WaitOne blocks the calling thread synchronously, not asynchronously, while

@@ -1,0 +1,9 @@
+namespace Selderex.Droid
+{
+	/// <summary>
+	/// Renames the gateway.
+	/// </summary>
+	public interface IPersonalizeView : IBaseView
+	{
+	}
+}

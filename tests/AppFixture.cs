@@ -1,0 +1,65 @@
+using System;
+using System.Collections.Concurrent;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using Android.Runtime;
+using CommonServiceLocator;
+using Selderex.Droid;
+using Talralor.DotNETLibrary.Log;
+using Xunit;
+
+namespace Selderex.Tests
+{
+    /// <summary>
+    /// Starts the app once as Android does (App through its JNI constructor, OnCreate, MainActivity
+    /// as the UI dispatcher), with its files in a fresh folder, and records every log line.
+    /// </summary>
+    public class AppFixture : ILogProvider
+    {
+        public static readonly string Home = Directory.CreateTempSubdirectory("selderex").FullName;
+
+        public ConcurrentQueue<string> Lines { get; } = new ConcurrentQueue<string>();
+
+        public AppFixture()
+        {
+            Environment.SetEnvironmentVariable("HOME", Home);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Home);
+            Directory.CreateDirectory(Path.Combine(Home, "Documents"));
+            var app = (App)Activator.CreateInstance(typeof(App), BindingFlags.Instance | BindingFlags.NonPublic, null,
+                new object[] { IntPtr.Zero, JniHandleOwnership.DoNotTransfer }, null);
+            app.OnCreate();
+            App.UiDispatcher = new MainActivity();
+            LogManager.LogProvider = this;
+        }
+
+        public void Write(LogLevel level, string logger, string message, Exception exception) => Lines.Enqueue(message);
+
+        public T Get<T>() => ServiceLocator.Current.GetInstance<T>();
+
+        /// <summary>
+        /// Forgets the lines logged so far.
+        /// </summary>
+        public void ClearLog() => Lines.Clear();
+
+        /// <summary>
+        /// The gateway writes logged since the last ClearLog, waiting up to the timeout for at least count of them.
+        /// </summary>
+        public string[] GatewayWrites(int count = 1, int timeoutMs = 5000)
+        {
+            var until = DateTime.Now.AddMilliseconds(timeoutMs);
+            string[] writes;
+            while ((writes = Lines.Where(l => l.StartsWith("GW: Write")).ToArray()).Length < count && DateTime.Now < until)
+            {
+                Thread.Sleep(20);
+            }
+            return writes;
+        }
+    }
+
+    [CollectionDefinition("App")]
+    public class AppCollection : ICollectionFixture<AppFixture>
+    {
+    }
+}

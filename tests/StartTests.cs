@@ -1,0 +1,24 @@
+using Selderex.Data;
+using Selderex.Models.Gateways;
+using Talralor.BleLibrary.Service;
+using Xunit;
+
+namespace Selderex.Tests
+{
+    [Collection("App")]
+    public class StartTests
+    {
+        private readonly AppFixture app;
+
+        public StartTests(AppFixture app) => this.app = app;
+
+        [Fact]
+        public void J1_StartBuildsTheSimulatorBranchBehindTheLicenceCheck()
+        {
+            Assert.False(KeyManager.IsUnlocked);
+            Assert.IsType<GatewayCenterManagerMock>(app.Get<IGatewayCenterManager>());
+            Assert.Equal(41751, app.Get<MainViewModel>().SelectedProduct.TypNr);
+            Assert.NotNull(Localization.Current);
+        }
+    }
+}
