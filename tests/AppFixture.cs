@@ -8,6 +8,7 @@ using Android.Runtime;
 using CommonServiceLocator;
 using Selderex.Droid;
 using Talralor.DotNETLibrary.Log;
+using Talralor.UniversalRemoteControlLibrary.Product;
 using Xunit;
 
 namespace Selderex.Tests
@@ -37,6 +38,40 @@ namespace Selderex.Tests
         public void Write(LogLevel level, string logger, string message, Exception exception) => Lines.Enqueue(message);
 
         public T Get<T>() => ServiceLocator.Current.GetInstance<T>();
+
+        /// <summary>
+        /// Waits up to the timeout for the condition; returns its last value.
+        /// </summary>
+        public static bool WaitUntil(Func<bool> condition, int timeoutMs = 10000)
+        {
+            var until = DateTime.Now.AddMilliseconds(timeoutMs);
+            while (!condition() && DateTime.Now < until)
+            {
+                Thread.Sleep(20);
+            }
+            return condition();
+        }
+
+        /// <summary>
+        /// Picks the product as the products screen does.
+        /// </summary>
+        public void SelectProduct(int typNr) =>
+            Get<MainViewModel>().SelectedProduct = Get<ProductsRepository>().Products.Single(p => p.TypNr == typNr);
+
+        /// <summary>
+        /// Scans as the settings tab does and taps the first simulated gateway until it is connected.
+        /// </summary>
+        public void Connect()
+        {
+            var settings = Get<SettingsViewModel>();
+            settings.OnAppearing();
+            if (!Get<MainViewModel>().IsConnected)
+            {
+                Assert.True(WaitUntil(() => settings.Gateways.Count > 0), "no gateway found");
+                settings.Gateways[0].ConnectCommand.Execute(null);
+            }
+            Assert.True(WaitUntil(() => Get<MainViewModel>().IsConnected), "not connected");
+        }
 
         /// <summary>
         /// Forgets the lines logged so far.

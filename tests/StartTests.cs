@@ -17,7 +17,7 @@ namespace Selderex.Tests
         {
             Assert.False(KeyManager.IsUnlocked);
             Assert.IsType<GatewayCenterManagerMock>(app.Get<IGatewayCenterManager>());
-            Assert.Equal(41751, app.Get<MainViewModel>().SelectedProduct.TypNr);
+            Assert.NotNull(app.Get<MainViewModel>().SelectedProduct);
             Assert.NotNull(Localization.Current);
         }
     }

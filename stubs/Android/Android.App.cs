@@ -35,10 +35,10 @@ namespace Android.Content
         protected Context(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer) { }
         public Context ApplicationContext => this;
         public AssetManager Assets => null;
-        public ContentResolver ContentResolver => null;
+        public virtual ContentResolver ContentResolver => null;
         public PackageManager PackageManager => null;
         public string PackageName => null;
-        public Resources Resources => null;
+        public Resources Resources => new Resources();
         public Resources.Theme Theme => null;
         public Java.IO.File FilesDir => Folder("files");
         public Java.IO.File ExternalCacheDir => Folder("external-cache");
@@ -58,7 +58,7 @@ namespace Android.Content
 
     public abstract class ContentResolver : Java.Lang.Object
     {
-        public Stream OpenInputStream(Android.Net.Uri uri) => null;
+        public virtual Stream OpenInputStream(Android.Net.Uri uri) => null;
         public AssetFileDescriptor OpenAssetFileDescriptor(Android.Net.Uri uri, string mode) => null;
     }
 
@@ -75,7 +75,7 @@ namespace Android.Content
         public Intent(string action) { }
         public Intent(string action, Android.Net.Uri uri) { }
         public Intent(Context packageContext, Type type) { }
-        public Android.Net.Uri Data => null;
+        public virtual Android.Net.Uri Data => null;
         public Bundle Extras => null;
         public static Intent CreateChooser(Intent target, string title) => null;
         public Intent AddFlags(ActivityFlags flags) => this;
@@ -105,13 +105,13 @@ namespace Android.Content.Res
 {
     public sealed class AssetManager : Java.Lang.Object { public Stream Open(string fileName) => null; }
     public class AssetFileDescriptor : Java.Lang.Object { }
-    public sealed class Configuration : Java.Lang.Object { public Java.Util.Locale Locale => null; }
+    public sealed class Configuration : Java.Lang.Object { public Java.Util.Locale Locale => Java.Util.Locale.Default; }
 
     public class Resources : Java.Lang.Object
     {
         public static Resources System => null;
         public DisplayMetrics DisplayMetrics => null;
-        public Configuration Configuration => null;
+        public Configuration Configuration => new Configuration();
         public Android.Graphics.Color GetColor(int id) => default;
         public int GetDimensionPixelSize(int id) => 0;
         public sealed class Theme : Java.Lang.Object { public TypedArray ObtainStyledAttributes(IAttributeSet set, int[] attrs, int defStyleAttr, int defStyleRes) => null; }
@@ -269,7 +269,7 @@ namespace Android.Net
 {
     public abstract class Uri : Java.Lang.Object, IParcelable
     {
-        public string Scheme => null;
+        public virtual string Scheme => null;
         public static Uri Parse(string uriString) => null;
         public static Uri FromFile(Java.IO.File file) => null;
     }

@@ -42,7 +42,15 @@ namespace Java.IO
     public class IOException : Exception { }
     public class FileNotFoundException : IOException { }
     public abstract class OutputStream : Java.Lang.Object { public virtual void Write(byte[] buffer, int offset, int count) { } }
-    public class ByteArrayOutputStream : OutputStream { public string ToString(string charsetName) => null; }
+    /// <summary>
+    /// Holds the bytes written to it, like Java.IO.File works on real paths.
+    /// </summary>
+    public class ByteArrayOutputStream : OutputStream
+    {
+        private readonly System.IO.MemoryStream bytes = new System.IO.MemoryStream();
+        public override void Write(byte[] buffer, int offset, int count) => bytes.Write(buffer, offset, count);
+        public string ToString(string charsetName) => System.Text.Encoding.GetEncoding(charsetName).GetString(bytes.ToArray());
+    }
 }
 
 namespace Java.Util
@@ -51,7 +59,7 @@ namespace Java.Util
     {
         public static Locale Default => new Locale();
         public string Language => CultureInfo.CurrentCulture.TwoLetterISOLanguageName;
-        public string Country => null;
+        public string Country => CultureInfo.CurrentCulture.IsNeutralCulture || CultureInfo.CurrentCulture.Name.Length == 0 ? "" : new RegionInfo(CultureInfo.CurrentCulture.Name).TwoLetterISORegionName;
     }
 }
 

@@ -151,7 +151,7 @@ namespace Selderex.Data
             }
 
             string nightControlDescription = null;
-            // Night presence, absence and standby-timer lines appear only in HighBayMode.
+            // Night presence, absence and standby-timer lines appear only in Corridor mode.
             if (settings.Function == Mode.Corridor)
             {
                 var standByTimerInNightAbsence = settings.NightAbsenceStandbyTimerOn ? Localization.Current.On : Localization.Current.Off;
