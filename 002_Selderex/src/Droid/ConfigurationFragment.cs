@@ -1180,6 +1180,10 @@ namespace Selderex.Droid
                     NotDaliModeOrPetSpinner.CurrentItem = (Mode)standardSettings.Modus == Mode.Auto ? Localization.Current.Auto : Localization.Current.SemiAuto;
                 }
             }
+            if (product.SupportedCommand().IsSupported(Command.PET_On) && standardSettings.PetCmd != null)
+            {
+                NotDaliModeOrPetSpinner.CurrentItem = standardSettings.PetCmd == PetCommand.Off ? Localization.Current.Off : Localization.Current.On;
+            }
             if (product.SupportedCommand().IsSupported(Command.IndicationOn) && standardSettings.DetectionLedCmd != null)
             {
                 DetectionLedSpinner.CurrentItem = (Command)standardSettings.DetectionLedCmd == Command.IndicationOff ? Localization.Current.Off : Localization.Current.On;
