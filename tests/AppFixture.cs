@@ -74,6 +74,16 @@ namespace Selderex.Tests
         }
 
         /// <summary>
+        /// Picks the product, connects and forgets the lines logged so far.
+        /// </summary>
+        public void Ready(int typNr)
+        {
+            SelectProduct(typNr);
+            Connect();
+            ClearLog();
+        }
+
+        /// <summary>
         /// Forgets the lines logged so far.
         /// </summary>
         public void ClearLog() => Lines.Clear();
@@ -83,13 +93,9 @@ namespace Selderex.Tests
         /// </summary>
         public string[] GatewayWrites(int count = 1, int timeoutMs = 5000)
         {
-            var until = DateTime.Now.AddMilliseconds(timeoutMs);
-            string[] writes;
-            while ((writes = Lines.Where(l => l.StartsWith("GW: Write")).ToArray()).Length < count && DateTime.Now < until)
-            {
-                Thread.Sleep(20);
-            }
-            return writes;
+            string[] Writes() => Lines.Where(l => l.StartsWith("GW: Write")).ToArray();
+            WaitUntil(() => Writes().Length >= count, timeoutMs);
+            return Writes();
         }
     }
 

@@ -22,13 +22,6 @@ namespace Selderex.Tests
 
         private ProductSettingsManager Settings => app.Get<ProductSettingsManager>();
 
-        private void Connected(int typNr)
-        {
-            app.SelectProduct(typNr);
-            app.Connect();
-            app.ClearLog();
-        }
-
         [Fact]
         public void J3_PickedProductBecomesTheProductAndIsStored()
         {
@@ -50,7 +43,7 @@ namespace Selderex.Tests
         [Fact]
         public async Task J7_EasySetupPresetIsStoredAndSent()
         {
-            Connected(25380);
+            app.Ready(25380);
             var presets = app.Get<PresetsModel>();
             presets.ClearSelection();
             presets.SelectedLight = Presets.Light.Impulse;
@@ -68,7 +61,7 @@ namespace Selderex.Tests
         [Fact]
         public async Task J7_PresetValueTheProductDoesNotHoldFailsLikeTheProduct()
         {
-            Connected(90002);
+            app.Ready(90002);
             var presets = app.Get<PresetsModel>();
             presets.ClearSelection();
             presets.SelectedLight = Presets.Light.Fluorescent;
@@ -85,7 +78,7 @@ namespace Selderex.Tests
         [Fact]
         public async Task J12_SensorSettingsAreSentAndStoredAsThePreference()
         {
-            Connected(90002);
+            app.Ready(90002);
             var type = ProductType.SG3100;
             // As the Configuration tab: preference in, controls read back (SG3100: one lux and time channel), send, pause.
             var s = Settings.LoadStandartPreference(type);
@@ -108,7 +101,7 @@ namespace Selderex.Tests
         [Fact]
         public async Task J12_ComfortFormSendsSectorsThenTheBlock()
         {
-            Connected(90005);
+            app.Ready(90005);
             var s = Settings.LoadConfortPreference(ProductType.SG360PresenceDALIMasterComfort24m);
             s.R11FeaturesActive = false;
             s.Function = Mode.Corridor;
@@ -149,7 +142,7 @@ namespace Selderex.Tests
         [Fact]
         public async Task J13_ModeChoiceIsStoredAndGoesOutWithTheNextSend()
         {
-            Connected(25380);
+            app.Ready(25380);
             var type = ProductType.SG180PresenceMaster;
             // Technology screen, "Power down" button.
             var s = Settings.LoadStandartPreference(type);
@@ -167,7 +160,7 @@ namespace Selderex.Tests
         [Fact]
         public async Task J17_LightTuningCommandsReachTheGateway()
         {
-            Connected(90005);
+            app.Ready(90005);
             var vm = app.Get<MainViewModel>();
             await vm.SendCommand(Command.StandbyStart, CancellationToken.None, 0);
             await vm.SendCommand(Command.LuxPlus, CancellationToken.None, 2);
@@ -183,7 +176,7 @@ namespace Selderex.Tests
         [Fact]
         public async Task J18_AmbientLightIsMeasuredAndTheCalibrationSet()
         {
-            Connected(90005);
+            app.Ready(90005);
             var vm = app.Get<MainViewModel>();
             var readings = 0;
             System.EventHandler<AmbientLightMeasurementEventArgs> onLight = (s, e) => Interlocked.Increment(ref readings);

@@ -29,13 +29,6 @@ namespace Selderex.Tests
         /// </summary>
         private static string App2(params int[] bytes) => Dali(2, 0x82, bytes);
 
-        private void Ready(int typNr)
-        {
-            app.SelectProduct(typNr);
-            app.Connect();
-            app.ClearLog();
-        }
-
         private Task Send(Command cmd, int zone = 0) => Main.SendCommand(cmd, CancellationToken.None, zone);
 
         /// <summary>
@@ -45,7 +38,7 @@ namespace Selderex.Tests
         [Fact]
         public async Task J6_ZonePageOnOffAndScenesReachTheirZone()
         {
-            Ready(Comfort);
+            app.Ready(Comfort);
             var zonePage = ZoneButtonConfigurator.CheckComandsSupport(ZoneType.Specific).Values.Select(b => b.Command);
             Assert.Equal(new[] { Command.DimMinus, Command.DimPlus, Command.LightOnOff }, zonePage);
             await Send(Command.LightOnOff, 2);
@@ -58,7 +51,7 @@ namespace Selderex.Tests
         [Fact]
         public async Task J8_FactoryResetAndBurnInAreSent()
         {
-            Ready(Basic);
+            app.Ready(Basic);
             Assert.True(new[] { Command.FactoryReset, Command.BurnInOn, Command.BurnInOff }.All(Main.IsCommandSupported));
             await Main.SendCommand(Command.FactoryReset);
             await Main.SendCommand(Command.BurnInOn);
@@ -72,7 +65,7 @@ namespace Selderex.Tests
         [Fact]
         public async Task J9_BuildZonesAssignsZonesMultizoneRelayAndFinishes()
         {
-            Ready(Comfort);
+            app.Ready(Comfort);
             Assert.True(Main.IsDaliComfortSupported);
             await Send(Command.AssignZonesStart);
             await Send(Command.AssignZone, 2);
@@ -106,7 +99,7 @@ namespace Selderex.Tests
         [Fact]
         public async Task J10_StatusRequestShowsItsPageAndSendsTheZoneStatus()
         {
-            Ready(Comfort);
+            app.Ready(Comfort);
             Assert.Equal(18, StatusList().Length);
             var page = await RequestStatus(nameof(StatusInfo.ZoneThree));
             Assert.Equal(Selderex.Data.ModelResources.GetHtml("status_zone1_4.html"), page);
@@ -124,7 +117,7 @@ namespace Selderex.Tests
         [InlineData(90006, nameof(StatusInfo.Channel1), 0, new[] { 0x12 })]
         public async Task StatusRequestIsEncodedPerProductFamily(int typNr, string field, int type, int[] bytes)
         {
-            Ready(typNr);
+            app.Ready(typNr);
             await RequestStatus(field);
             Assert.Equal(new[] { Dali(type, 0x82, bytes) }, app.GatewayWrites(0));
         }
@@ -132,7 +125,7 @@ namespace Selderex.Tests
         [Fact]
         public async Task J11_EnOceanTeachInModeIsSent()
         {
-            Ready(Comfort);
+            app.Ready(Comfort);
             await Send(Command.RfLearn);
             Assert.Equal(new[] { App2(0x92) }, app.GatewayWrites(0));
         }
@@ -144,7 +137,7 @@ namespace Selderex.Tests
         [Fact]
         public async Task UnsupportedCommand_FailsInTheProductAndLeavesTheLinkUsable()
         {
-            Ready(Comfort);
+            app.Ready(Comfort);
             await Main.EnOceanSendZoneCommand(3);
             Assert.Empty(app.GatewayWrites(0));
             Assert.Contains("Failed to send command", app.Lines);
@@ -160,7 +153,7 @@ namespace Selderex.Tests
         [Fact]
         public async Task J16_LuxAtDeskSendsOneExtendedMessagePerSetZone()
         {
-            Ready(Comfort);
+            app.Ready(Comfort);
             await Main.SendLuxLevelAtDesk(new ushort[] { 500, 0, 300 });
             var announce = Dali(3, 0x82, 0xCE, 0xFE);
             Assert.Equal(new[] { announce, Dali(3, 0x83, 2, 0, 3, 1, 0xF4, 1), announce, Dali(3, 0x83, 2, 0, 3, 3, 0x2C, 1) },

@@ -35,9 +35,7 @@ namespace Selderex.Tests
 
         private async Task<string[]> Tap(int typNr, Command cmd)
         {
-            app.SelectProduct(typNr);
-            app.Connect();
-            app.ClearLog();
+            app.Ready(typNr);
             await Main.SendCommand(cmd);
             return app.GatewayWrites(0);
         }
