@@ -104,6 +104,7 @@ namespace Selderex.Tests
             var page = await RequestStatus(nameof(StatusInfo.ZoneThree));
             Assert.Equal(Selderex.Data.ModelResources.GetHtml("status_zone1_4.html"), page);
             Assert.Contains("</style>", page);
+            Assert.Contains($">{StatusInfo.ZoneThree.Text}<", page);
             Assert.Equal(new[] { App2(0x91, 0x9A) }, app.GatewayWrites(0));
         }
 
