@@ -7,6 +7,7 @@ using System.Threading;
 using Android.Runtime;
 using CommonServiceLocator;
 using Selderex.Droid;
+using Selderex.Models.Gateways;
 using Talralor.DotNETLibrary.Log;
 using Talralor.UniversalRemoteControlLibrary.Product;
 using Xunit;
@@ -70,7 +71,8 @@ namespace Selderex.Tests
                 Assert.True(WaitUntil(() => settings.Gateways.Count > 0), "no gateway found");
                 settings.Gateways[0].ConnectCommand.Execute(null);
             }
-            Assert.True(WaitUntil(() => Get<MainViewModel>().IsConnected), "not connected");
+            // The product gets the gateway in the Connected handler, just after IsConnected turns true.
+            Assert.True(WaitUntil(() => Get<MainViewModel>().IsConnected && Get<GatewayManager>().Product.Gateway != null), "not connected");
         }
 
         /// <summary>
