@@ -69,6 +69,11 @@ namespace Selderex.Tests
             "DALI (Type::0x00 Customer Code:0x82 Commands:06)", "DALI (Type::0x00 Customer Code:0x82 Commands:16)",
             "DALI (Type::0x00 Customer Code:0x82 Commands:11)", "DALI (Type::0x00 Customer Code:0x82 Commands:17)",
             "DALI (Type::0x00 Customer Code:0x82 Commands:07)", "DALI (Type::0x00 Customer Code:0x82 Commands:00)")]
+        // The Duo has no mode commands: a stored mode is passed over and the configuration still ends with Lock.
+        [InlineData(ProductType.SG360PresenceMasterDuo24m, "{TimeChannel1:'T5min',Modus:'Auto'}",
+            "DALI (Type::0x00 Customer Code:0x82 Commands:00-00-00)", "DALI (Type::0x00 Customer Code:0x82 Commands:10)",
+            "DALI (Type::0x00 Customer Code:0x82 Commands:16)", "DALI (Type::0x00 Customer Code:0x82 Commands:11)",
+            "DALI (Type::0x00 Customer Code:0x82 Commands:00)")]
         public async Task J12_ProductSendsConfigurationInItsOrder(ProductType type, string settings, params string[] writes)
         {
             SettingsBase config = settings == null ? ComfortSettings.GetDefaultSettings(type) : JsonConvert.DeserializeObject<StandardSettings>(settings);
@@ -135,6 +140,8 @@ namespace Selderex.Tests
 
             var central = new SimulatedCentral();
             var manager = new GatewayCenterManager(AppSettingsService.LoadOrCreate(), central);
+            // With no one subscribed yet, a radio change is passed over.
+            central.SetBluetoothState(BluetoothState.On);
             bool connected = false, bluetooth = false;
             manager.Connected += (s, e) => connected = true;
             manager.BluetoothStateChanged += (s, e) => bluetooth = true;

@@ -1,3 +1,4 @@
+using System.Collections.Concurrent;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
@@ -81,6 +82,44 @@ namespace Selderex.Tests
             app.SelectProduct(typNr);
             Assert.Contains(cmd, Slots());
             Assert.Equal(expected, await Tap(typNr, cmd));
+        }
+
+        /// <summary>
+        /// A product picked on the UI thread while a tap still awaits the gateway's sequence start waits for that tap,
+        /// and both finish.
+        /// </summary>
+        [Fact]
+        public void ProductPickedWhileATapIsUnderwayWaitsForIt()
+        {
+            app.Ready(41751);
+            var done = new ManualResetEventSlim();
+            new UiThread().Post(async _ =>
+            {
+                var tap = Main.SendCommand(Command.Off);
+                app.SelectProduct(41751);
+                await tap;
+                done.Set();
+            }, null);
+            Assert.True(done.Wait(10000), "the UI thread is blocked");
+        }
+
+        /// <summary>
+        /// A single thread that runs what is posted to it, as Android's main looper does.
+        /// </summary>
+        private class UiThread : SynchronizationContext
+        {
+            private readonly BlockingCollection<(SendOrPostCallback, object)> queue = new BlockingCollection<(SendOrPostCallback, object)>();
+
+            public UiThread() => new Thread(() =>
+            {
+                SetSynchronizationContext(this);
+                foreach (var (callback, state) in queue.GetConsumingEnumerable())
+                {
+                    callback(state);
+                }
+            }) { IsBackground = true }.Start();
+
+            public override void Post(SendOrPostCallback d, object state) => queue.Add((d, state));
         }
 
         /// <summary>

@@ -100,9 +100,7 @@ namespace Selderex.Data
             SettingsPageTalmevexLabel = "Nazwa uniwersalnego pilota";
             SettingsPagePersonalize = "Spersonalizowane";
             SettingsPagePressToConnect = "Naciśnij aby połączyć";
-            // "(0)" is written in parentheses, not braces. If this text is passed to
-            // string.Format, the "(0)" stays as literal text and is never replaced.
-            SettingsPageLastConnected = "Ostatnie połączenie (0)";
+            SettingsPageLastConnected = "Ostatnie połączenie {0}";
             SettingsPageNeverConnected = "Nigdy nie połączony";
 
             //Modes Screen

@@ -65,8 +65,7 @@ namespace Selderex
             var path = GetPlatformTempPath();
             var fileName = GenerateFileName("json");
             var fullPath = Path.Combine(path, fileName);
-            // The temp folder path is returned.
-            return path;
+            return fullPath;
         }
     }
 }

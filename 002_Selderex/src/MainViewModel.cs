@@ -354,6 +354,7 @@ namespace Selderex
             IsBusy = true;
             try
             {
+                ((IEnhancedPeripheral)((IGatewayManager<IGateway>)gwCenterManager).Selected).NameUpdated -= OnGatewayNameChanged;
                 ((IEnhancedPeripheral)((IGatewayManager<IGateway>)gwCenterManager).Selected).NameUpdated += OnGatewayNameChanged;
                 await ((IGatewayManager<IGateway>)gwCenterManager).Selected.SetDeviceName(name);
             }

@@ -59,7 +59,7 @@ namespace Android.Content
     public abstract class ContentResolver : Java.Lang.Object
     {
         public virtual Stream OpenInputStream(Android.Net.Uri uri) => null;
-        public AssetFileDescriptor OpenAssetFileDescriptor(Android.Net.Uri uri, string mode) => null;
+        public AssetFileDescriptor OpenAssetFileDescriptor(Android.Net.Uri uri, string mode) => new AssetFileDescriptor();
     }
 
     public sealed class ComponentName : Java.Lang.Object { }
@@ -104,7 +104,7 @@ namespace Android.Content.PM
 namespace Android.Content.Res
 {
     public sealed class AssetManager : Java.Lang.Object { public Stream Open(string fileName) => null; }
-    public class AssetFileDescriptor : Java.Lang.Object { }
+    public class AssetFileDescriptor : Java.Lang.Object { public void Close() { } }
     public sealed class Configuration : Java.Lang.Object { public Java.Util.Locale Locale => Java.Util.Locale.Default; }
 
     public class Resources : Java.Lang.Object

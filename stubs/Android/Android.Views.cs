@@ -214,7 +214,11 @@ namespace Android.Graphics.Drawables
 namespace Android.Text
 {
     public enum InputTypes { ClassNumber = 2 }
-    public class TextChangedEventArgs : EventArgs { public IEnumerable<char> Text => null; }
+    public class TextChangedEventArgs : EventArgs
+    {
+        public TextChangedEventArgs(IEnumerable<char> text, int start, int before, int after) => Text = text;
+        public IEnumerable<char> Text { get; }
+    }
 }
 
 namespace Android.Animation { public class ValueAnimator : Java.Lang.Object { } }

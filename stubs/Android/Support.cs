@@ -22,6 +22,7 @@ namespace Android.Support.V4.App
         public virtual void OnResume() { }
         public virtual void OnPause() { }
         public virtual void OnDestroyView() { }
+        public virtual void OnDestroy() { }
     }
 
     public class DialogFragment : Fragment

@@ -76,7 +76,9 @@ namespace Selderex.Droid
 			{
 				case 4:
 					{
-						return Color.ParseColor(colorValAsText);
+						// Android reads only #RRGGBB, so each digit of #RGB is doubled.
+						var c = colorValAsText;
+						return Color.ParseColor($"#{c[1]}{c[1]}{c[2]}{c[2]}{c[3]}{c[3]}");
 					}
 
 				case 7:

@@ -18,9 +18,14 @@ namespace Selderex.Droid
             base.OnCreate(savedInstanceState);
 
             ViewModel = CommonServiceLocator.ServiceLocator.Current.GetInstance<MainViewModel>();
-            // Subscribed on every creation and never removed here, so the view model keeps a
-            // reference to the fragment.
+            // Removed again in OnDestroy, so the view model does not keep the fragment.
             ViewModel.PropertyChanged += OnPropertyChanged;
+        }
+
+        public override void OnDestroy()
+        {
+            ViewModel.PropertyChanged -= OnPropertyChanged;
+            base.OnDestroy();
         }
 
         /// <summary>

@@ -105,6 +105,7 @@ namespace Selderex.Droid
             var attributes = Context.Theme.ObtainStyledAttributes(attrs, Resource.Styleable.ConfigurableViewPager, 0, 0);
             // Swiping stays on when the attribute is missing.
             Swipeable = attributes?.GetBoolean(0, true) ?? true;
+            attributes?.Recycle();
         }
     }
 }

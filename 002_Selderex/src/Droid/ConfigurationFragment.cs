@@ -565,9 +565,7 @@ namespace Selderex.Droid
                     // features.
                     if (args.Item.Equals(Localization.Current.CoridorControl))
                     {
-                        // This sets the general HVAC label, while the relay list uses RelayHVAC;
-                        // the two match only if their texts are the same.
-                        RelaySpinner.CurrentItem = Localization.Current.HVAC;
+                        RelaySpinner.CurrentItem = Localization.Current.RelayHVAC;
                         RelaySpinner.Clickable = false;
                         ViewStates visibility = DaliComfortR11FeaturesCheckBox.Checked ? ViewStates.Visible : ViewStates.Gone;
                         DaliComfortNightPresence.Visibility = visibility;

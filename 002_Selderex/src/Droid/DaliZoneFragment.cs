@@ -117,7 +117,7 @@ namespace Selderex.Droid
                     var command = SupportedCommands[commandOwner.Id].Command;
                     // Sends immediately; the timer then repeats the same command every second
                     // until UP or CANCEL.
-                    StartSendingCommand(command, ZoneNumber);
+                    StartSendingCommand(command, (ZoneNumber == NoZone) ? 0 : ZoneNumber);
                     break;
 
                 case ACTION_UP:
@@ -155,17 +155,20 @@ namespace Selderex.Droid
                 itemView.Text = zoneButtonInfo.Text;
                 itemView.Visibility = ViewStates.Visible;
                 // Dim commands go on touch so they can repeat while held; the rest use click.
-                // Removing before adding stops handlers from piling up across repeated resumes.
+                // Removing before adding stops handlers from piling up across repeated resumes, and
+                // drops the other kind a slot held for an earlier product.
                 if (zoneButtonInfo.Command == Product.Command.DimPlusAll
                     || zoneButtonInfo.Command == Product.Command.DimMinusAll
                     || zoneButtonInfo.Command == Product.Command.DimMinus
                     || zoneButtonInfo.Command == Product.Command.DimPlus)
                 {
+                    itemView.Click -= OnItemClick;
                     itemView.ButtonTouched -= OnDimPlusMinusTouched;
                     itemView.ButtonTouched += OnDimPlusMinusTouched;
                 }
                 else
                 {
+                    itemView.ButtonTouched -= OnDimPlusMinusTouched;
                     itemView.Click -= OnItemClick;
                     itemView.Click += OnItemClick;
                 }

@@ -62,12 +62,11 @@ namespace Selderex.Droid
 	        // 2n-1 heights, e.g. 3 dots at 20 px give 100 px.
 	        var attachedIndicator = 2 * DotsNumber * MeasuredHeight - MeasuredHeight;
 
-            var width = ResolveSizeAndState(attachedIndicator, widthMeasureSpec, 0);
+            var width = ResolveSizeAndState(attachedIndicator + PaddingStart + PaddingEnd, widthMeasureSpec, 0);
 	        var height = ResolveSizeAndState(MeasuredHeight, heightMeasureSpec, 0);
 
-            // Padding is added after resolving, so the final size can exceed what the parent's
-            // spec allowed.
-            SetMeasuredDimension(width + PaddingStart + PaddingEnd, height + PaddingTop + PaddingBottom);
+            // Padding is counted before resolving, so the size stays within the parent's spec.
+            SetMeasuredDimension(width, height);
 	    }
 
 	   protected override void OnSizeChanged(int w, int h, int oldw, int oldh)

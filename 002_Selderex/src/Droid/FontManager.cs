@@ -11,12 +11,13 @@ namespace Selderex.Droid
 		public const string HelveticaHvcn = "HELVETICANEUELTPRO-HVCN.OTF";
 
 		/// <summary>
-		/// Does nothing when the layout gives no fontName; the typed array obtained here is not
-		/// recycled.
+		/// Does nothing when the layout gives no fontName.
 		/// </summary>
 		public static void ApplyTypeface(this TextView textView, IAttributeSet attrs)
 		{
-			string fontName = textView.Context.ObtainStyledAttributes(attrs, Resource.Styleable.Typeface).GetString(Resource.Styleable.Typeface_fontName);
+			var attributes = textView.Context.ObtainStyledAttributes(attrs, Resource.Styleable.Typeface);
+			string fontName = attributes.GetString(Resource.Styleable.Typeface_fontName);
+			attributes.Recycle();
 			if (fontName != null)
 			{
 				textView.Typeface = FontCache.GetFont(textView.Context, fontName);

@@ -433,7 +433,7 @@ namespace Selderex.Droid
         /// </summary>
         private void UpdateProgress()
         {
-            SliderItem<T> pos = LocalizedValues.FirstOrDefault(i => i.Value.Equals(currentValue));
+            SliderItem<T> pos = LocalizedValues?.FirstOrDefault(i => i.Value.Equals(currentValue));
             if (pos == null) return;
 
             int available = Width - PaddingLeft - PaddingRight;

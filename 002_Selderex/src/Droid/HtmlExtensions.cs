@@ -6,7 +6,7 @@ namespace Selderex.Droid
 {
 	public static class HtmlExtensions
 	{
-		const string HtmlPath = "file:///android_asset/Status";
+		const string HtmlPath = "file:///android_asset/Status/";
 		const string StyleBlock = "</style>";
 		const string StylePathPattern = "file:///android_asset/Status/style_{0}.css";
 

@@ -122,8 +122,8 @@ namespace Selderex.Droid
 		}
 
 		/// <summary>
-		/// Only one lock at a time; this timer is cleared only in Finish, so after the first lock
-		/// no later press locks the buttons again.
+		/// Only one lock at a time; the timer is cleared when it fires and in Finish, so each later
+		/// press locks the buttons again.
 		/// </summary>
 		private void StartLockTimeout ()
 		{
@@ -142,7 +142,12 @@ namespace Selderex.Droid
 			lockTimer = new Timer (new TimerCallback (
 				o =>
 				{
-					this.RunOnUiThread (this.SetButtonEnabled);
+					this.RunOnUiThread (() =>
+					{
+						this.lockTimer?.Dispose ();
+						this.lockTimer = null;
+						this.SetButtonEnabled ();
+					});
 				}), null, LearningEnOceanActivity.lockTimeout, Timeout.Infinite);
 		}
 

@@ -17,6 +17,7 @@ namespace Selderex.Droid
     {
 		private TextView CurrentLux;
         private HorizontalSeekBarString LighSensorCalibration;
+        private bool resumed;
         #region Android.App.Activity implementation
 
         protected override void OnCreate(Bundle savedInstanceState)
@@ -34,8 +35,12 @@ namespace Selderex.Droid
 		protected async override void OnResume()
 		{
 			base.OnResume();
+			resumed = true;
 
 			var currentCalibration = await GetAmbientCalibration();
+			// A pause during the read has already stopped measuring; it is not started again.
+			if (!resumed)
+				return;
 
 			LighSensorCalibration.Progress = Converter.FromBleToAndroid(currentCalibration);
 			ViewModel.AmbientLightChange += OnLightValueChanged;
@@ -49,6 +54,7 @@ namespace Selderex.Droid
 		protected async override void OnPause()
 		{
 			base.OnPause();
+			resumed = false;
 			ViewModel.AmbientLightChange -= OnLightValueChanged;
             try
             {

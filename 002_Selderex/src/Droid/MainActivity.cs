@@ -96,8 +96,8 @@ namespace Selderex.Droid
                         {
                             // Throws FileNotFoundException when the URI cannot be opened, which
                             // the catch below turns into a silent return.
-                            ContentResolver.OpenAssetFileDescriptor(fileUrl, "r");
-                            var stream = ContentResolver.OpenInputStream(fileUrl);
+                            ContentResolver.OpenAssetFileDescriptor(fileUrl, "r").Close();
+                            using var stream = ContentResolver.OpenInputStream(fileUrl);
                             if (null == stream)
                             {
                                 return;

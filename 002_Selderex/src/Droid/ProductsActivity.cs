@@ -27,6 +27,8 @@ namespace Selderex.Droid
             base.OnCreate(savedInstanceState);
 
             this.presetsModel = ServiceLocator.Current.GetInstance<PresetsModel>();
+            // Set before the search field exists, whose restored text may already raise TextChanged.
+            this.productRepo = ServiceLocator.Current.GetInstance<ProductsRepository>();
 
             this.SetContentView(Resource.Layout.products);
             this.productTitleText = this.FindViewById<TextView>(Resource.Id.text);
@@ -44,9 +46,10 @@ namespace Selderex.Droid
             // The repository is fetched on every resume, so the list reflects the current product
             // set each time the screen comes back.
             this.productRepo = ServiceLocator.Current.GetInstance<ProductsRepository>();
-            this.adapter.Data = this.productRepo.Products;
-            // This subscription is added again on every resume, so after several resumes one click
-            // raises the handler more than once.
+            // The list is filtered by the search text still shown, and the adapter is told of it.
+            this.OnSearchTextChanged(this.searchEditText, new TextChangedEventArgs(this.searchEditText.Text, 0, 0, 0));
+            // Removed first, so a repeated resume keeps a single subscription.
+            this.adapter.ItemClick -= this.OnItemSelected;
             this.adapter.ItemClick += this.OnItemSelected;
 
             // Scrolls to the currently selected product; if it is not in the list, IndexOf gives

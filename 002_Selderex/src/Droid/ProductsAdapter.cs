@@ -50,10 +50,12 @@ namespace Selderex.Droid
 
         /// <summary>
         /// The position comes from the holder's AdapterPosition, so it indexes the list that is
-        /// current when the click happens.
+        /// current when the click happens; it is -1 while a data change is pending.
         /// </summary>
         private void OnItemClicked(int position)
         {
+            if (position < 0)
+                return;
             this.ItemClick.Invoke(this.Data[position]);
         }
     }

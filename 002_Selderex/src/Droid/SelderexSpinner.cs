@@ -145,7 +145,7 @@ namespace Selderex.Droid
 
 		void InitializeDrawables()
 		{
-			var layer = ResourcesCompat.GetDrawable(Resources, Resource.Drawable.spinner_drawable, null) as LayerDrawable;
+			var layer = ResourcesCompat.GetDrawable(Resources, Resource.Drawable.spinner_drawable, null).Mutate() as LayerDrawable;
 
 			Box = layer.GetDrawable(0) as GradientDrawable;
 			Arrow = layer.GetDrawable(1) as BitmapDrawable;

@@ -36,6 +36,13 @@ namespace Selderex.Droid
 			this.LuxValue = luxLevel;
 		}
 
+		/// <summary>
+		/// Used by the system when it rebuilds the dialog.
+		/// </summary>
+		public SetLuxAtDeskDialogFragment ()
+		{
+		}
+
 		public override Dialog OnCreateDialog (Bundle savedInstanceState)
 		{
 			Dialog dialog = base.OnCreateDialog (savedInstanceState);
@@ -101,9 +108,9 @@ namespace Selderex.Droid
 			this.luxValueEntry.TextChanged -= this.OnTextChanged;
 			if(!String.IsNullOrWhiteSpace(input.Text))
 			{
-				// Input can pass the number class yet be too long for Int32, which makes Parse
-				// throw.
-				var inputNumber = Int32.Parse(input.Text);
+				// The number class lets only digits through, so a failed parse means too long for
+				// Int32; that counts as the maximum.
+				var inputNumber = Int32.TryParse(input.Text, out var parsed) ? parsed : 65535;
 				// Limits to the ushort range, e.g. "70000" becomes "65535".
 				if (inputNumber > 65535)
 				{

@@ -40,8 +40,7 @@ namespace Selderex.Droid
             // this fragment only reads and writes them and must not dispose them.
             appSettings = ServiceLocator.Current.GetInstance<AppSettingsService>();
             settingsViewModel = ServiceLocator.Current.GetInstance<SettingsViewModel>();
-            // These subscriptions are made in the constructor and never removed here, so the view
-            // model keeps this instance reachable after its view is gone.
+            // These subscriptions are made in the constructor and removed in OnDestroy.
             settingsViewModel.PropertyChanged += OnSettingsPropertyChanged;
             settingsViewModel.Gateways.CollectionChanged += OnGatewayCollectionChanged;
         }
@@ -90,6 +89,13 @@ namespace Selderex.Droid
             base.OnDestroyView();
         }
 
+        public override void OnDestroy()
+        {
+            settingsViewModel.PropertyChanged -= OnSettingsPropertyChanged;
+            settingsViewModel.Gateways.CollectionChanged -= OnGatewayCollectionChanged;
+            base.OnDestroy();
+        }
+
         /// <summary>
         /// Adapter is null until OnCreateView runs, and collection events can arrive earlier
         /// because the subscription is made in the constructor.
@@ -112,6 +118,9 @@ namespace Selderex.Droid
 
         public void OnBtChanged(bool btOn)
         {
+            // The view may not exist yet, as the subscription is made in the constructor.
+            if (SwitchOnBt == null)
+                return;
             SwitchOnBt.Visibility = btOn ? ViewStates.Visible : ViewStates.Gone;
         }
 

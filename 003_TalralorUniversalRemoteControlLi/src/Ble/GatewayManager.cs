@@ -268,7 +268,7 @@ namespace Talralor.UniversalRemoteControlLibrary.Ble
             if (updateSettings)
             {
                 // Add the stored selected gateway
-                if ((settings.Selected != null) && (Selected != null) && Selected.Uuid.Equals(new Uuid(settings.VIRTUAL_GW_UUID)))
+                if ((Selected != null) && Selected.Uuid.Equals(new Uuid(settings.VIRTUAL_GW_UUID)))
                 {
                     // The virtual gateway should not be stored since it can move around.
                     return;

@@ -221,7 +221,7 @@ namespace Talralor.UniversalRemoteControlLibrary.Product
                 await Gateway.WriteDaliTx(0, CustomerCode, data);
                 await Task.Delay(IRTransmitDelay * data.Length);
             }
-            if (config.Modus.HasValue)
+            if (config.Modus.HasValue && CommandSupportedList.IsSupported(Command.ModeAuto))
             {
                 switch (config.Modus.Value)
                 {

@@ -18,15 +18,18 @@ namespace Talralor.UniversalRemoteControlLibrary.Utility
                 return;
             }
 
-            try
+            // Each subscriber is called on its own, so one that throws neither stops the later ones
+            // nor hides which one failed.
+            foreach (EventHandler<T> handler in eventHandler.GetInvocationList())
             {
-                // For a multicast delegate, an exception from one handler stops the handlers after
-                // it in the list, and only the first failure is logged.
-                eventHandler(source, args);
-            }
-            catch (Exception e)
-            {
-                Log.Warn(String.Format("Exception in event handler '{0}' in '{1}'", eventHandler.Method.Name, eventHandler.Target?.ToString()), e);
+                try
+                {
+                    handler(source, args);
+                }
+                catch (Exception e)
+                {
+                    Log.Warn(String.Format("Exception in event handler '{0}' in '{1}'", handler.Method.Name, handler.Target?.ToString()), e);
+                }
             }
         }
 

@@ -123,7 +123,7 @@ namespace Selderex.Models.Gateways
         public DateTime LastSeen { get; set; }
 
         /// <summary>
-        /// Always false. Dispose does nothing, so an instance never reports itself disposed.
+        /// Always false. Dispose only ends the polling thread, so an instance never reports itself disposed.
         /// </summary>
         public bool IsDisposed { get { return false; } }
 
@@ -605,7 +605,8 @@ namespace Selderex.Models.Gateways
 
         public async Task StartSequenceRecording()
         {
-            await Task.Delay(200);
+            // Called on the UI thread by GatewayManager, which may then block that thread in WaitOne.
+            await Task.Delay(200).ConfigureAwait(false);
         }
 
         public async Task StopSequenceRecording()
@@ -622,6 +623,7 @@ namespace Selderex.Models.Gateways
 
         public void Dispose()
         {
+            eventAbort.Set();
         }
 
         #endregion

@@ -75,8 +75,7 @@ namespace Selderex.Models.Gateways
 
         private void OnBluetoothStateChanged(object sender, BluetoothStateChangedEventArgs bluetoothStateChangedEventArgs)
         {
-            // Throws if no one has subscribed to BluetoothStateChanged.
-            BluetoothStateChanged(this, EventArgs.Empty);
+            BluetoothStateChanged?.Invoke(this, EventArgs.Empty);
         }
         
         public Task<bool> Connect(IGateway gateway)
@@ -96,10 +95,10 @@ namespace Selderex.Models.Gateways
 
                     // These handlers are removed again when the gateway stops being selected, in
                     // OnSelectedChanged.
-                    gateway.UpdateStarted += UpdateStarted;
-                    gateway.UpdateFailed += UpdateFailed;
-                    gateway.UpdateSucceeded += UpdateSucceeded;
-                    gateway.BatteryLevelUpdate += BatteryLevelUpdated;
+                    gateway.UpdateStarted += OnUpdateStarted;
+                    gateway.UpdateFailed += OnUpdateFailed;
+                    gateway.UpdateSucceeded += OnUpdateSucceeded;
+                    gateway.BatteryLevelUpdate += OnBatteryLevelUpdated;
 
                     // Negative timeout passed as given; the wait ends only when EstablishAsync
                     // completes or throws.
@@ -163,10 +162,10 @@ namespace Selderex.Models.Gateways
             if(null != e.Previous)
             {
                 e.Previous.StateChanged -= SelectedOnStateChanged;
-                e.Previous.UpdateStarted -= UpdateStarted;
-                e.Previous.UpdateFailed -= UpdateFailed;
-                e.Previous.UpdateSucceeded -= UpdateSucceeded;
-                e.Previous.BatteryLevelUpdate -= BatteryLevelUpdated;
+                e.Previous.UpdateStarted -= OnUpdateStarted;
+                e.Previous.UpdateFailed -= OnUpdateFailed;
+                e.Previous.UpdateSucceeded -= OnUpdateSucceeded;
+                e.Previous.BatteryLevelUpdate -= OnBatteryLevelUpdated;
             }
 
             if(null != e.New)
@@ -178,6 +177,12 @@ namespace Selderex.Models.Gateways
             // directly.
             IsConnected = (null != e.New) && (e.New.State == PeripheralState.Established);
         }
+
+        // The gateway's events are handed on to whoever subscribes to the manager at that moment.
+        private void OnUpdateStarted(object sender, UpdateStartedEventArgs e) => UpdateStarted?.Invoke(sender, e);
+        private void OnUpdateFailed(object sender, UpdateFailedEventArgs e) => UpdateFailed?.Invoke(sender, e);
+        private void OnUpdateSucceeded(object sender, UpdateSucceededEventArgs e) => UpdateSucceeded?.Invoke(sender, e);
+        private void OnBatteryLevelUpdated(object sender, BatteryLevelUpdateEventArgs e) => BatteryLevelUpdated?.Invoke(sender, e);
 
         private void SelectedOnStateChanged(object sender, PeripheralStateChangedEventArgs e)
         {

@@ -147,13 +147,13 @@ namespace Selderex.Models.Gateways
         public IEnumerable<IGateway> Peripherals
         {
             // Returns a copy, so callers can enumerate it while the list changes.
-            get { return new List<IGateway>(this.peripherals); }
+            get { lock (this.peripherals) { return new List<IGateway>(this.peripherals); } }
         }
 
         /// <summary>
         /// Indicates if the instance is disposed
         /// </summary>
-        public bool IsDisposed { get; }
+        public bool IsDisposed { get; private set; }
 
         #endregion
 
@@ -299,11 +299,11 @@ namespace Selderex.Models.Gateways
                     // selection, because the connect itself may pass through that state.
                     this.userActionInProgress = true;
                     this.Selected = gateway;
-                    // These handlers are added on every connect and are never removed in this
-                    // class.
-                    gateway.UpdateStarted += this.UpdateStarted;
-                    gateway.UpdateFailed += this.UpdateFailed;
-                    gateway.UpdateSucceeded += this.UpdateSucceeded;
+                    // These handlers are removed again when the gateway stops being selected, in
+                    // OnSelectedChanged.
+                    gateway.UpdateStarted += this.OnUpdateStarted;
+                    gateway.UpdateFailed += this.OnUpdateFailed;
+                    gateway.UpdateSucceeded += this.OnUpdateSucceeded;
                     // Passing -1 is used as the timeout here. On any exception the selection is
                     // cleared and false is returned instead of throwing.
                     await gateway.EstablishAsync(-1);
@@ -361,7 +361,7 @@ namespace Selderex.Models.Gateways
             IEnumerable<IGateway> list;
             // The list is copied and cleared under the lock. Dispose calls and removed events then
             // run outside the lock, one event per former entry.
-            lock (this)
+            lock (this.peripherals)
             {
                 list = new List<IGateway>(this.peripherals);
                 this.peripherals.Clear();
@@ -483,7 +483,7 @@ namespace Selderex.Models.Gateways
             // Stops the timer once more than four ticks have run. Ticks already queued can still
             // arrive, so a scan yields about five mock gateways spaced 2 seconds apart.
             if (_ticked > 4)
-                _timer.Stop();
+                _timer?.Stop();
             // With the timer stopped after the fifth tick, _ticked never reaches 100, so in
             // practice every tick takes the add branch below.
             if (_ticked % 100 == 0 && _ticked != 0)
@@ -531,6 +531,7 @@ namespace Selderex.Models.Gateways
         public void Dispose()
         {
             this.DisposeTimer();
+            this.IsDisposed = true;
         }
 
         /// <summary>
@@ -614,6 +615,9 @@ namespace Selderex.Models.Gateways
             if (e.Previous != null)
             {
                 e.Previous.StateChanged -= this.SelectedOnStateChanged;
+                e.Previous.UpdateStarted -= this.OnUpdateStarted;
+                e.Previous.UpdateFailed -= this.OnUpdateFailed;
+                e.Previous.UpdateSucceeded -= this.OnUpdateSucceeded;
             }
 
             if (e.New != null)
@@ -624,6 +628,10 @@ namespace Selderex.Models.Gateways
             // A newly selected gateway counts as connected only if it is already Established.
             this.IsConnected = e.New != null && e.New.State == PeripheralState.Established;
         }
+
+        private void OnUpdateStarted(object sender, UpdateStartedEventArgs e) => this.UpdateStarted?.Invoke(sender, e);
+        private void OnUpdateFailed(object sender, UpdateFailedEventArgs e) => this.UpdateFailed?.Invoke(sender, e);
+        private void OnUpdateSucceeded(object sender, UpdateSucceededEventArgs e) => this.UpdateSucceeded?.Invoke(sender, e);
 
         /// <summary>
         /// Called on selected gateway state changed

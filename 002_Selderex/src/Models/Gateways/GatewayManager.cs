@@ -92,16 +92,23 @@ namespace Selderex.Models.Gateways
                 this.locker.WaitOne();
                 token.ThrowIfCancellationRequested();
 
-                // The command is wrapped between start and stop of sequence recording. If sending
-                // throws, the stop call is skipped.
+                // The command is wrapped between start and stop of sequence recording; the stop
+                // runs even when sending throws. No await resumes on the calling thread, which may
+                // be blocked in WaitOne by the next call.
                 if (sequenceStartStop)
                 {
-                    await this.Product.Gateway.StartSequenceRecording();
+                    await this.Product.Gateway.StartSequenceRecording().ConfigureAwait(false);
                 }
-                await this.Product.SendCommand(command, zone, false).ConfigureAwait(false);
-                if (sequenceStartStop)
+                try
                 {
-                    await this.Product.Gateway.StopSequenceRecording();
+                    await this.Product.SendCommand(command, zone, false).ConfigureAwait(false);
+                }
+                finally
+                {
+                    if (sequenceStartStop)
+                    {
+                        await this.Product.Gateway.StopSequenceRecording().ConfigureAwait(false);
+                    }
                 }
             }
             catch (TaskCanceledException)
