@@ -9,7 +9,7 @@ namespace Selderex.Data
     /// </summary>
     public static class LanguageExtensions
     {
-        private static readonly Dictionary<LocalizationLanguage, string> iso693_2 = new Dictionary<LocalizationLanguage, string>()
+        private static readonly Dictionary<LocalizationLanguage, string> iso639_1 = new Dictionary<LocalizationLanguage, string>()
         {
             { LocalizationLanguage.English, "en" },
             { LocalizationLanguage.German, "de" },
@@ -22,7 +22,7 @@ namespace Selderex.Data
         /// These are the bibliographic three-letter codes (ger, fre), which differ from the
         /// terminology codes deu and fra.
         /// </summary>
-        private static readonly Dictionary<LocalizationLanguage, string> iso693_3 = new Dictionary<LocalizationLanguage, string>()
+        private static readonly Dictionary<LocalizationLanguage, string> iso639_2 = new Dictionary<LocalizationLanguage, string>()
         {
             { LocalizationLanguage.English, "eng" },
             { LocalizationLanguage.German, "ger" },
@@ -55,29 +55,29 @@ namespace Selderex.Data
             return langNames[lang];
         }
 
-        public static string GetIso693(LocalizationLanguage lang)
+        public static string GetIso639(LocalizationLanguage lang)
         {
-            if (!iso693_2.ContainsKey(lang))
-                return iso693_2[LocalizationLanguage.English];
-            return iso693_2[lang];
+            if (!iso639_1.ContainsKey(lang))
+                return iso639_1[LocalizationLanguage.English];
+            return iso639_1[lang];
         }
 
-        public static string GetIso693_3(LocalizationLanguage lang)
+        public static string GetIso639_2(LocalizationLanguage lang)
         {
-            if (!iso693_3.ContainsKey(lang))
-                return iso693_3[LocalizationLanguage.English];
-            return iso693_3[lang];
+            if (!iso639_2.ContainsKey(lang))
+                return iso639_2[LocalizationLanguage.English];
+            return iso639_2[lang];
         }
 
         /// <summary>
         /// The comparison is exact and case-sensitive, so "DE" or "de-CH" gives English, and a null
         /// argument also gives English. Because the codes are unique, "de" maps back to German.
         /// </summary>
-        public static LocalizationLanguage FindIso693(this string lang)
+        public static LocalizationLanguage FindIso639(this string lang)
         {
-            if (!iso693_2.ContainsValue(lang))
+            if (!iso639_1.ContainsValue(lang))
                 return LocalizationLanguage.English;
-            return iso693_2.FirstOrDefault(x => x.Value == lang).Key;
+            return iso639_1.FirstOrDefault(x => x.Value == lang).Key;
         }
     }
 }

@@ -29,7 +29,7 @@ namespace Selderex.Droid
         public static void InitializeLocalization()
         {
             var localeLanugage = Java.Util.Locale.Default.Language;
-            Localization.Initialize(localeLanugage.FindIso693());
+            Localization.Initialize(localeLanugage.FindIso639());
         }
 
         /// <summary>
