@@ -148,7 +148,7 @@ namespace Talralor.UniversalRemoteControlLibrary.Ble
                         StartScan();
                     }
                     // This is raised inside the lock, only on the transition out of suspend.
-                    Resumeded(this, EventArgs.Empty);
+                    Resumed(this, EventArgs.Empty);
                 }
             }
         }
@@ -158,7 +158,7 @@ namespace Talralor.UniversalRemoteControlLibrary.Ble
         /// </summary>
         public event EventHandler<SelectedChangedEventArgs<T>> SelectedChanged = (e, p) => { };
         public event EventHandler Suspended = (e, p) => { };
-        public event EventHandler Resumeded = (e, p) => { };
+        public event EventHandler Resumed = (e, p) => { };
 
         #endregion
 
