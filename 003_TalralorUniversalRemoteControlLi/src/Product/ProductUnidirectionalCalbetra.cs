@@ -50,9 +50,9 @@ namespace Talralor.UniversalRemoteControlLibrary.Product
         private SupportedList<Time> hvacEnumSupportedList;
         private SupportedList<Time> cutoffEnumSupportedList;
         private SupportedList<Time> standbyEnumSupportedList;
-        private SupportedList<Percentage> standbyPrecentEnumSupportedList;
+        private SupportedList<Percentage> standbyPercentEnumSupportedList;
         private SupportedList<Percentage> nightPresenceEnumList;
-        private SupportedList<Percentage> nightAbsenceenumList;
+        private SupportedList<Percentage> nightAbsenceEnumList;
         public void SupportedHvacTime(out SupportedList<Time> supported)
         {
             supported = hvacEnumSupportedList;
@@ -67,7 +67,7 @@ namespace Talralor.UniversalRemoteControlLibrary.Product
         }
         public void SupportedStandbyPercent(out SupportedList<Percentage> supported)
         {
-            supported = standbyPrecentEnumSupportedList;
+            supported = standbyPercentEnumSupportedList;
         }
         public void SupportedNightPresence(out SupportedList<Percentage> supported)
         {
@@ -75,12 +75,12 @@ namespace Talralor.UniversalRemoteControlLibrary.Product
         }
         public void SupportedNightAbsence(out SupportedList<Percentage> supported)
         {
-            supported = nightAbsenceenumList;
+            supported = nightAbsenceEnumList;
         }
         public bool IsHvacTimeSupported => (hvacEnumSupportedList.List.Any());
         public bool IsCutOffSupported => (cutoffEnumSupportedList.List.Any());
         public bool IsStandbyTimeSupported => (standbyEnumSupportedList.List.Any());
-        public bool IsStandbyPercentSupported => (standbyPrecentEnumSupportedList.List.Any());
+        public bool IsStandbyPercentSupported => (standbyPercentEnumSupportedList.List.Any());
         public bool IsDaliBroadcastSupported => false;
         public bool IsDaliBasicSupported => false;
         public bool IsDaliComfortSupported => false;
@@ -142,9 +142,9 @@ namespace Talralor.UniversalRemoteControlLibrary.Product
             SensitivityEnumSupportedList = new SupportedList<Sensitivity>(sensitivitySupported);
             hvacEnumSupportedList = new SupportedList<Time>(new Time[0]);
             standbyEnumSupportedList = new SupportedList<Time>(new Time[0]);
-            standbyPrecentEnumSupportedList = new SupportedList<Percentage>(new Percentage[0]);
+            standbyPercentEnumSupportedList = new SupportedList<Percentage>(new Percentage[0]);
             nightPresenceEnumList = new SupportedList<Percentage>(new Percentage[0]);
-            nightAbsenceenumList = new SupportedList<Percentage>(new Percentage[0]);
+            nightAbsenceEnumList = new SupportedList<Percentage>(new Percentage[0]);
             cutoffEnumSupportedList = new SupportedList<Time>(new Time[0]);
             if (productId.Type == ProductType.SG360PresenceMasterDuo24m)
             {
@@ -193,13 +193,12 @@ namespace Talralor.UniversalRemoteControlLibrary.Product
             {
                 Log.Info($"\nLux  Ch1{config.LuxChannel1.Value.ToString()}");
                 data = new[] { LightLevelValues[(LightLevel) config.LuxChannel1] };
-                await Gateway.WriteDaliTx(0, CustomerCode, data);
+                await Gateway.WriteDaliTx(DaliTxTypeBroadcast, CustomerCode, data);
                 await Task.Delay(IRTransmitDelay * data.Length);
             }
-            var tz1 = (Time)config.TimeChannel1;     // Mandatory setting
             Log.Info($"\nTime Ch1{config.TimeChannel1.ToString()}");
-            data = new[] { TimeValues[(Time)config.TimeChannel1] };
-            await Gateway.WriteDaliTx(0, CustomerCode, data);
+            data = new[] { TimeValues[config.TimeChannel1] };
+            await Gateway.WriteDaliTx(DaliTxTypeBroadcast, CustomerCode, data);
             await Task.Delay(IRTransmitDelay * data.Length);
 
             if (CommandSupportedList.IsSupported(Command.Channel2))
@@ -210,15 +209,15 @@ namespace Talralor.UniversalRemoteControlLibrary.Product
             if (config.TimeChannel2.HasValue)
             {
                 Log.Info($"\nTime Ch2{config.TimeChannel2.Value.ToString()}");
-                data = new[] { TimeValues[(Time)config.TimeChannel2.Value] };
-                await Gateway.WriteDaliTx(0, CustomerCode, data);
+                data = new[] { TimeValues[config.TimeChannel2.Value] };
+                await Gateway.WriteDaliTx(DaliTxTypeBroadcast, CustomerCode, data);
                 await Task.Delay(IRTransmitDelay * data.Length);
             }
             if (config.LuxChannel2.HasValue)
             {
                 Log.Info($"\nLux  Ch2{config.LuxChannel2.Value.ToString()}");
-                data = new[] { LightLevelValues[(LightLevel)config.LuxChannel2.Value] };
-                await Gateway.WriteDaliTx(0, CustomerCode, data);
+                data = new[] { LightLevelValues[config.LuxChannel2.Value] };
+                await Gateway.WriteDaliTx(DaliTxTypeBroadcast, CustomerCode, data);
                 await Task.Delay(IRTransmitDelay * data.Length);
             }
             if (config.Modus.HasValue && CommandSupportedList.IsSupported(Command.ModeAuto))
@@ -252,13 +251,13 @@ namespace Talralor.UniversalRemoteControlLibrary.Product
                 {
                     data = CommandValues[Command.Unlock];
                     Log.Info($"\nCommand: Unlock");
-                    await Gateway.WriteDaliTx(0, CustomerCode, data);
+                    await Gateway.WriteDaliTx(DaliTxTypeBroadcast, CustomerCode, data);
                     await Task.Delay(3000);
                 }
             }
             data = CommandValues[command];
             Log.Info($"\nCommand: {command.ToString()}");
-            await Gateway.WriteDaliTx(0, CustomerCode, data);
+            await Gateway.WriteDaliTx(DaliTxTypeBroadcast, CustomerCode, data);
             await Task.Delay(IRTransmitDelay * data.Length);
         }
 

@@ -38,7 +38,7 @@ namespace Talralor.UniversalRemoteControlLibrary.Product
          { LightLevel.Lux500,0x12 }, // 18
          { LightLevel.Lux800,0x13 }, // 19
          { LightLevel.Lux2000,0x23 }, // 35
-         { LightLevel.Unused,0x7F }, // 127
+         { LightLevel.Unused,NotSet },
          { LightLevel.Learn,0x7F } // 127
       };
       private readonly Dictionary<LightLevel, byte> CalbetraLightLevelValues = new Dictionary<LightLevel, byte>
@@ -55,7 +55,7 @@ namespace Talralor.UniversalRemoteControlLibrary.Product
          { LightLevel.Lux500,0x70 }, // 112
          { LightLevel.Lux700,0x71 }, // 113
          { LightLevel.Lux900,0x72 }, // 114
-         { LightLevel.Unused,0x7F } // 127
+         { LightLevel.Unused,NotSet }
       };
       private readonly Dictionary<Percentage, byte> CalbetraPercentageValues = new Dictionary<Percentage, byte>
       {
@@ -93,7 +93,7 @@ namespace Talralor.UniversalRemoteControlLibrary.Product
          { Time.T5min,    0x15 }, // 21
          { Time.T15min,  0x16 }, // 22
          { Time.T30min,    0x17 }, // 23
-         { Time.Unused,     0x7F } // 127
+         { Time.Unused,     NotSet }
       };
       private readonly Dictionary<Time, byte> BroadcastStandbyValues = new Dictionary<Time, byte>
       {
@@ -105,7 +105,7 @@ namespace Talralor.UniversalRemoteControlLibrary.Product
          { Time.T30min,    0x1D }, // 29
          { Time.T60min,    0x1E }, // 30
          { Time.TOn,     0x1F }, // 31
-         { Time.Unused,     0x7F } // 127
+         { Time.Unused,     NotSet }
       };
       private readonly Dictionary<Time, byte> CalbetraTimeValues = new Dictionary<Time, byte>
       {
@@ -117,7 +117,7 @@ namespace Talralor.UniversalRemoteControlLibrary.Product
          { Time.T45min,  0x31 }, // 49
          { Time.T60min,  0x32 }, // 50
          { Time.TOn,     0x33 }, // 51
-         { Time.Unused,     0x7F } // 127
+         { Time.Unused,     NotSet }
       };
       /// <summary>
       /// Sensitivity codes run downward: a higher Sens level sends a lower byte.
@@ -134,38 +134,38 @@ namespace Talralor.UniversalRemoteControlLibrary.Product
       {
          { Mode.Room,   0x4E }, // 78
          { Mode.Corridor,    0x4F }, // 79
-         { Mode.NoChange,    0x7F } // 127
+         { Mode.NoChange,    NotSet }
       };
       private readonly Dictionary<Relay, byte> CalbetraRelayValues = new Dictionary<Relay, byte>
       {
          { Relay.HVAC,   0x50 }, // 80
          { Relay.Light,    0x51 }, // 81
          { Relay.CutOff,    0x52 }, // 82
-         { Relay.NoChange,    0x7F } // 127
+         { Relay.NoChange,    NotSet }
       };
       private readonly Dictionary<Zones, byte> CalbetraDaylightZonesValues = new Dictionary<Zones, byte>
       {
          { Zones.Zones2,    0x3C }, // 60
          { Zones.Zones3,    0x3D }, // 61
-         { Zones.NoChange,    0x7F } // 127
+         { Zones.NoChange,    NotSet }
       };
       private readonly Dictionary<ZoneMode, byte> CalbetraDaylightZoneModeValues = new Dictionary<ZoneMode, byte>
       {
          { ZoneMode.Auto,   0x53 }, // 83
          { ZoneMode.SemiAuto,    0x54 }, // 84
-         { ZoneMode.NoChange,    0x7F } // 127
+         { ZoneMode.NoChange,    NotSet }
       };
       private readonly Dictionary<ZoneMode, byte> CalbetraZone3ZoneModeValues = new Dictionary<ZoneMode, byte>
       {
          { ZoneMode.Auto,   0x55 }, // 85
          { ZoneMode.SemiAuto,    0x56 }, // 86
-         { ZoneMode.NoChange,    0x7F } // 127
+         { ZoneMode.NoChange,    NotSet }
       };
       private readonly Dictionary<ZoneMode, byte> CalbetraZone4ZoneModeValues = new Dictionary<ZoneMode, byte>
       {
           { ZoneMode.Auto,   0x57 }, // 87
           { ZoneMode.SemiAuto,    0x58 }, // 88
-          { ZoneMode.NoChange,    0x7F } // 127
+          { ZoneMode.NoChange,    NotSet }
       };
 
       /// <summary>
@@ -587,7 +587,7 @@ namespace Talralor.UniversalRemoteControlLibrary.Product
                   {
                      Log.Info(string.Format("NightAbsence   {0}", config.NightAbsence.ToString()));
                      await SendExtendedMessage(ExtendedMessageOpCode.SetLevel,
-                        new byte[] { 0x01, CalbetraPercentageValues[(Percentage)config.NightAbsence] });
+                        new byte[] { (byte)ExtendedMessageSetLevelFunction.Absence, CalbetraPercentageValues[(Percentage)config.NightAbsence] });
                   }
                }
                if (config.NightPresence != null)
@@ -596,7 +596,7 @@ namespace Talralor.UniversalRemoteControlLibrary.Product
                   {
                      Log.Info(string.Format("NightPresence  {0}", config.NightPresence.ToString()));
                      await SendExtendedMessage(ExtendedMessageOpCode.SetLevel,
-                        new byte[] { 0x00, CalbetraPercentageValues[(Percentage)config.NightPresence] });
+                        new byte[] { (byte)ExtendedMessageSetLevelFunction.Presence, CalbetraPercentageValues[(Percentage)config.NightPresence] });
                   }
                }
                if (config.StandbyPercent != null)
@@ -605,14 +605,14 @@ namespace Talralor.UniversalRemoteControlLibrary.Product
                   {
                      Log.Info(string.Format("StandbyPercent {0}", config.StandbyPercent.ToString()));
                      await SendExtendedMessage(ExtendedMessageOpCode.SetLevel,
-                        new byte[] { 0x02, CalbetraPercentageValues[(Percentage)config.StandbyPercent] });
+                        new byte[] { (byte)ExtendedMessageSetLevelFunction.Standby, CalbetraPercentageValues[(Percentage)config.StandbyPercent] });
                   }
                }
                if (config.DaylightControlActive != null)
                {
                   Log.Info(string.Format("DLC active     {0}", config.DaylightControlActive.ToString()));
                   await SendExtendedMessage(ExtendedMessageOpCode.SetLevel,
-                     new byte[] { 0x03, DaylightControlValues[(DaylightControl)config.DaylightControlActive] });
+                     new byte[] { (byte)ExtendedMessageSetLevelFunction.NoDlc, DaylightControlValues[(DaylightControl)config.DaylightControlActive] });
                }
                // A situation in where DLC is not active
                // Config = All Lux max is at its lowest, night absence is set to 100%, DLC = unchecked
@@ -675,7 +675,7 @@ namespace Talralor.UniversalRemoteControlLibrary.Product
          // These commands need an Unlock telegram in front of them on the broadcast protocol. The
          // range test depends on the enum order placing every scene command between RecallScene1
          // and SaveScene4.
-         var unlockCommandSent = command == Command.Test || command == Command.CalibrateLux || command == Command.TestOn ||
+         var requiresUnlock = command == Command.Test || command == Command.CalibrateLux || command == Command.TestOn ||
             command == Command.AssignZonesStart || command == Command.ChangeZonesStart ||
             command == Command.ModeAuto || command == Command.ModeSemiAuto ||
             (command >= Command.RecallScene1 && command <= Command.SaveScene4);
@@ -685,10 +685,10 @@ namespace Talralor.UniversalRemoteControlLibrary.Product
          {
             // SendConfiguration passes suppressUnlock because it has already sent Unlock itself
             // when the product supports it.
-            if (unlockCommandSent && !suppressUnlock)
+            if (requiresUnlock && !suppressUnlock)
             {
                data = new byte[] { BroadcastCommandValues[Command.Unlock] };
-               Log.Info(string.Format("\nCommand: Unlock"));
+               Log.Info("\nCommand: Unlock");
                await Gateway.WriteDaliTx(DaliTxTypeBroadcast, CustomerCode, data);
                await Task.Delay(IRTransmitDelay * data.Length);
             }

@@ -133,11 +133,11 @@ namespace Talralor.UniversalRemoteControlLibrary.Product
         }
 
         // IStandbyPercent
-        private SupportedList<Percentage> standbyPrecentEnumSupportedList;
+        private SupportedList<Percentage> standbyPercentEnumSupportedList;
 
         public void SupportedStandbyPercent(out SupportedList<Percentage> supported)
         {
-            supported = standbyPrecentEnumSupportedList;
+            supported = standbyPercentEnumSupportedList;
         }
 
         // INightPresence
@@ -186,7 +186,7 @@ namespace Talralor.UniversalRemoteControlLibrary.Product
         {
             get
             {
-                return standbyPrecentEnumSupportedList.List.Any();
+                return standbyPercentEnumSupportedList.List.Any();
             }
         }
 
@@ -247,7 +247,7 @@ namespace Talralor.UniversalRemoteControlLibrary.Product
             // optional
             hvacEnumSupportedList = new SupportedList<Time>(new Time[] { });
             standbyEnumSupportedList = new SupportedList<Time>(new Time[] { });
-            standbyPrecentEnumSupportedList = new SupportedList<Percentage>(new Percentage[] { });
+            standbyPercentEnumSupportedList = new SupportedList<Percentage>(new Percentage[] { });
             cutoffEnumSupportedList = new SupportedList<Time>(new Time[] { });
             nightPresenceEnumList = new SupportedList<Percentage>(new Percentage[] { });
             nightAbsenceEnumList = new SupportedList<Percentage>(new Percentage[] { });
@@ -318,7 +318,7 @@ namespace Talralor.UniversalRemoteControlLibrary.Product
                 // Packs lux into bits 8 and up, sensitivity into bits 4 to 7 and time into bits 0
                 // to 3. Lux300 (10), Distance8m (3) and T2min (5) give 0x0A35. A Learn level sends
                 // the Min code here and starts learning at the end.
-                ushort data = (ushort)((ushort)LightLevelValues[(LightLevel)config.LuxChannel1] << 8 | (ushort)SensitivityValues[(Sensitivity)config.Sens] << 4 | (ushort)TimeValues[config.TimeChannel1]);
+                ushort data = (ushort)(LightLevelValues[(LightLevel)config.LuxChannel1] << 8 | SensitivityValues[(Sensitivity)config.Sens] << 4 | TimeValues[config.TimeChannel1]);
 
                 await Gateway.WriteRc3Tx(data, 10);
 
@@ -454,7 +454,7 @@ namespace Talralor.UniversalRemoteControlLibrary.Product
             {
                 if (command == Command.Test || command == Command.LightOnOffAll || command == Command.VacationalMode)
                 {
-                    Log.Info(string.Format("\nCommand: Unlock"));
+                    Log.Info("\nCommand: Unlock");
 
                     // A command sits in the top 4 bits, so codes above 15 would be lost. Unlock
                     // (10) gives 0xA000.
