@@ -6,7 +6,7 @@ using Talralor.UniversalRemoteControlLibrary.Product;
 namespace Selderex.Droid
 {
 	/// <summary>
-	/// Percent seek bar whose only fixed value is 21, set by every constructor so XML inflation and
+	/// Percent seek bar whose only fixed value is NoChange, set by every constructor so XML inflation and
 	/// code creation behave the same.
 	/// </summary>
 	public class HorizontalSeekBarPercent : HorizontalSeekBar<Percentage>
@@ -27,12 +27,11 @@ namespace Selderex.Droid
 		}
 
 		/// <summary>
-		/// Replaces any fixed values the base class holds; the cast turns the raw number into a
-		/// Percentage.
+		/// Replaces any fixed values the base class holds.
 		/// </summary>
 		private void Init()
 		{
-			this.FixedValues = new List<Percentage>{ (Percentage)21 };
+			this.FixedValues = new List<Percentage>{ Percentage.NoChange };
 		}
 	}
 }

@@ -19,11 +19,11 @@ namespace Selderex.Droid
         public HorizontalSeekBarTime(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle) { Init(); }
         private void Init()
         {
-            // Values are cast from plain integers and kept in this order.
+            // Kept in this order.
             FixedValues = new List<Time>()
             {
-                (Time)18,
-                (Time)16
+                Time.Unused,
+                Time.TOff
             };
         }
     }
