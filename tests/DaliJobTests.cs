@@ -39,7 +39,7 @@ namespace Selderex.Tests
         public async Task J6_ZonePageOnOffAndScenesReachTheirZone()
         {
             app.Ready(Comfort);
-            var zonePage = ZoneButtonConfigurator.CheckComandsSupport(ZoneType.Specific).Values.Select(b => b.Command);
+            var zonePage = ZoneButtonConfigurator.CheckCommandsSupport(ZoneType.Specific).Values.Select(b => b.Command);
             Assert.Equal(new[] { Command.DimMinus, Command.DimPlus, Command.LightOnOff }, zonePage);
             await Send(Command.LightOnOff, 2);
             var scenes = new ScenesDialogFragment();
@@ -174,9 +174,9 @@ namespace Selderex.Tests
             app.SelectProduct(typNr);
             Assert.True(Main.IsDali);
             int zonesPages = Main.IsDaliComfortSupported ? 4 : 3;
-            bool specific = ZoneButtonConfigurator.CheckComandsSupport(ZoneType.Specific).Count > 0;
+            bool specific = ZoneButtonConfigurator.CheckCommandsSupport(ZoneType.Specific).Count > 0;
             Assert.Equal(pages, specific ? zonesPages + 1 : 1);
-            var all = ZoneButtonConfigurator.CheckComandsSupport(Main.IsDaliBroadcastSupported ? ZoneType.All : ZoneType.Specific);
+            var all = ZoneButtonConfigurator.CheckCommandsSupport(Main.IsDaliBroadcastSupported ? ZoneType.All : ZoneType.Specific);
             Assert.Equal(firstPage, all.Values.Select(b => b.Command));
         }
     }

@@ -82,7 +82,7 @@ namespace Selderex.Tests
             Assert.Equal(uuid, appSettings.LastGateway);
             Assert.Contains(uuid, File.ReadAllText(SettingsFile));
             Assert.Equal(new[] { true, false }, updates.ToArray());
-            Assert.Equal(Droid.Resource.Drawable.battery_100, BatteryIconMaper.GetIcon(Main.BatteryLevel));
+            Assert.Equal(Droid.Resource.Drawable.battery_100, BatteryIconMapper.GetIcon(Main.BatteryLevel));
 
             Disconnect();
             Assert.Null(AppSettingsService.LoadOrCreate().LastGateway);

@@ -45,9 +45,9 @@ namespace Selderex.Droid
 		/// <summary>
 		/// Decodes a product image downscaled so its height is close to the requested height.
 		/// </summary>
-		public static Bitmap GetModelResourcesImage(this ImageLoader imageLoader, string url, int height)
+		public static Bitmap GetModelResourcesImage(this ImageLoader imageLoader, string imageName, int height)
 		{
-			var imageBytes = ModelResources.ReadFile($"{ModelResources.ProductImageIdFromName(url)}.png");
+			var imageBytes = ModelResources.ReadFile($"{ModelResources.ProductImageIdFromName(imageName)}.png");
 			using (var options = new global::Android.Graphics.BitmapFactory.Options())
 			{
 				using (var optionsSize = new global::Android.Graphics.BitmapFactory.Options())
@@ -112,7 +112,7 @@ namespace Selderex.Droid
 			if (!TechnologyButtonConfig.Configs.TryGetValue(technologyOrMode, out config))
 				return;
 			var context = button.Context;
-			var color = new Color(ContextCompat.GetColor(context, config.TextColorResid));
+			var color = new Color(ContextCompat.GetColor(context, config.TextColorResId));
 			var padding = context.Resources.GetDimensionPixelSize(Resource.Dimension.button_padding_horizontal);
 			button.Text = isShort ? config.TextShort : config.Text;
 			button.SetTextColor(color);

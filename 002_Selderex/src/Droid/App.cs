@@ -80,7 +80,7 @@ namespace Selderex.Droid
             }
 
             this.manager.Suspend();
-            GatewayLifecycle.IsApplicationInBackgroung = true;
+            GatewayLifecycle.IsApplicationInBackground = true;
             GatewayLifecycle.NewActivityWillBeOpened = false;
         }
 
@@ -88,9 +88,9 @@ namespace Selderex.Droid
         {
             // Resume only after a real background suspend, so switching screens inside the app
             // does not resume twice.
-            if (GatewayLifecycle.IsApplicationInBackgroung)
+            if (GatewayLifecycle.IsApplicationInBackground)
             {
-                GatewayLifecycle.IsApplicationInBackgroung = false;
+                GatewayLifecycle.IsApplicationInBackground = false;
                 this.manager.Resume();
             }
         }

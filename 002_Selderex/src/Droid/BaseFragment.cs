@@ -49,7 +49,7 @@ namespace Selderex.Droid
     {
         public readonly string TextShort;
         public readonly string Text;
-        public readonly int TextColorResid;
+        public readonly int TextColorResId;
         public readonly int BackgroundResId;
         public readonly int ArrowResId;
 
@@ -149,11 +149,11 @@ namespace Selderex.Droid
             };
         }
 
-        public TechnologyButtonConfig(string textShort, string text, int textColorResid, int backgroundResId, int arrowResId)
+        public TechnologyButtonConfig(string textShort, string text, int textColorResId, int backgroundResId, int arrowResId)
         {
             TextShort = textShort;
             Text = text;
-            TextColorResid = textColorResid;
+            TextColorResId = textColorResId;
             BackgroundResId = backgroundResId;
             ArrowResId = arrowResId;
         }

@@ -40,11 +40,11 @@ namespace Selderex.Droid
 
 			settingsManager = ServiceLocator.Current.GetInstance<ProductSettingsManager>(); ;
 
-			InitializaViews(rootView);
+			InitializeViews(rootView);
 			return rootView;
 		}
 
-		private void InitializaViews(View view)
+		private void InitializeViews(View view)
 		{
 			List<SettingsBase> data;
 

@@ -37,11 +37,11 @@ namespace Selderex.Droid
 		public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
 		{
 			View rootView = inflater.Inflate(Resource.Layout.campfort_save_dialog_Layout, container, false);
-			InitializaViews(rootView);
+			InitializeViews(rootView);
 			return rootView;
 		}
 
-		private void InitializaViews(View view)
+		private void InitializeViews(View view)
 		{
 			ConfigName = view.FindViewById<EditText>(Resource.Id.et_configNname);
 			ConfigName.Hint = Localization.Current.EnterName;

@@ -95,15 +95,15 @@ namespace Selderex.Droid
             Android.Content.Res.TypedArray a = Context.Theme.ObtainStyledAttributes(attrs, GetAttrsArray(), 0, 0);
             
             try {
-                int backgroundMode = a.GetResourceId(0, DefaultResId);
+                int backgroundResId = a.GetResourceId(0, DefaultResId);
 
 						// The frame background is always cleared, so an XML background shows only
 						// on the inner button.
 						this.Background = null;
 
-                if (backgroundMode != DefaultResId)
+                if (backgroundResId != DefaultResId)
                 {
-						ActionButton.SetBackgroundResource(backgroundMode);
+						ActionButton.SetBackgroundResource(backgroundResId);
                 }
             } finally {
                 // A TypedArray must be recycled, even if reading it throws.

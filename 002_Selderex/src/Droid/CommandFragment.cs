@@ -25,7 +25,7 @@ namespace Selderex.Droid
 		ImageView ProductImage;
         TextView ProductName;
         Android.Views.View NotDaliContainer;
-        _Button[] CommandButtons;
+        CommandSlot[] CommandButtons;
         CustomTabsHelper CustomTabsHelper;
         bool isDali;
 
@@ -106,13 +106,13 @@ namespace Selderex.Droid
             // Exactly six slots. SwitchCommandLayouts fills them in a fixed order, so a product
             // supporting more than six of the listed commands would index past the end of this
             // array.
-            CommandButtons = new _Button[] {
-                new _Button(view.FindViewById<CommandButton>(Resource.Id.command_page_button_one)),
-                new _Button(view.FindViewById<CommandButton>(Resource.Id.command_page_button_two)),
-                new _Button(view.FindViewById<CommandButton>(Resource.Id.command_page_button_three)),
-                new _Button(view.FindViewById<CommandButton>(Resource.Id.command_page_button_four)),
-                new _Button(view.FindViewById<CommandButton>(Resource.Id.command_page_button_five)),
-                new _Button(view.FindViewById<CommandButton>(Resource.Id.command_page_button_six)),
+            CommandButtons = new CommandSlot[] {
+                new CommandSlot(view.FindViewById<CommandButton>(Resource.Id.command_page_button_one)),
+                new CommandSlot(view.FindViewById<CommandButton>(Resource.Id.command_page_button_two)),
+                new CommandSlot(view.FindViewById<CommandButton>(Resource.Id.command_page_button_three)),
+                new CommandSlot(view.FindViewById<CommandButton>(Resource.Id.command_page_button_four)),
+                new CommandSlot(view.FindViewById<CommandButton>(Resource.Id.command_page_button_five)),
+                new CommandSlot(view.FindViewById<CommandButton>(Resource.Id.command_page_button_six)),
             };
 
             foreach (var item in CommandButtons)
@@ -304,7 +304,7 @@ namespace Selderex.Droid
                 // the all-zones page, so the count is zonesPages + 1, or 1 when specific zones are
                 // unsupported.
                 int zonesPages = (ViewModel.IsDaliComfortSupported) ? 4 : 3;
-                bool isSpecificZoneSupported = ZoneButtonConfigurator.CheckComandsSupport(ZoneType.Specific).Count > 0;
+                bool isSpecificZoneSupported = ZoneButtonConfigurator.CheckCommandsSupport(ZoneType.Specific).Count > 0;
                 // The adapter is set to null first so that the pager drops the pages it already
                 // holds before the new page count takes effect.
                 Pager.Adapter = null;
@@ -349,7 +349,7 @@ namespace Selderex.Droid
                 if (isDali)
                 {
                     int zonesPages = (ViewModel.IsDaliComfortSupported) ? 4 : 3;
-                    bool isSpecificZoneSupported = ZoneButtonConfigurator.CheckComandsSupport(ZoneType.Specific).Count > 0;
+                    bool isSpecificZoneSupported = ZoneButtonConfigurator.CheckCommandsSupport(ZoneType.Specific).Count > 0;
                     Pager.Adapter = null;
                     Pager.Adapter = new CommandZoneAdapter(ChildFragmentManager, isSpecificZoneSupported ? (zonesPages + 1) : 1);
                 }
@@ -373,12 +373,12 @@ namespace Selderex.Droid
         /// Pairs a slot's view with the command it currently sends; Cmd is replaced on every layout
         /// switch.
         /// </summary>
-        private class _Button
+        private class CommandSlot
         {
             public Command Cmd {get; set;}
             public CommandButton Button {get; set;}
 
-            public _Button(CommandButton button)
+            public CommandSlot(CommandButton button)
             {
                 Button = button;
             }

@@ -21,17 +21,12 @@ namespace Selderex.Droid
 
 	    private BaseFragment GetSelectedPage(int pageIndex)
 	    {
-	        var fragments = Adapter as MainPagerAdapter;
-	        if (fragments == null)
+	        var pagerAdapter = Adapter as MainPagerAdapter;
+	        if (pagerAdapter == null)
 	        {
 	            return null;
 	        }
-	        var selectedFragment = fragments.GetItem(pageIndex) as BaseFragment;
-	        if (selectedFragment == null)
-	        {
-	            return null;
-	        }
-            return selectedFragment;
+            return pagerAdapter.GetItem(pageIndex) as BaseFragment;
 	    }
 
 	    /// <summary>

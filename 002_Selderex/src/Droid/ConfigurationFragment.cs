@@ -82,7 +82,7 @@ namespace Selderex.Droid
         SelderexSpinner ZoneFourSpinner;
         SelderexSpinner DlcZoneSpinner;
         SelderexSpinner DlcModeSpinner;
-        SelderexSpinner DlcMinIlluninationSpinner;
+        SelderexSpinner DlcMinIlluminationSpinner;
         SelderexSpinner DlcOnSpinner;
         Button ComfortLuxAtDesk;
         Button ComfortDaylightControl;
@@ -106,7 +106,7 @@ namespace Selderex.Droid
             {
                 if (zoneModeEnumValues == null)
                 {
-                    zoneModeEnumValues = Enum.GetValues(typeof(ZoneMode)).Cast<object>().Select(zoneEnum => zoneEnum).Reverse().ToArray();
+                    zoneModeEnumValues = Enum.GetValues(typeof(ZoneMode)).Cast<object>().Reverse().ToArray();
                 }
 
                 return zoneModeEnumValues;
@@ -122,7 +122,7 @@ namespace Selderex.Droid
             {
                 if (zoneModeStringValues == null)
                 {
-                    zoneModeStringValues = Enum.GetValues(typeof(ZoneMode)).Cast<ZoneMode>().Select(zoneEnum => LocalizationHelper.GetLocalizedEnumValue(Localization.Current, (Enum)zoneEnum)).Reverse().ToArray();
+                    zoneModeStringValues = Enum.GetValues(typeof(ZoneMode)).Cast<ZoneMode>().Select(zoneEnum => LocalizationHelper.GetLocalizedEnumValue(Localization.Current, zoneEnum)).Reverse().ToArray();
                 }
 
                 return zoneModeStringValues;
@@ -278,10 +278,10 @@ namespace Selderex.Droid
             DlcOnSpinner = view.FindViewById<SelderexSpinner>(Resource.Id.config_dlc_on_spinner);
             DlcOnSpinner.Adapter = new SpinnerAdapter(Activity, dlcOnList);
             DlcOnSpinner.EnumValues = new object[] { DaylightControl.Active, DaylightControl.NoActive };
-            FunctionSpinner.OnItemSelected += OnOrPetSpinnerItemSelected;
-            RelaySpinner.OnItemSelected += OnOrPetSpinnerItemSelected;
-            SectorsSpinner.OnItemSelected += OnOrPetSpinnerItemSelected;
-            DlcOnSpinner.OnItemSelected += OnOrPetSpinnerItemSelected;
+            FunctionSpinner.OnItemSelected += OnSpinnerItemSelected;
+            RelaySpinner.OnItemSelected += OnSpinnerItemSelected;
+            SectorsSpinner.OnItemSelected += OnSpinnerItemSelected;
+            DlcOnSpinner.OnItemSelected += OnSpinnerItemSelected;
 
             string[] dlcZoneList = { Localization.Current.NoChange, "1+2", "1+2+3" };
             DlcZoneSpinner = view.FindViewById<SelderexSpinner>(Resource.Id.config_dlc_zone_spinner);
@@ -295,14 +295,14 @@ namespace Selderex.Droid
             DlcModeSpinner.DefaultText = Localization.Current.Mode;
 
             string[] dlcIllumList = { Localization.Current.NoChange, Localization.Current.On, Localization.Current.Off };
-            DlcMinIlluninationSpinner = view.FindViewById<SelderexSpinner>(Resource.Id.config_dlc_minillum_spinner);
-            DlcMinIlluninationSpinner.Adapter = new SpinnerAdapter(Activity, dlcIllumList);
-            DlcMinIlluninationSpinner.Text = Localization.Current.MinIllumination;
-            DlcMinIlluninationSpinner.DefaultText = Localization.Current.MinIllumination;
+            DlcMinIlluminationSpinner = view.FindViewById<SelderexSpinner>(Resource.Id.config_dlc_minillum_spinner);
+            DlcMinIlluminationSpinner.Adapter = new SpinnerAdapter(Activity, dlcIllumList);
+            DlcMinIlluminationSpinner.Text = Localization.Current.MinIllumination;
+            DlcMinIlluminationSpinner.DefaultText = Localization.Current.MinIllumination;
 
-            DlcZoneSpinner.OnItemSelected += OnOrPetSpinnerItemSelected;
-            DlcModeSpinner.OnItemSelected += OnOrPetSpinnerItemSelected;
-            DlcMinIlluninationSpinner.OnItemSelected += OnOrPetSpinnerItemSelected;
+            DlcZoneSpinner.OnItemSelected += OnSpinnerItemSelected;
+            DlcModeSpinner.OnItemSelected += OnSpinnerItemSelected;
+            DlcMinIlluminationSpinner.OnItemSelected += OnSpinnerItemSelected;
 
             ZoneThreeSpinner = view.FindViewById<SelderexSpinner>(Resource.Id.config_light_zone_three_spinner);
             ZoneThreeSpinner.Adapter = new SpinnerAdapter(Activity, ZoneModeStringValues);
@@ -316,8 +316,8 @@ namespace Selderex.Droid
             ZoneFourSpinner.Text = Localization.Current.Zone4;
             ZoneFourSpinner.DefaultText = Localization.Current.Zone4;
 
-            ZoneThreeSpinner.OnItemSelected += OnOrPetSpinnerItemSelected;
-            ZoneFourSpinner.OnItemSelected += OnOrPetSpinnerItemSelected;
+            ZoneThreeSpinner.OnItemSelected += OnSpinnerItemSelected;
+            ZoneFourSpinner.OnItemSelected += OnSpinnerItemSelected;
 
             DaliComfortSense = view.FindViewById<HorizontalSeekBarSensitivity>(Resource.Id.DaliComfortSeekBarSens);
             DaliComfortSenseA = view.FindViewById<HorizontalSeekBarSensitivity>(Resource.Id.DaliComfortSeekBarSensA);
@@ -439,13 +439,13 @@ namespace Selderex.Droid
             TechnologyOrModeButton.Click += OnButtonClick;
             NotDaliModeOrPetSpinner = view.FindViewById<SelderexSpinner>(Resource.Id.config_comp_mode_pet_spinner);
             NotDaliModeOrPetSpinner.DefaultText = Localization.Current.Mode;
-            NotDaliModeOrPetSpinner.OnItemSelected += OnOrPetSpinnerItemSelected;
+            NotDaliModeOrPetSpinner.OnItemSelected += OnSpinnerItemSelected;
 
             string[] onoffList = { Localization.Current.On, Localization.Current.Off };
             DetectionLedSpinner = view.FindViewById<SelderexSpinner>(Resource.Id.config_comp_led_spinner);
             DetectionLedSpinner.Adapter = new SpinnerAdapter(Activity, onoffList);
             DetectionLedSpinner.DefaultText = Localization.Current.DetectionLed;
-            DetectionLedSpinner.OnItemSelected += OnOrPetSpinnerItemSelected;
+            DetectionLedSpinner.OnItemSelected += OnSpinnerItemSelected;
             // The LED spinner starts at On before any preset is applied.
             DetectionLedSpinner.CurrentItem = Localization.Current.On;
 
@@ -499,7 +499,7 @@ namespace Selderex.Droid
             }
         }
 
-        async void OnButtonClick(object sender, EventArgs ergs)
+        async void OnButtonClick(object sender, EventArgs e)
         {
             View senderView = sender as View;
             if (senderView == null)
@@ -552,7 +552,7 @@ namespace Selderex.Droid
             }
         }
 
-        void OnOrPetSpinnerItemSelected(object sender, SpinnerSelectedItemEventArgs args)
+        void OnSpinnerItemSelected(object sender, SpinnerSelectedItemEventArgs args)
         {
             int senderId = (sender as View).Id;
             switch (senderId)
@@ -739,9 +739,9 @@ namespace Selderex.Droid
                 DaliComfortLight.Visibility = gwManager.Product.IsTimeSupported ? ViewStates.Visible : ViewStates.Gone;
                 if (gwManager.Product.IsTimeSupported)
                 {
-                    var lightStandbyValues = config.TimeChannel1.Values.List.ToList();
-                    lightStandbyValues.Insert(0, Time.Unused);
-                    DaliComfortLight.InitValues(lightStandbyValues);
+                    var lightTimeValues = config.TimeChannel1.Values.List.ToList();
+                    lightTimeValues.Insert(0, Time.Unused);
+                    DaliComfortLight.InitValues(lightTimeValues);
                 }
             }
             else
@@ -1020,7 +1020,7 @@ namespace Selderex.Droid
             DlcOnSpinner.CurrentItem = comfortSettings.DaylightControlActive == DaylightControl.Active ? Localization.Current.DaylightControlPickerActive : Localization.Current.DaylightControlPickerNotActive;
             DlcZoneSpinner.CurrentItem = comfortSettings.DaylightZones == Zones.Zones2 ? "1+2" : comfortSettings.DaylightZones == Zones.Zones3 ? "1+2+3" : Localization.Current.NoChange;
             DlcModeSpinner.CurrentItem = LocalizationHelper.GetLocalizedEnumValue(Localization.Current, comfortSettings.DaylightGroup);
-            DlcMinIlluninationSpinner.CurrentItem = comfortSettings.MinIllumination == null ? Localization.Current.NoChange
+            DlcMinIlluminationSpinner.CurrentItem = comfortSettings.MinIllumination == null ? Localization.Current.NoChange
                 : (bool)comfortSettings.MinIllumination ? Localization.Current.On : Localization.Current.Off;
 
             if (comfortSettings.Lux != null)
@@ -1219,8 +1219,7 @@ namespace Selderex.Droid
             // false again inside the action for that reason.
             Activity.RunOnUiThread(() =>
             {
-                var standardSettings = settingsManager.LoadStandartPreference(product.ProductId.Type);
-                currentSettings = standardSettings;
+                currentSettings = settingsManager.LoadStandartPreference(product.ProductId.Type);
                 IsSettingsSavingAllowed = false;
                 ApplySettings();
                 IsSettingsSavingAllowed = true;
@@ -1239,8 +1238,7 @@ namespace Selderex.Droid
                 // Unlike LoadStandardSettings, this path does not set IsSettingsSavingAllowed back
                 // to true itself; ApplyComfortSettings ends by setting it true, so the flag only
                 // recovers if that call finishes without throwing.
-                var comfortSettings = settingsManager.LoadConfortPreference(product.ProductId.Type);
-                currentSettings = comfortSettings;
+                currentSettings = settingsManager.LoadConfortPreference(product.ProductId.Type);
                 ApplySettings();
             });
         }
@@ -1257,87 +1255,87 @@ namespace Selderex.Droid
             }
             else
             {
-                UpdateStandartSettings();
+                UpdateStandardSettings();
             }
         }
 
-        void UpdateStandartSettings()
+        void UpdateStandardSettings()
         {
-            var standartSettings = currentSettings as StandardSettings;
-            if (standartSettings == null)
+            var standardSettings = currentSettings as StandardSettings;
+            if (standardSettings == null)
             {
                 throw new Exception($"Wrong settings type for product {product.ProductId.Type}");
             }
 
-            standartSettings.ProductType = gwManager.ProductInfo.Type;
+            standardSettings.ProductType = gwManager.ProductInfo.Type;
             // Each optional field is first cleared to null and then filled only if the device
             // supports it, so values from another device type never leak into a saved preset.
-            standartSettings.Tech = null;
+            standardSettings.Tech = null;
             if (product.SupportedCommand().IsSupported(Command.TechNext))
             {
-                standartSettings.Tech = selectedTechnology;
+                standardSettings.Tech = selectedTechnology;
                 gwManager.SupportedConfiguration.Technology = selectedTechnology;
             }
 
-            standartSettings.Modus = null;
+            standardSettings.Modus = null;
             if (product.SupportedCommand().IsSupported(Command.ModeCorridor))
             {
-                standartSettings.Modus = selectedMode;
+                standardSettings.Modus = selectedMode;
             }
             else if (product.SupportedCommand().IsSupported(Command.ModeAuto))
             {
                 // This compares localised strings by reference equality; anything other than the
                 // Auto text is saved as SemiAuto.
-                standartSettings.Modus = NotDaliModeOrPetSpinner.CurrentItem == Localization.Current.Auto ? Mode.Auto : Mode.SemiAuto;
+                standardSettings.Modus = NotDaliModeOrPetSpinner.CurrentItem == Localization.Current.Auto ? Mode.Auto : Mode.SemiAuto;
             }
 
-            standartSettings.DetectionLedCmd = null;
+            standardSettings.DetectionLedCmd = null;
             if (product.SupportedCommand().IsSupported(Command.IndicationOn))
             {
-                standartSettings.DetectionLedCmd = (DetectionLedSpinner.CurrentItem == Localization.Current.Off) ? Command.IndicationOff : Command.IndicationOn;
+                standardSettings.DetectionLedCmd = (DetectionLedSpinner.CurrentItem == Localization.Current.Off) ? Command.IndicationOff : Command.IndicationOn;
             }
 
-            standartSettings.Sens = null;
+            standardSettings.Sens = null;
             if (product.IsSensitivitySupported)
             {
-                standartSettings.Sens = NotDaliSense.CurrentValue;
+                standardSettings.Sens = NotDaliSense.CurrentValue;
             }
 
-            standartSettings.LuxChannel1 = null;
+            standardSettings.LuxChannel1 = null;
             if (product.IsLightLevelSupported)
             {
-                standartSettings.LuxChannel1 = NotDaliLux1.CurrentValue;
+                standardSettings.LuxChannel1 = NotDaliLux1.CurrentValue;
             }
 
-            standartSettings.LuxChannel2 = null;
+            standardSettings.LuxChannel2 = null;
             if (product.LightLevelChannels > 1)
             {
-                standartSettings.LuxChannel2 = NotDaliLux2.CurrentValue;
+                standardSettings.LuxChannel2 = NotDaliLux2.CurrentValue;
             }
 
-            standartSettings.PetCmd = null;
+            standardSettings.PetCmd = null;
             if (product.SupportedCommand().IsSupported(Command.PET_On))
             {
-                standartSettings.PetCmd = NotDaliModeOrPetSpinner.CurrentItem == Localization.Current.On ? PetCommand.On : PetCommand.Off;
+                standardSettings.PetCmd = NotDaliModeOrPetSpinner.CurrentItem == Localization.Current.On ? PetCommand.On : PetCommand.Off;
             }
 
-            standartSettings.TimeChannel1 = NotDaliTime1.CurrentValue;
-            standartSettings.TimeChannel2 = null;
+            standardSettings.TimeChannel1 = NotDaliTime1.CurrentValue;
+            standardSettings.TimeChannel2 = null;
             if (product.TimeChannels > 1)
             {
-                standartSettings.TimeChannel2 = NotDaliTime2.CurrentValue;
+                standardSettings.TimeChannel2 = NotDaliTime2.CurrentValue;
             }
 
-            standartSettings.Standby = null;
+            standardSettings.Standby = null;
             if (product.IsStandbyTimeSupported)
             {
-                standartSettings.Standby = NotDaliStandBy.CurrentValue;
+                standardSettings.Standby = NotDaliStandBy.CurrentValue;
             }
 
             // Eco setting and external function are always saved as null, because this screen
             // keeps those spinners hidden.
-            standartSettings.EcoSetting = null;
-            standartSettings.ExtFunction = null;
+            standardSettings.EcoSetting = null;
+            standardSettings.ExtFunction = null;
         }
 
         void UpdateComfortSettings()
@@ -1358,7 +1356,7 @@ namespace Selderex.Droid
             comfortSettings.DaylightControlActive = StringToDaylightControl(DlcOnSpinner.CurrentItem);
             comfortSettings.DaylightZones = StringToZones(DlcZoneSpinner.CurrentItem);
             comfortSettings.DaylightGroup = StringToDLModeCommand(DlcModeSpinner.CurrentItem);
-            comfortSettings.MinIllumination = StringToIlluminationMode(DlcMinIlluninationSpinner.CurrentItem);
+            comfortSettings.MinIllumination = StringToIlluminationMode(DlcMinIlluminationSpinner.CurrentItem);
             comfortSettings.Zone3 = StringToZone3ModeCommand(ZoneThreeSpinner.CurrentItem);
             comfortSettings.Zone4 = StringToZone4ModeCommand(ZoneFourSpinner.CurrentItem);
             comfortSettings.IsBasic = !viewModel.IsDaliComfortSupported;

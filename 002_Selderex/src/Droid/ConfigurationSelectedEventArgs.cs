@@ -9,7 +9,6 @@ namespace Selderex.Droid
     using Talralor.UniversalRemoteControlLibrary;
     using Talralor.UniversalRemoteControlLibrary.Product;
     using Newtonsoft.Json;
-    using ConfigurationEntry = Talralor.UniversalRemoteControlLibrary.Product.SettingsBase;
 
 
     /// <summary>
@@ -18,9 +17,9 @@ namespace Selderex.Droid
     /// </summary>
     public class ConfigurationSelectedEventArgs : EventArgs
     {
-        public ConfigurationEntry Settings { get; private set; }
+        public SettingsBase Settings { get; private set; }
 
-        public ConfigurationSelectedEventArgs(ConfigurationEntry settings)
+        public ConfigurationSelectedEventArgs(SettingsBase settings)
         {
             Settings = settings;
         }

@@ -47,7 +47,7 @@ namespace Selderex.Droid
         /// </summary>
         protected override Dictionary<int, ZoneButtonInfo> GetZoneInfo()
         {
-            return ZoneButtonConfigurator.CheckComandsSupport(ZoneType.Specific);
+            return ZoneButtonConfigurator.CheckCommandsSupport(ZoneType.Specific);
         }
     }
 }

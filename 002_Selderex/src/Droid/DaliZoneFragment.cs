@@ -136,7 +136,7 @@ namespace Selderex.Droid
         {
             // With DALI broadcast support the all-zones set is used, otherwise the single-zone
             // set.
-            return ZoneButtonConfigurator.CheckComandsSupport(viewModel.IsDaliBroadcastSupported ? ZoneType.All : ZoneType.Specific);
+            return ZoneButtonConfigurator.CheckCommandsSupport(viewModel.IsDaliBroadcastSupported ? ZoneType.All : ZoneType.Specific);
         }
 
         public void OnProductChanged()

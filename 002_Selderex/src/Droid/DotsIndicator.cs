@@ -60,9 +60,9 @@ namespace Selderex.Droid
 
 	        // Dots have the height as diameter and are spaced one diameter apart, so n dots need
 	        // 2n-1 heights, e.g. 3 dots at 20 px give 100 px.
-	        var attachedIndicator = 2 * DotsNumber * MeasuredHeight - MeasuredHeight;
+	        var dotsWidth = 2 * DotsNumber * MeasuredHeight - MeasuredHeight;
 
-            var width = ResolveSizeAndState(attachedIndicator + PaddingStart + PaddingEnd, widthMeasureSpec, 0);
+            var width = ResolveSizeAndState(dotsWidth + PaddingStart + PaddingEnd, widthMeasureSpec, 0);
 	        var height = ResolveSizeAndState(MeasuredHeight, heightMeasureSpec, 0);
 
             // Padding is counted before resolving, so the size stays within the parent's spec.

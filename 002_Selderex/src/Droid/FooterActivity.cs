@@ -57,7 +57,7 @@ namespace Selderex.Droid
 		{
 			// Battery updates may arrive off the UI thread, so the view is changed through
 			// RunOnUiThread.
-			RunOnUiThread(() => BatteryImage.SetImageResource(BatteryIconMaper.GetIcon(batteryLevel)));
+			RunOnUiThread(() => BatteryImage.SetImageResource(BatteryIconMapper.GetIcon(batteryLevel)));
 		}
 		
 		protected override void OnPropertyChanged(object sender, PropertyChangedEventArgs e)
@@ -82,7 +82,7 @@ namespace Selderex.Droid
 				var display = ViewModel.IsConnected ? ViewStates.Visible : ViewStates.Gone;
 				BatteryText.Visibility = display;
 				BatteryImage.Visibility = display;
-				BatteryImage.SetImageResource(BatteryIconMaper.GetIcon(ViewModel.BatteryLevel));
+				BatteryImage.SetImageResource(BatteryIconMapper.GetIcon(ViewModel.BatteryLevel));
 			}
 		}
 

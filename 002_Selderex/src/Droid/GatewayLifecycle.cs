@@ -9,6 +9,6 @@ namespace Selderex.Droid
 	{
 		public static bool NewActivityWillBeOpened { get; set; }
 		public static bool NewActivityWillBeClosed { get; set; }
-		public static bool IsApplicationInBackgroung { get; set; }
+		public static bool IsApplicationInBackground { get; set; }
 	}
 }

@@ -433,11 +433,11 @@ namespace Selderex.Droid
         /// </summary>
         private void UpdateProgress()
         {
-            SliderItem<T> pos = LocalizedValues?.FirstOrDefault(i => i.Value.Equals(currentValue));
-            if (pos == null) return;
+            SliderItem<T> item = LocalizedValues?.FirstOrDefault(i => i.Value.Equals(currentValue));
+            if (item == null) return;
 
             int available = Width - PaddingLeft - PaddingRight;
-            Progress = (int)Math.Round((double)(Max * (pos.StartPosition - PaddingLeft + (pos.EndPosition - pos.StartPosition) / 2)) / available);
+            Progress = (int)Math.Round((double)(Max * (item.StartPosition - PaddingLeft + (item.EndPosition - item.StartPosition) / 2)) / available);
         }
 
         /// <summary>

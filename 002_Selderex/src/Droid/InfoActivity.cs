@@ -72,9 +72,9 @@ namespace Selderex.Droid
             FindViewById<TextView>(Resource.Id.TextView_ContactName).Text = contactInfo.Name;
             FindViewById<TextView>(Resource.Id.TextView_ContactAddress).Text = contactInfo.Address;
 
-            var textView_WebPageDe = FindViewById<TextView>(Resource.Id.TextView_ContactWeb);
-            textView_WebPageDe.Text = contactInfo.WebPage;
-            textView_WebPageDe.Click += delegate { FlowManager.OpenSite(this); };
+            var webPageText = FindViewById<TextView>(Resource.Id.TextView_ContactWeb);
+            webPageText.Text = contactInfo.WebPage;
+            webPageText.Click += delegate { FlowManager.OpenSite(this); };
         }
 
         private void SetSoftwareVersion()

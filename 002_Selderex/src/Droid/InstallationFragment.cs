@@ -81,12 +81,12 @@ namespace Selderex.Droid
 
         private void InitializeViews(View view)
         {
-            InitializaeNotDaliContainer(view);
+            InitializeNotDaliContainer(view);
             InitializeRadioButtons(view);
             InitializeDaliContainer(view);
         }
 
-        private void InitializaeNotDaliContainer(View view)
+        private void InitializeNotDaliContainer(View view)
         {
             NotDaliContainer = view.FindViewById<LinearLayout>(Resource.Id.NotDaliLayout);
 
@@ -186,7 +186,7 @@ namespace Selderex.Droid
             AlertDialog alert = new AlertDialog.Builder(Activity)
             .SetTitle(Data.Localization.Current.FactoryReset)
             .SetMessage(Data.Localization.Current.FactoryResetAreYouSure)
-            .SetPositiveButton(Data.Localization.Current.Ok, FactorResetPositiveButtonClick)
+            .SetPositiveButton(Data.Localization.Current.Ok, FactoryResetPositiveButtonClick)
             // use Android's default string to localize the button:
             .SetNegativeButton(Android.Resource.String.Cancel, (s, e) => (s as AlertDialog)?.Dismiss())
             .Create();
@@ -289,7 +289,7 @@ namespace Selderex.Droid
             Send.Clickable = presetsModel.SendAllowed();
         }
 
-        private async void FactorResetPositiveButtonClick(object s, EventArgs e)
+        private async void FactoryResetPositiveButtonClick(object s, EventArgs e)
         {
             // The dialog is dismissed only after the command finishes awaiting.
             await ViewModel.SendCommand(Product.Command.FactoryReset);
@@ -308,7 +308,7 @@ namespace Selderex.Droid
             // Sde, Dynamic and SHDL use the zone-based layout; Laso and Wind show the
             // not-supported notice; every other type gets the preset picker.
             bool isDali = type == Product.ProductType.SG360PresenceMasterDuo24m || type == Product.ProductType.SG360PresenceDALIMasterComfort24m || type == Product.ProductType.SG360PresenceDALIMasterBasic12m;
-            bool isNotObject = type == Product.ProductType.Laso || type == Product.ProductType.Wind;
+            bool isNotSupported = type == Product.ProductType.Laso || type == Product.ProductType.Wind;
 
             if (isDali)
             {
@@ -317,12 +317,12 @@ namespace Selderex.Droid
                 return;
             }
 
-            if (isNotObject)
+            if (isNotSupported)
             {
-                // Inside this branch isNotObject is always true, so the notice is always shown
+                // Inside this branch isNotSupported is always true, so the notice is always shown
                 // with the installation warning text.
-                NotSupported.Visibility = isNotObject ? ViewStates.Visible : ViewStates.Gone;
-                NotSupported.Text = isNotObject
+                NotSupported.Visibility = isNotSupported ? ViewStates.Visible : ViewStates.Gone;
+                NotSupported.Text = isNotSupported
                     ? Data.Localization.Current.InstallationScreenEmptyWarn
                     : Data.Localization.Current.PresetsScreenEmptyWarn;
                 return;

@@ -72,7 +72,7 @@ namespace Selderex.Droid
 			}
 		}
 
-		private async void OnButtonClick(object sender, EventArgs ergs)
+		private async void OnButtonClick(object sender, EventArgs args)
 		{
 			if (!(sender is View btn))
 			{

@@ -229,7 +229,7 @@ namespace Selderex.Droid
 		/// Zone buttons store the live reading, zone labels open a manual entry dialog and reset
 		/// sets every zone to 0, shown as not set.
 		/// </summary>
-		private async void OnButtonClick(object sender, EventArgs ergs)
+		private async void OnButtonClick(object sender, EventArgs args)
 		{
 			if (!(sender is View btn))
 			{

@@ -16,7 +16,7 @@ namespace Selderex.Droid
     public class LuxMeasurementActivity : PopupActivity
     {
 		private TextView CurrentLux;
-        private HorizontalSeekBarString LighSensorCalibration;
+        private HorizontalSeekBarString LightSensorCalibration;
         private bool resumed;
         #region Android.App.Activity implementation
 
@@ -42,7 +42,7 @@ namespace Selderex.Droid
 			if (!resumed)
 				return;
 
-			LighSensorCalibration.Progress = Converter.FromBleToAndroid(currentCalibration);
+			LightSensorCalibration.Progress = Converter.FromBleToAndroid(currentCalibration);
 			ViewModel.AmbientLightChange += OnLightValueChanged;
 			await ViewModel.StartMeasuringAmbientLight();
 		}
@@ -79,12 +79,12 @@ namespace Selderex.Droid
 
             FindViewById<TextView>(Resource.Id.textView_lightSensorCalibrationTitle).Text = Localization.Current.CalibrateLightSensor;
 
-            LighSensorCalibration = FindViewById<HorizontalSeekBarString>(Resource.Id.horizontalSeekBar6);
+            LightSensorCalibration = FindViewById<HorizontalSeekBarString>(Resource.Id.horizontalSeekBar6);
 
-			LighSensorCalibration.StartText = "-30%";
-            LighSensorCalibration.CenterText = "0%";
-            LighSensorCalibration.EndText = "+30%";
-            LighSensorCalibration.DrawProgressOverThumb = false;
+			LightSensorCalibration.StartText = "-30%";
+            LightSensorCalibration.CenterText = "0%";
+            LightSensorCalibration.EndText = "+30%";
+            LightSensorCalibration.DrawProgressOverThumb = false;
 
 			var stringItems = new System.Collections.Generic.List<string>();
 
@@ -92,8 +92,8 @@ namespace Selderex.Droid
 			for (int i = 0; i < 7; i++)
 				stringItems.Add(i.ToString());
 			
-			LighSensorCalibration.InitValues(stringItems);
-            LighSensorCalibration.ProgressChanged += OnProgressChanged;
+			LightSensorCalibration.InitValues(stringItems);
+            LightSensorCalibration.ProgressChanged += OnProgressChanged;
 		}
 
         #endregion

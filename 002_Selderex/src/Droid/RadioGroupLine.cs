@@ -22,7 +22,7 @@ namespace Selderex.Droid
         public event Action<RadioGroupLine, RadioButton> GroupCheckedChange = (group, radio) => { };
 
         public bool IsGroupChecked { get; set; }
-        private int LastCheckedRadioButton = Undefined;
+        private int LastCheckedRadioButtonId = Undefined;
 
         /// <summary>
         /// Returns the first checked button in child order, or Undefined when none is checked. The
@@ -93,9 +93,9 @@ namespace Selderex.Droid
         public void RestoreCheck()
         {
             Enabled = true;
-            if (LastCheckedRadioButton != Undefined)
+            if (LastCheckedRadioButtonId != Undefined)
             {
-                FindViewById<RadioButton>(LastCheckedRadioButton).Checked = true;
+                FindViewById<RadioButton>(LastCheckedRadioButtonId).Checked = true;
             }
         }
 
@@ -128,13 +128,13 @@ namespace Selderex.Droid
             }
         }
 
-        private void DusableOtherButtons(int checkeButtonId)
+        private void DisableOtherButtons(int checkedButtonId)
         {
             for (int i = 0; i < ChildCount; i++)
             {
                 if (GetChildAt(i) is RadioButton radioButton)
                 {
-                    if (radioButton.Id != checkeButtonId)
+                    if (radioButton.Id != checkedButtonId)
                     { 
                         radioButton.Checked = false;
                     }
@@ -154,8 +154,8 @@ namespace Selderex.Droid
                 // callback two buttons can briefly be checked.
                 GroupCheckedChange.Invoke(this, radioButton);
 
-                DusableOtherButtons(radioButton.Id);
-                LastCheckedRadioButton = radioButton.Id;
+                DisableOtherButtons(radioButton.Id);
+                LastCheckedRadioButtonId = radioButton.Id;
             }
         }
     }

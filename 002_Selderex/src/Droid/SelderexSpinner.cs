@@ -116,7 +116,7 @@ namespace Selderex.Droid
 		private Color Grey;
 
 		private int CornerWidth;
-		private int PopwindowHeight;
+		private int PopupWindowHeight;
 
 		public SelderexSpinner(Context context) : base(context) => Initialize(null);
 		public SelderexSpinner(Context context, IAttributeSet attrs) : base(context, attrs) => Initialize(attrs);
@@ -160,7 +160,7 @@ namespace Selderex.Droid
 			Popup = new PopupWindow(Context)
 			{
 				Width = Width,
-				Height = PopwindowHeight,
+				Height = PopupWindowHeight,
 				Focusable = true,
 				OutsideTouchable = true
 			};
@@ -178,7 +178,7 @@ namespace Selderex.Droid
 			{
 				// Without the attribute the height stays WrapContent, which PopupWindow accepts as
 				// a size.
-				PopwindowHeight = (int)a.GetDimension(Resource.Styleable.SelderexSpinner_popupwindow_height, ViewGroup.LayoutParams.WrapContent);
+				PopupWindowHeight = (int)a.GetDimension(Resource.Styleable.SelderexSpinner_popupwindow_height, ViewGroup.LayoutParams.WrapContent);
 			}
 			finally
 			{

@@ -63,9 +63,9 @@ namespace Selderex.Droid
 		/// </summary>
 		public override void OnPause ()
 		{
-			if (this.ViewContext is DialogCloseListener activity)
+			if (this.ViewContext is DialogCloseListener listener)
 			{
-				activity.HandleDialogClose (this);
+				listener.HandleDialogClose (this);
 			}
 			base.OnPause ();
 		}

@@ -28,8 +28,8 @@ namespace Selderex.Droid
 
         public static void InitializeLocalization()
         {
-            var localeLanugage = Java.Util.Locale.Default.Language;
-            Localization.Initialize(localeLanugage.FindIso639());
+            var localeLanguage = Java.Util.Locale.Default.Language;
+            Localization.Initialize(localeLanguage.FindIso639());
         }
 
         /// <summary>

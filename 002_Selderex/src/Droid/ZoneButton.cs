@@ -67,7 +67,7 @@ namespace Selderex.Droid
            };
 
         /// <summary>
-        /// Dali16m entries skip the support check in CheckComandsSupport and are always shown.
+        /// Dali16m entries skip the support check in CheckCommandsSupport and are always shown.
         /// </summary>
         public static System.Collections.Generic.List<ZoneButtonInfo> Dali16m =
          new System.Collections.Generic.List<ZoneButtonInfo>
@@ -98,11 +98,11 @@ namespace Selderex.Droid
         /// throw.
         /// </summary>
         public static System.Collections.Generic.Dictionary<int, ZoneButtonInfo>
-            CheckComandsSupport(ZoneType zoneType)
+            CheckCommandsSupport(ZoneType zoneType)
         {
             var activeConf = new System.Collections.Generic.Dictionary<int, ZoneButtonInfo>();
             var vm = CommonServiceLocator.ServiceLocator.Current.GetInstance<MainViewModel>();
-            var activeCommands = new System.Collections.Generic.List<int>(ButtonIds);            
+            var freeButtonIds = new System.Collections.Generic.List<int>(ButtonIds);            
             System.Collections.Generic.List<ZoneButtonInfo> values = null;
 
             switch (zoneType)
@@ -126,8 +126,8 @@ namespace Selderex.Droid
                 
                 if (zoneType == ZoneType.Dali16m || vm.IsCommandSupported(value.Command))
                 {
-                    activeConf.Add(activeCommands[0], value);
-                    activeCommands.RemoveAt(0);
+                    activeConf.Add(freeButtonIds[0], value);
+                    freeButtonIds.RemoveAt(0);
                 }                
             }
             return activeConf;

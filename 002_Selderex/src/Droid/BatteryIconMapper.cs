@@ -5,7 +5,7 @@ using Android.Graphics;
 
 namespace Selderex.Droid
 {
-	public static class BatteryIconMaper
+	public static class BatteryIconMapper
 	{
 		/// <summary>
 		/// Ranges are given as (upper, lower) percent, both inclusive. Shared bounds go to the
