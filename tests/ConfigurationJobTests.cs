@@ -54,7 +54,7 @@ namespace Selderex.Tests
 
             // 25380 takes the alternate lux: Lux50 (2), Max (4), Impulse (1).
             Assert.Contains(app.GatewayWrites(2), w => w.Contains("Data:0x0241"));
-            var stored = Settings.LoadStandartPreference(ProductType.SG180PresenceMaster);
+            var stored = Settings.LoadStandardPreference(ProductType.SG180PresenceMaster);
             Assert.Equal((LightLevel.Lux50, Sensitivity.Max, Time.Impulse), (stored.LuxChannel1.Value, stored.Sens.Value, stored.TimeChannel1));
         }
 
@@ -81,7 +81,7 @@ namespace Selderex.Tests
             app.Ready(90002);
             var type = ProductType.SG3100;
             // As the Configuration tab: preference in, controls read back (SG3100: one lux and time channel), send, pause.
-            var s = Settings.LoadStandartPreference(type);
+            var s = Settings.LoadStandardPreference(type);
             s.ProductType = type;
             s.Tech = null;
             s.Modus = null;
@@ -93,7 +93,7 @@ namespace Selderex.Tests
             Settings.SavePreference(s);
 
             Assert.Contains(app.GatewayWrites(2), w => w.Contains("Data:0x0335"));
-            var stored = Settings.LoadStandartPreference(type);
+            var stored = Settings.LoadStandardPreference(type);
             Assert.Equal((LightLevel.Lux150, Sensitivity.Distance8m, Time.T2min), (stored.LuxChannel1.Value, stored.Sens.Value, stored.TimeChannel1));
             Assert.Null(stored.Tech);
         }
@@ -102,7 +102,7 @@ namespace Selderex.Tests
         public async Task J12_ComfortFormSendsSectorsThenTheBlock()
         {
             app.Ready(90005);
-            var s = Settings.LoadConfortPreference(ProductType.SG360PresenceDALIMasterComfort24m);
+            var s = Settings.LoadComfortPreference(ProductType.SG360PresenceDALIMasterComfort24m);
             s.R11FeaturesActive = false;
             s.Function = Mode.Corridor;
             s.SensType = SensType.Sectors;
@@ -124,8 +124,8 @@ namespace Selderex.Tests
             System.IO.File.WriteAllText(System.IO.Path.Combine(FileManager.GetPlatformDocumentsPath(), $"product_preferences{type}.json"), "{ broken");
 
             SettingsBase s = type == ProductType.SG360PresenceDALIMasterBasic12m
-                ? Settings.LoadConfortPreference(type)
-                : Settings.LoadStandartPreference(type);
+                ? Settings.LoadComfortPreference(type)
+                : Settings.LoadStandardPreference(type);
 
             Assert.Equal(type, s.ProductType);
             if (s is ComfortSettings comfort)
@@ -145,11 +145,11 @@ namespace Selderex.Tests
             app.Ready(25380);
             var type = ProductType.SG180PresenceMaster;
             // Technology screen, "Power down" button.
-            var s = Settings.LoadStandartPreference(type);
+            var s = Settings.LoadStandardPreference(type);
             s.Modus = Mode.Corridor;
             Settings.SavePreference(s);
 
-            var stored = Settings.LoadStandartPreference(type);
+            var stored = Settings.LoadStandardPreference(type);
             Assert.Equal(Mode.Corridor, stored.Modus);
             // The Configuration tab's next Send: reloaded preference, no technology on this product.
             stored.Tech = null;

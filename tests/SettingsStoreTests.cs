@@ -30,7 +30,7 @@ namespace Selderex.Tests
         [Fact]
         public void J14_ConfigurationIsSavedListedEmailedAndDeleted()
         {
-            var s = Settings.LoadConfortPreference(Comfort);
+            var s = Settings.LoadComfortPreference(Comfort);
             s.SensType = SensType.Sectors;
             s.Function = Mode.Corridor;
             s.DaylightControlActive = DaylightControl.Active;
@@ -83,9 +83,9 @@ namespace Selderex.Tests
             var second = new StandardSettings { Name = Unique("Second"), ProductType = type };
             next.SaveSettings(second);
 
-            var names = next.LoadStandartSettingsList(type).Select(s => s.Name).ToList();
+            var names = next.LoadStandardSettingsList(type).Select(s => s.Name).ToList();
             // Keep the app's own manager in step with the file for later tests.
-            Settings.LoadStandartSettingsList(type);
+            Settings.LoadStandardSettingsList(type);
             Assert.Contains(first.Name, names);
             Assert.Contains(second.Name, names);
         }
@@ -117,7 +117,7 @@ namespace Selderex.Tests
             new OpenedFile(file).Open();
             new OpenedFile(file).Open();
 
-            var imported = Settings.LoadStandartSettingsList(type).Where(s => s.Name.StartsWith(room.Name)).ToList();
+            var imported = Settings.LoadStandardSettingsList(type).Where(s => s.Name.StartsWith(room.Name)).ToList();
             Assert.Equal(new[] { room.Name, room.Name + " 1", room.Name + " 2" }, imported.Select(s => s.Name));
             Assert.All(imported, s => Assert.Equal(LightLevel.Lux150, s.LuxChannel1));
         }
@@ -136,11 +136,11 @@ namespace Selderex.Tests
         [Fact]
         public void J15_MalformedFileIsIgnored()
         {
-            var before = Settings.LoadStandartSettingsList(ProductType.SG3100).Count;
+            var before = Settings.LoadStandardSettingsList(ProductType.SG3100).Count;
 
             new OpenedFile("{ \"Name\": \"Broken\", \"ProductType\": ").Open();
 
-            Assert.Equal(before, Settings.LoadStandartSettingsList(ProductType.SG3100).Count);
+            Assert.Equal(before, Settings.LoadStandardSettingsList(ProductType.SG3100).Count);
         }
 
         /// <summary>

@@ -16,12 +16,12 @@ namespace Selderex
 		/// Delayed init to be manually called. Must be called before the ServiceLocator is
 		/// accessed and must be called exactly once.
 		/// </summary>
-		public static IUnityContainer Init(IUnityContainer ucontainer)
+		public static IUnityContainer Init(IUnityContainer container)
 		{
             ProductsRepository repo = ProductsRepository.LoadOrCreate();
 			// Every type registered here is a single container instance, so all resolvers share
 			// one MainViewModel and GatewayManager.
-			ucontainer
+			container
 				.RegisterType<MainViewModel>(new Unity.Lifetime.ContainerControlledLifetimeManager())
 				.RegisterType<PresetsModel>(new Unity.Lifetime.ContainerControlledLifetimeManager())
 				.RegisterType<SettingsViewModel>(new Unity.Lifetime.ContainerControlledLifetimeManager())
@@ -30,12 +30,12 @@ namespace Selderex
                 .RegisterInstance(repo, new Unity.Lifetime.ContainerControlledLifetimeManager())
 				.RegisterType<GatewayManager>(new Unity.Lifetime.ContainerControlledLifetimeManager());
 			
-            var locator = new UnityServiceLocator(ucontainer);
+            var locator = new UnityServiceLocator(container);
 
 			// Installs the locator that PresetsModel relies on; resolving before this call fails.
 			ServiceLocator.SetLocatorProvider(() => locator);
 
-			return ucontainer;
+			return container;
 		}
 	}
 }

@@ -22,15 +22,15 @@ namespace Selderex
 		   
 		public GatewayManagerSettings LoadConfiguration()
 		{
-			var c = new GatewayManagerSettings();
+			var settings = new GatewayManagerSettings();
 
             // An empty or missing value leaves Selected unset, so no gateway is preselected.
             if (!string.IsNullOrEmpty(service.LastGateway))
 			{
-				c.Selected = new Uuid(service.LastGateway);
+				settings.Selected = new Uuid(service.LastGateway);
 			}
 			
-			return c;
+			return settings;
 		}
 
 	}

@@ -5,24 +5,24 @@ namespace Selderex
 {
     public static class LocalizationHelper
     {
-        public static string GetLocalizedEnumValue(this Language me, Enum en)
+        public static string GetLocalizedEnumValue(this Language language, Enum enumValue)
         {
             // Looks up a field named type name plus value first, then the bare value name, falling
             // back to the enum text.
-            string fieldName = $"{en.GetType().Name}{en}";
-            var property = me.GetType().GetField(fieldName);
-            if (property == null)
+            string fieldName = $"{enumValue.GetType().Name}{enumValue}";
+            var field = language.GetType().GetField(fieldName);
+            if (field == null)
             {
-                property = me.GetType().GetField(en.ToString());
-                if (property == null)
+                field = language.GetType().GetField(enumValue.ToString());
+                if (field == null)
                 {
-                    return en.ToString();
+                    return enumValue.ToString();
                 }
             }
-            var value = property.GetValue(me);
+            var value = field.GetValue(language);
             if (value == null)
             {
-                return en.ToString();
+                return enumValue.ToString();
             }
             return value.ToString();
         }

@@ -67,7 +67,7 @@ namespace Selderex
 
         public bool IsDaliBasicSupported => gwManager.Product.IsDaliBasicSupported;
 
-        public bool IsGatewayCenterManagerSuspended => ((IGatewayManager<IGateway>)gwCenterManager).IsSuspended;
+        public bool IsGatewayCenterManagerSuspended => gwCenterManager.IsSuspended;
 
         /// <summary>
         /// Starts at 100 until the first reading or battery event arrives.
@@ -122,7 +122,7 @@ namespace Selderex
         {
             Device.BeginInvokeOnMainThread(() =>
             {
-                gwManager.Product.Gateway = ((IGatewayManager<IGateway>)gwCenterManager).Selected;
+                gwManager.Product.Gateway = gwCenterManager.Selected;
                 RaisePropertyChanged(nameof(IsConnected));
             });
         }
@@ -163,12 +163,12 @@ namespace Selderex
         {
             if (CurrentGateway != null)
             {
-                var val = await CurrentGateway.GetBatteryLevel();
+                var rawLevel = await CurrentGateway.GetBatteryLevel();
                 // Scales a byte reading 0..255 to percent: 255 * 0.39215687 = 100, 128 gives 50
                 // after truncation.
-                float tmp = (0.392156870f * val);
-                BatteryLevel = (int)tmp;
-                return (int)tmp;
+                float percent = (0.392156870f * rawLevel);
+                BatteryLevel = (int)percent;
+                return (int)percent;
             }
             // No selected gateway reports 0 without changing BatteryLevel.
             return 0;
@@ -354,9 +354,9 @@ namespace Selderex
             IsBusy = true;
             try
             {
-                ((IEnhancedPeripheral)((IGatewayManager<IGateway>)gwCenterManager).Selected).NameUpdated -= OnGatewayNameChanged;
-                ((IEnhancedPeripheral)((IGatewayManager<IGateway>)gwCenterManager).Selected).NameUpdated += OnGatewayNameChanged;
-                await ((IGatewayManager<IGateway>)gwCenterManager).Selected.SetDeviceName(name);
+                gwCenterManager.Selected.NameUpdated -= OnGatewayNameChanged;
+                gwCenterManager.Selected.NameUpdated += OnGatewayNameChanged;
+                await gwCenterManager.Selected.SetDeviceName(name);
             }
             catch (BleException exception)
             {
@@ -380,11 +380,11 @@ namespace Selderex
         /// </summary>
         public bool IsSensSupported()
         {
-            SupportedList<Sensitivity> buttonSupported;
+            SupportedList<Sensitivity> sensitivities;
 
-            gwManager.Product.SupportedSensitivity(out buttonSupported);
+            gwManager.Product.SupportedSensitivity(out sensitivities);
 
-            if (buttonSupported == null || buttonSupported.List.Length == 0)
+            if (sensitivities == null || sensitivities.List.Length == 0)
             {
                 return false;
             }
@@ -448,7 +448,7 @@ namespace Selderex
         /// Ambient Light Measurement is Supported
         /// </summary>
         /// <returns></returns>
-        public bool IsAmbientLightMeasurementSupportet()
+        public bool IsAmbientLightMeasurementSupported()
         {
             if (CurrentGateway != null)
             {
@@ -494,7 +494,7 @@ namespace Selderex
             }
         }
 
-        public IGateway CurrentGateway => ((IGatewayManager<IGateway>)gwCenterManager).Selected;
+        public IGateway CurrentGateway => gwCenterManager.Selected;
 
         /// <summary>
         /// Guards only the command-sending methods; configuration and naming skip it.

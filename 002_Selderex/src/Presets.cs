@@ -123,10 +123,10 @@ namespace Selderex
 			LightLevel lightLevel,
 			LightLevel lightLevel25380,
 			Technology technology,
-			Mode modeAuto,
+			Mode mode,
 			Mode mode25380)
 		{
-			PresetId Id = new PresetId(situation, light);
+			PresetId id = new PresetId(situation, light);
 
             Preset p = new Preset
             {
@@ -135,12 +135,12 @@ namespace Selderex
                 LightLevel = lightLevel,
                 LightLevel25380 = lightLevel25380,
                 Technology = technology,
-                Mode = modeAuto,
+                Mode = mode,
                 Mode25380 = mode25380
             };
 
 			// Dictionary.Add throws if the same situation and light pair is added twice.
-			data.Add(Id, p);
+			data.Add(id, p);
 		}
 
 		public Preset FindPreset(Situation s, Light l)

@@ -76,7 +76,7 @@ namespace Selderex
 
                         // Starts from the stored preference for the product type, then overwrites
                         // preset-driven fields.
-                        currentSettings = (StandardSettings)manager.LoadStandartPreference(viewModel.SelectedProduct.Type);
+                        currentSettings = manager.LoadStandardPreference(viewModel.SelectedProduct.Type);
 
                         currentSettings.LuxChannel1 = p.GetLightLevel(typeNr);
 

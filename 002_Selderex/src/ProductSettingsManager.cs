@@ -159,7 +159,7 @@ namespace Selderex
             return resultSettings;
         }
 
-        public List<StandardSettings> LoadStandartSettingsList(ProductType type)
+        public List<StandardSettings> LoadStandardSettingsList(ProductType type)
         {
             List<GuidProductType> productsForType;
 
@@ -196,14 +196,14 @@ namespace Selderex
         }
 
 
-        public StandardSettings LoadStandartPreference(ProductType type)
+        public StandardSettings LoadStandardPreference(ProductType type)
         {
             try
             {
                 // The file name is the prefix joined directly to the enum name of the type, then
                 // ".json".
                 var preferencesFullPath = Path.Combine(documentPath, PreferenceFileName + type + JsonExt);
-                var fileContent = File.ReadAllText(preferencesFullPath); ;
+                var fileContent = File.ReadAllText(preferencesFullPath);
                 return JsonConvert.DeserializeObject<StandardSettings>(fileContent);
             }
             catch 
@@ -216,12 +216,12 @@ namespace Selderex
             }
         }
 
-        public ComfortSettings LoadConfortPreference(ProductType type)
+        public ComfortSettings LoadComfortPreference(ProductType type)
         {
             try
             {
                 var preferencesFullPath = Path.Combine(documentPath, PreferenceFileName + type + JsonExt);
-                var fileContent = File.ReadAllText(preferencesFullPath); ;
+                var fileContent = File.ReadAllText(preferencesFullPath);
                 return JsonConvert.DeserializeObject<ComfortSettings>(fileContent);
             }
             catch

@@ -7,31 +7,31 @@ namespace Selderex
 {
     public class ProductSupportedConfiguration
     {
-        public ProductSupportedConfgurationItem<LightLevel> LightLevelChannel1 { get; set; }
-        public ProductSupportedConfgurationItem<LightLevel> LightLevelChannel2 { get; set; }
+        public ProductSupportedConfigurationItem<LightLevel> LightLevelChannel1 { get; set; }
+        public ProductSupportedConfigurationItem<LightLevel> LightLevelChannel2 { get; set; }
 
-        public ProductSupportedConfgurationItem<Sensitivity> SensitivityA { get; set; }
-        public ProductSupportedConfgurationItem<Sensitivity> SensitivityB { get; set; }
-        public ProductSupportedConfgurationItem<Sensitivity> SensitivityC { get; set; }
+        public ProductSupportedConfigurationItem<Sensitivity> SensitivityA { get; set; }
+        public ProductSupportedConfigurationItem<Sensitivity> SensitivityB { get; set; }
+        public ProductSupportedConfigurationItem<Sensitivity> SensitivityC { get; set; }
 
-        public ProductSupportedConfgurationItem<Percentage> NightPresence { get; set; }
-        public ProductSupportedConfgurationItem<Percentage> NightAbsence { get; set; }
+        public ProductSupportedConfigurationItem<Percentage> NightPresence { get; set; }
+        public ProductSupportedConfigurationItem<Percentage> NightAbsence { get; set; }
 
-        public ProductSupportedConfgurationItem<Time> TimeChannel1 { get; set; }
-        public ProductSupportedConfgurationItem<Time> TimeChannel2 { get; set; }
+        public ProductSupportedConfigurationItem<Time> TimeChannel1 { get; set; }
+        public ProductSupportedConfigurationItem<Time> TimeChannel2 { get; set; }
 
-        public ProductSupportedConfgurationItem<Time> Hvac { get; set; }
-        public ProductSupportedConfgurationItem<Time> CutOff { get; set; }
-        public ProductSupportedConfgurationItem<Time> Standby { get; set; }
-        public ProductSupportedConfgurationItem<Percentage> StandbyPercent { get; set; }
+        public ProductSupportedConfigurationItem<Time> Hvac { get; set; }
+        public ProductSupportedConfigurationItem<Time> CutOff { get; set; }
+        public ProductSupportedConfigurationItem<Time> Standby { get; set; }
+        public ProductSupportedConfigurationItem<Percentage> StandbyPercent { get; set; }
 
         public Technology Technology { get; set; }
         public Mode Mode { get; set; }
 
-        public bool NightAbsenceStanbyTimerActive { get; set; }
+        public bool NightAbsenceStandbyTimerActive { get; set; }
 
         public event Action<object> ChangedByUser = e => { };
-        private List<IProductSupportedConfgurationItem> configurations;
+        private List<IProductSupportedConfigurationItem> configurations;
 
         /// <summary>
         /// An item goes into configurations only if the product supports it. The exported arrays
@@ -40,19 +40,19 @@ namespace Selderex
         /// </summary>
         public ProductSupportedConfiguration(IProduct product)
         {
-            LightLevelChannel1 = new ProductSupportedConfgurationItem<LightLevel>();
-            SensitivityA = new ProductSupportedConfgurationItem<Sensitivity>();
-            SensitivityB = new ProductSupportedConfgurationItem<Sensitivity>();
-            SensitivityC = new ProductSupportedConfgurationItem<Sensitivity>();
-            NightPresence = new ProductSupportedConfgurationItem<Percentage>();
-            NightAbsence = new ProductSupportedConfgurationItem<Percentage>();
-            TimeChannel1 = new ProductSupportedConfgurationItem<Time>();
-            TimeChannel2 = new ProductSupportedConfgurationItem<Time>();
-            Hvac = new ProductSupportedConfgurationItem<Time>();
-            CutOff = new ProductSupportedConfgurationItem<Time>();
-            Standby = new ProductSupportedConfgurationItem<Time>();
-            StandbyPercent = new ProductSupportedConfgurationItem<Percentage>();
-            configurations = new List<IProductSupportedConfgurationItem>();
+            LightLevelChannel1 = new ProductSupportedConfigurationItem<LightLevel>();
+            SensitivityA = new ProductSupportedConfigurationItem<Sensitivity>();
+            SensitivityB = new ProductSupportedConfigurationItem<Sensitivity>();
+            SensitivityC = new ProductSupportedConfigurationItem<Sensitivity>();
+            NightPresence = new ProductSupportedConfigurationItem<Percentage>();
+            NightAbsence = new ProductSupportedConfigurationItem<Percentage>();
+            TimeChannel1 = new ProductSupportedConfigurationItem<Time>();
+            TimeChannel2 = new ProductSupportedConfigurationItem<Time>();
+            Hvac = new ProductSupportedConfigurationItem<Time>();
+            CutOff = new ProductSupportedConfigurationItem<Time>();
+            Standby = new ProductSupportedConfigurationItem<Time>();
+            StandbyPercent = new ProductSupportedConfigurationItem<Percentage>();
+            configurations = new List<IProductSupportedConfigurationItem>();
 
             // Handlers are attached to every item, supported or not. ChangedByUser passes on the
             // changed item itself as sender.
@@ -142,16 +142,15 @@ namespace Selderex
             if (product.IsNightPresenceSupported)
             {
                 product.SupportedNightPresence(out var percentageValues);
-                // A single default(Percentage) entry is the only candidate. It is used only if the
-                // supported list contains it.
-                NightPresence.Init(percentageValues, new Percentage[1]);
+                // Percent0 is the only candidate. It is used only if the supported list contains it.
+                NightPresence.Init(percentageValues, new[] { Percentage.Percent0 });
                 configurations.Add(NightPresence);
             }
 
             if (product.IsNightAbsenceSupported)
             {
                 product.SupportedNightAbsence(out var percentageValues);
-                NightAbsence.Init(percentageValues, new Percentage[1]);
+                NightAbsence.Init(percentageValues, new[] { Percentage.Percent0 });
                 configurations.Add(NightAbsence);
             }
         }
@@ -168,7 +167,7 @@ namespace Selderex
         /// </summary>
         public void SetCurrentValue(Type type, object obj)
         {
-            foreach (IProductSupportedConfgurationItem i in configurations.Where(
+            foreach (IProductSupportedConfigurationItem i in configurations.Where(
                 x => x.GetConfigType().Equals(type))
             )
             {

@@ -181,9 +181,9 @@ namespace Selderex
         {
           // This is true when a view model already exists for this peripheral. That check keeps
           // duplicates out when several added events queue up UpdateList.
-          var index = Gateways.Any(vm => vm.Gateway == item);
+          var hasViewModel = Gateways.Any(vm => vm.Gateway == item);
 
-          if (!index)
+          if (!hasViewModel)
           {
             AddToList(CreateGatewayViewModel(item));
           }

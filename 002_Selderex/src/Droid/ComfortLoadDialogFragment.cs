@@ -38,7 +38,7 @@ namespace Selderex.Droid
 		{
 			View rootView = inflater.Inflate(Resource.Layout.comfort_load_dialog_Layout, container, false);
 
-			settingsManager = ServiceLocator.Current.GetInstance<ProductSettingsManager>(); ;
+			settingsManager = ServiceLocator.Current.GetInstance<ProductSettingsManager>();
 
 			InitializeViews(rootView);
 			return rootView;
@@ -53,7 +53,7 @@ namespace Selderex.Droid
 			if (type == ProductType.SG360PresenceDALIMasterComfort24m || type == ProductType.SG360PresenceDALIMasterBasic12m)
 				data = settingsManager.LoadComfortSettingsList(type).Cast<SettingsBase>().ToList();
 			else
-				data = settingsManager.LoadStandartSettingsList(type).Cast<SettingsBase>().ToList();
+				data = settingsManager.LoadStandardSettingsList(type).Cast<SettingsBase>().ToList();
 			
 			var configurationAdapter = new ConfigurationAdapter()
 			{

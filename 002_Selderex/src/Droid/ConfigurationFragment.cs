@@ -1219,7 +1219,7 @@ namespace Selderex.Droid
             // false again inside the action for that reason.
             Activity.RunOnUiThread(() =>
             {
-                currentSettings = settingsManager.LoadStandartPreference(product.ProductId.Type);
+                currentSettings = settingsManager.LoadStandardPreference(product.ProductId.Type);
                 IsSettingsSavingAllowed = false;
                 ApplySettings();
                 IsSettingsSavingAllowed = true;
@@ -1238,7 +1238,7 @@ namespace Selderex.Droid
                 // Unlike LoadStandardSettings, this path does not set IsSettingsSavingAllowed back
                 // to true itself; ApplyComfortSettings ends by setting it true, so the flag only
                 // recovers if that call finishes without throwing.
-                currentSettings = settingsManager.LoadConfortPreference(product.ProductId.Type);
+                currentSettings = settingsManager.LoadComfortPreference(product.ProductId.Type);
                 ApplySettings();
             });
         }
@@ -1440,7 +1440,7 @@ namespace Selderex.Droid
                 comfortSettings.NightAbsence = DaliComfortNightAbsence.CurrentValue;
                 gwManager.SupportedConfiguration.NightAbsence.SetCurrentValue(DaliComfortNightAbsence.CurrentValue);
                 comfortSettings.NightAbsenceStandbyTimerOn = DaliComfortNightAbsenceStandbyTimerCheckBox.Checked;
-                gwManager.SupportedConfiguration.NightAbsenceStanbyTimerActive = DaliComfortNightAbsenceStandbyTimerCheckBox.Checked;
+                gwManager.SupportedConfiguration.NightAbsenceStandbyTimerActive = DaliComfortNightAbsenceStandbyTimerCheckBox.Checked;
             }
         }
 

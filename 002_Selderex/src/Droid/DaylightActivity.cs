@@ -102,7 +102,7 @@ namespace Selderex.Droid
             illuminationFineAdjustmentLabel = FindViewById<TextView>(Resource.Id.IlluminationFineAdjustmentLabel);
             // Page zero is shown first, so the label starts at zone 1; PageSelected keeps it in
             // step afterwards.
-            illuminationFineAdjustmentLabel.Text = $"{Localization.Current.IlluminanceFineAdjustment} {Localization.Current.Zone} {1}";
+            illuminationFineAdjustmentLabel.Text = $"{Localization.Current.IlluminanceFineAdjustment} {Localization.Current.Zone} 1";
             
             CalibrationLabel = FindViewById<TextView>(Resource.Id.CalibrationInstruction);
             CalibrationLabel.Text = Localization.Current.CalibrationInstruction;
@@ -166,7 +166,7 @@ namespace Selderex.Droid
         private void InitializePager()
         {
             var viewPager = FindViewById<ViewPager>(Resource.Id.LightTuningPager);
-            var settings = ServiceLocator.Current.GetInstance<ProductSettingsManager>().LoadConfortPreference(ViewModel.SelectedProduct.Type);
+            var settings = ServiceLocator.Current.GetInstance<ProductSettingsManager>().LoadComfortPreference(ViewModel.SelectedProduct.Type);
             // One daylight zone gives 2 pages, any other zone setting gives 3; fragments get
             // ordinals starting at 1, so page 0 is zone 1.
             viewPager.Adapter = new DaylightZoneAdapter(this.SupportFragmentManager, (settings.DaylightZones == Talralor.UniversalRemoteControlLibrary.Product.Zones.Zones2 ? 2 : 3));
@@ -184,7 +184,7 @@ namespace Selderex.Droid
         {
             // When the product cannot measure ambient light, the label, divider and value are
             // removed from the layout entirely.
-            ViewStates viewState = ViewModel.IsAmbientLightMeasurementSupportet() ? ViewStates.Visible : ViewStates.Gone;
+            ViewStates viewState = ViewModel.IsAmbientLightMeasurementSupported() ? ViewStates.Visible : ViewStates.Gone;
             var currentIlluminationLabel = FindViewById<TextView>(Resource.Id.CurrentIluminationLabel);
             currentIlluminationLabel.Text = Localization.Current.Illuminance;
             currentIlluminationLabel.Visibility = viewState;
@@ -369,7 +369,6 @@ namespace Selderex.Droid
 
         private async void OnLuxPlusMinusTouch(object sender, View.TouchEventArgs e)
         {
-            int senderButtonId = (sender as View).Id;
             switch (e.Event.Action)
             {
                 case MotionEventActions.Down:
@@ -415,8 +414,7 @@ namespace Selderex.Droid
         
         public void SetButtonsEnabled(bool isConnected)
         {
-            var value = isConnected;
-            (Plus.Clickable, Plus.Enabled, Minus.Clickable, Minus.Enabled) = (value, value, value, value);
+            (Plus.Clickable, Plus.Enabled, Minus.Clickable, Minus.Enabled) = (isConnected, isConnected, isConnected, isConnected);
         }
 
         public void FinishView()

@@ -27,9 +27,9 @@ namespace Selderex.Droid
 		/// <summary>
 		/// fontName is a file name under the Fonts asset folder, such as HelveticaCn.
 		/// </summary>
-		public static void ApplyTypeface(this Paint Paint, Context context, string fontName)
+		public static void ApplyTypeface(this Paint paint, Context context, string fontName)
 		{
-			Paint.SetTypeface(FontCache.GetFont(context, fontName));
+			paint.SetTypeface(FontCache.GetFont(context, fontName));
 		}
 	}
 }

@@ -186,8 +186,7 @@ namespace Selderex.Droid
 			this.RunOnUiThread (() => 
 			{
 				this.IsSettingsSavingAllowed = false;
-				var loadedSettings = this.settingsManager.LoadConfortPreference (product.ProductId.Type);
-				this.currentSettings = loadedSettings;
+				this.currentSettings = this.settingsManager.LoadComfortPreference (product.ProductId.Type);
 				this.ApplySettings ();
 			});
 		}

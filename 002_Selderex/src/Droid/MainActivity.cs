@@ -128,12 +128,12 @@ namespace Selderex.Droid
 
                     // First pass reads only the shared base fields, to learn the product type that
                     // picks the concrete class below.
-                    var settingsBase = JsonConvert.DeserializeObject<SettingsBase>(fileContent.ToString());
+                    var settingsBase = JsonConvert.DeserializeObject<SettingsBase>(fileContent);
                     if (settingsBase == null)
                     {
                         return;
                     }
-                    var ProductManager = ServiceLocator.Current.GetInstance<ProductSettingsManager>();
+                    var settingsManager = ServiceLocator.Current.GetInstance<ProductSettingsManager>();
 
                     var count = 0;
                     // Matches earlier numbered copies such as "Room 2": the escaped name, one
@@ -142,37 +142,37 @@ namespace Selderex.Droid
                     Regex rx = new Regex($"{Regex.Escape(settingsBase.Name ?? string.Empty)}\\s{{1}}[0-9]+");
                     if (settingsBase.ProductType == ProductType.SG360PresenceDALIMasterComfort24m || settingsBase.ProductType == ProductType.SG360PresenceDALIMasterBasic12m)
                     {
-                        var buf = JsonConvert.DeserializeObject<ComfortSettings>(fileContent);
+                        var comfortSettings = JsonConvert.DeserializeObject<ComfortSettings>(fileContent);
                         // A count of 0 means the name is free and the file is saved unchanged.
-                        count = ProductManager.LoadComfortSettingsList(settingsBase.ProductType).Count(i => i.Name == settingsBase.Name);
+                        count = settingsManager.LoadComfortSettingsList(settingsBase.ProductType).Count(i => i.Name == settingsBase.Name);
                         if (count > 0)
                         {
                             // When the name is taken, the suffix is the number of numbered copies
                             // plus one. With "Room", "Room 1" and "Room 2" stored this gives 3, so
                             // the import is saved as "Room 3".
-                            count = ProductManager.LoadComfortSettingsList(settingsBase.ProductType).Count(i => rx.IsMatch(i.Name));
+                            count = settingsManager.LoadComfortSettingsList(settingsBase.ProductType).Count(i => rx.IsMatch(i.Name));
                             count++;
                         }
                         // Replaced with the fully typed object so that SaveSettings keeps the
                         // fields specific to push buttons.
-                        settingsBase = buf;
+                        settingsBase = comfortSettings;
                     }
                     else
                     {
-                        var buf = JsonConvert.DeserializeObject<StandardSettings>(fileContent);
-                        count = ProductManager.LoadStandartSettingsList(settingsBase.ProductType).Count(i => i.Name == settingsBase.Name);
+                        var standardSettings = JsonConvert.DeserializeObject<StandardSettings>(fileContent);
+                        count = settingsManager.LoadStandardSettingsList(settingsBase.ProductType).Count(i => i.Name == settingsBase.Name);
                         if (count > 0)
                         {
-                            count = ProductManager.LoadStandartSettingsList(settingsBase.ProductType).Count(i => rx.IsMatch(i.Name));
+                            count = settingsManager.LoadStandardSettingsList(settingsBase.ProductType).Count(i => rx.IsMatch(i.Name));
                             count++;
                         }
-                        settingsBase = buf;
+                        settingsBase = standardSettings;
                     }
                     if (count > 0)
                     {
                         settingsBase.Name += $" {count}";
                     }
-                    ProductManager.SaveSettings(settingsBase);
+                    settingsManager.SaveSettings(settingsBase);
                     Toast.MakeText(this, $"{settingsBase.ProductType}: {settingsBase.Name}", ToastLength.Long).Show();
                 }
                 catch (System.Exception e)

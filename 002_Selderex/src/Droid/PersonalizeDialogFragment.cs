@@ -55,14 +55,14 @@ namespace Selderex.Droid
             GatewayName.TextChanged += OnTextChanged;
             AndroidExtensions.ShowKeyboard(GatewayName);
 
-            var button1 = view.FindViewById<Button>(Resource.Id.buttonOk);
-            var button2 = view.FindViewById<Button>(Resource.Id.buttonCancel);
+            var okButton = view.FindViewById<Button>(Resource.Id.buttonOk);
+            var cancelButton = view.FindViewById<Button>(Resource.Id.buttonCancel);
 
-            button1.Text = Localization.Current.Ok;
-            button2.Text = Localization.Current.Cancel;
+            okButton.Text = Localization.Current.Ok;
+            cancelButton.Text = Localization.Current.Cancel;
 
-            button1.Click += this.OnButtonClick;
-            button2.Click += this.OnButtonClick;
+            okButton.Click += this.OnButtonClick;
+            cancelButton.Click += this.OnButtonClick;
         }
 
         /// <summary>

@@ -16,10 +16,10 @@ namespace Selderex.Droid
 
         /// <summary>
         /// Store and recall commands for the four scenes are consecutive: slot n (0 to 3) sends
-        /// 38+n to store and 42+n to recall, e.g. slot 2 sends 40 or 44.
+        /// SaveScene1+n to store and RecallScene1+n to recall, e.g. slot 2 sends SaveScene3 or RecallScene3.
         /// </summary>
-        private const int StoreSceneCommand = 38;
-        private const int RecallSceneCommand = 42;
+        private const int StoreSceneCommand = (int)Command.SaveScene1;
+        private const int RecallSceneCommand = (int)Command.RecallScene1;
 
         protected override string Label => Localization.Current.ScenesPopupTitle;
 

@@ -110,11 +110,11 @@ namespace Selderex.Droid
 			{
 				// The number class lets only digits through, so a failed parse means too long for
 				// Int32; that counts as the maximum.
-				var inputNumber = Int32.TryParse(input.Text, out var parsed) ? parsed : 65535;
+				var inputNumber = Int32.TryParse(input.Text, out var parsed) ? parsed : ushort.MaxValue;
 				// Limits to the ushort range, e.g. "70000" becomes "65535".
-				if (inputNumber > 65535)
+				if (inputNumber > ushort.MaxValue)
 				{
-					inputNumber = 65535;
+					inputNumber = ushort.MaxValue;
 				}
 				else if (inputNumber < 0)
 				{

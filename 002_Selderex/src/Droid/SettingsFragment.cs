@@ -113,7 +113,7 @@ namespace Selderex.Droid
         {
             // Personalization is only reachable while a gateway connection is up.
             PersonalizeContainer.Visibility = ViewModel.IsConnected ? ViewStates.Visible : ViewStates.Gone;
-            LuxMeasurementButton.Visibility = ViewModel.IsAmbientLightMeasurementSupportet() ? ViewStates.Visible : ViewStates.Gone;
+            LuxMeasurementButton.Visibility = ViewModel.IsAmbientLightMeasurementSupported() ? ViewStates.Visible : ViewStates.Gone;
         }
 
         public void OnBtChanged(bool btOn)

@@ -105,13 +105,13 @@ namespace Selderex.Droid
             }
         }
 
-        public void SelectSendParameters(string itemsName)
+        public void SelectSendParameters(string itemName)
         {
             // The dictionary indexer throws KeyNotFoundException if a list entry has no matching
             // StatusDictionary key.
-            var si = StatusInfo.StatusDictionary[itemsName];
-            Cmd = si.Cmd;
-            Zone = si.Zone;
+            var statusInfo = StatusInfo.StatusDictionary[itemName];
+            Cmd = statusInfo.Cmd;
+            Zone = statusInfo.Zone;
         }
 
         public async void SendStatus()

@@ -117,7 +117,7 @@ namespace Selderex.Droid
         private void OnButtonClick(object sender, EventArgs args)
         {
 	        var settingsManager = ServiceLocator.Current.GetInstance<ProductSettingsManager>();
-	        var settings = settingsManager.LoadStandartPreference(productType);
+	        var settings = settingsManager.LoadStandardPreference(productType);
 
 	        // These defaults are never saved as such: each switch either assigns a value or
 	        // throws, and only the variable matching isTechnology is written.

@@ -37,9 +37,7 @@ namespace Selderex.Droid
         /// </summary>
         public static Java.IO.File CopyLegal(Activity activity, string fileName)
         {
-            Java.IO.File file = null;
-
-            file = new Java.IO.File(activity.FilesDir, fileName);
+            Java.IO.File file = new Java.IO.File(activity.FilesDir, fileName);
             if (!file.Exists())
             {
                 // The asset and the written file use BuildConst.LegalFileName, while the returned

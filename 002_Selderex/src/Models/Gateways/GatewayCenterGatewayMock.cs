@@ -142,7 +142,7 @@ namespace Selderex.Models.Gateways
         private readonly AutoResetEvent eventAbort;
 
         private readonly AppSettingsService appSettings;
-        private volatile bool IsAmbientLightSent;
+        private volatile bool isAmbientLightMeasurementOn;
 
         public GatewayCenterGatewayMock(Talralor.BleLibrary.Uuid uuid, string name)
         {
@@ -480,12 +480,12 @@ namespace Selderex.Models.Gateways
             // Bytes are written as decimal values, each followed by a space, for example {1, 20}
             // gives "1 20 ". An empty list gives an empty string. A null list throws at the
             // foreach.
-            string toShow = "";
-            foreach (var temp in commandList) {
-                toShow += temp + " ";
+            string commandText = "";
+            foreach (var commandByte in commandList) {
+                commandText += commandByte + " ";
             }
 
-            Log.InfoFormat("GW: Write DALI (Type::0x{0:X2} Customer Code:0x{1:X2} \nCommands:{2})", type, customer, toShow);
+            Log.InfoFormat("GW: Write DALI (Type::0x{0:X2} Customer Code:0x{1:X2} \nCommands:{2})", type, customer, commandText);
             return Task.Delay(1);
         }
 
@@ -543,12 +543,12 @@ namespace Selderex.Models.Gateways
             // The loop sends one reading per second, each in 0..299 because Next(300) excludes
             // 300. It runs until DisableAmbientLightMeasurement clears the flag. The flag is
             // volatile so the loop sees that change.
-            Task t = Task.Run(() => {
+            Task.Run(() => {
 
-                IsAmbientLightSent = true;
+                isAmbientLightMeasurementOn = true;
                 Random rnd = new Random();
 
-                while (IsAmbientLightSent) {
+                while (isAmbientLightMeasurementOn) {
                     AmbientLightMeasurement(this, new AmbientLightMeasurementEventArgs((ushort)rnd.Next(300)));
                     Thread.Sleep(1000);
                 }
@@ -567,7 +567,7 @@ namespace Selderex.Models.Gateways
                 Console.WriteLine("DisableAmbientLightMeasurement called");
 
 
-                this.IsAmbientLightSent = false;
+                this.isAmbientLightMeasurementOn = false;
             });
         }
 

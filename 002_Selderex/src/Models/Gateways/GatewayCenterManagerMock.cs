@@ -187,7 +187,7 @@ namespace Selderex.Models.Gateways
         public event EventHandler<BatteryLevelUpdateEventArgs> BatteryLevelUpdated = delegate { };
 
         /// <summary>
-        /// Event notification that the selected fixture has changed
+        /// Event notification that the selected gateway has changed
         /// </summary>
         public event EventHandler<SelectedChangedEventArgs<IGateway>> SelectedChanged = delegate { };
 
@@ -225,7 +225,7 @@ namespace Selderex.Models.Gateways
         #region Interface methods
 
         /// <summary>
-        /// Suspends the availability of any selected fixture to commands. In Modem mode
+        /// Suspends the availability of any selected gateway to commands. In Modem mode
         /// all peripherals are suspended since all act as modems.
         /// This function must be called e.g. if the app goes to background.
         /// </summary>
@@ -246,7 +246,7 @@ namespace Selderex.Models.Gateways
         }
 
         /// <summary>
-        /// Resumes the availability of any selected fixture to commands. In Modem mode
+        /// Resumes the availability of any selected gateway to commands. In Modem mode
         /// all peripherals are suspended since all act as modems.
         /// This function must be called e.g. if the app goes to foreground
         /// </summary>
@@ -404,7 +404,7 @@ namespace Selderex.Models.Gateways
         }
 
         /// <summary>
-        /// Removes a fixture from the list of peripherals
+        /// Removes a gateway from the list of peripherals
         /// </summary>
         /// <param name="peripheral">Fixture that is to be removed</param>
         /// <returns>Task that was created to remove the peripheral from the list</returns>
@@ -431,9 +431,9 @@ namespace Selderex.Models.Gateways
         }
         public Task RemoveAsync(IEnumerable<IGateway> gateways)
         {
-            foreach (var fixture in gateways)
+            foreach (var gateway in gateways)
             {
-                RemoveAsync(fixture);
+                RemoveAsync(gateway);
             }
             return Task.CompletedTask;
         }
@@ -502,9 +502,9 @@ namespace Selderex.Models.Gateways
                 // Builds a 16-byte id whose first four bytes are the tick count in little-endian
                 // order. Tick 3 gives 03 00 00 00 followed by zeros, so each tick yields a
                 // distinct Uuid and AddAsync does not throw on a duplicate.
-                byte[] mac = new byte[16];
-                BufferAccess.WriteUInt32LittleEndian((uint)_ticked, mac, 0);
-                IGateway peripheral = new GatewayCenterGatewayMock(new Uuid(mac), $"Gateway #{_ticked}") { LastSeen = DateTime.Now };
+                byte[] uuidBytes = new byte[16];
+                BufferAccess.WriteUInt32LittleEndian((uint)_ticked, uuidBytes, 0);
+                IGateway peripheral = new GatewayCenterGatewayMock(new Uuid(uuidBytes), $"Gateway #{_ticked}") { LastSeen = DateTime.Now };
                 this.AddAsync(peripheral);
             }
         }

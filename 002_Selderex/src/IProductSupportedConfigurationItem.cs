@@ -5,7 +5,7 @@ namespace Selderex
 	/// Configuration item that reports its type, its current value and the values the product
 	/// supports.
 	/// </summary>
-	public interface IProductSupportedConfgurationItem
+	public interface IProductSupportedConfigurationItem
 	{
 		Type GetConfigType ();
 		void SetCurrentValue (object value, bool byUser);

@@ -5,7 +5,7 @@ using Talralor.UniversalRemoteControlLibrary.Product;
 
 namespace Selderex
 {
-    public class ProductSupportedConfgurationItem<T> : IProductSupportedConfgurationItem
+    public class ProductSupportedConfigurationItem<T> : IProductSupportedConfigurationItem
     {
         public SupportedList<T> Values { get; set; }
         public T CurrentValue { get; private set; }
@@ -14,7 +14,7 @@ namespace Selderex
         public event Action<object> ValueChangedByUser = e => { };
         Type configType = typeof(T);
 
-        public ProductSupportedConfgurationItem()
+        public ProductSupportedConfigurationItem()
         {
         }
 
