@@ -23,7 +23,7 @@ namespace Selderex.Tests
         private ProductSettingsManager Settings => app.Get<ProductSettingsManager>();
 
         [Fact]
-        public void J3_PickedProductBecomesTheProductAndIsStored()
+        public void PickedProductBecomesTheProductAndIsStored()
         {
             var vm = app.Get<MainViewModel>();
             var changed = 0;
@@ -41,7 +41,7 @@ namespace Selderex.Tests
         }
 
         [Fact]
-        public async Task J7_EasySetupPresetIsStoredAndSent()
+        public async Task EasySetupPresetIsStoredAndSent()
         {
             app.Ready(25380);
             var presets = app.Get<PresetsModel>();
@@ -59,7 +59,7 @@ namespace Selderex.Tests
         }
 
         [Fact]
-        public async Task J7_PresetValueTheProductDoesNotHoldFailsLikeTheProduct()
+        public async Task PresetValueTheProductDoesNotHoldFailsLikeTheProduct()
         {
             app.Ready(90002);
             var presets = app.Get<PresetsModel>();
@@ -76,7 +76,7 @@ namespace Selderex.Tests
         }
 
         [Fact]
-        public async Task J12_SensorSettingsAreSentAndStoredAsThePreference()
+        public async Task SensorSettingsAreSentAndStoredAsThePreference()
         {
             app.Ready(90002);
             var type = ProductType.SG3100;
@@ -99,7 +99,7 @@ namespace Selderex.Tests
         }
 
         [Fact]
-        public async Task J12_ComfortFormSendsSectorsThenTheBlock()
+        public async Task ComfortFormSendsSectorsThenTheBlock()
         {
             app.Ready(90005);
             var s = Settings.LoadComfortPreference(ProductType.SG360PresenceDALIMasterComfort24m);
@@ -119,7 +119,7 @@ namespace Selderex.Tests
         [Theory]
         [InlineData(ProductType.SG360PresenceMaster30m)]
         [InlineData(ProductType.SG360PresenceDALIMasterBasic12m)]
-        public void J12_UnreadablePreferenceFallsBackToTheDefaultsOfItsShape(ProductType type)
+        public void UnreadablePreferenceFallsBackToTheDefaultsOfItsShape(ProductType type)
         {
             System.IO.File.WriteAllText(System.IO.Path.Combine(FileManager.GetPlatformDocumentsPath(), $"product_preferences{type}.json"), "{ broken");
 
@@ -140,7 +140,7 @@ namespace Selderex.Tests
         }
 
         [Fact]
-        public async Task J13_ModeChoiceIsStoredAndGoesOutWithTheNextSend()
+        public async Task ModeChoiceIsStoredAndGoesOutWithTheNextSend()
         {
             app.Ready(25380);
             var type = ProductType.SG180PresenceMaster;
@@ -158,7 +158,7 @@ namespace Selderex.Tests
         }
 
         [Fact]
-        public async Task J17_LightTuningCommandsReachTheGateway()
+        public async Task LightTuningCommandsReachTheGateway()
         {
             app.Ready(90005);
             var vm = app.Get<MainViewModel>();
@@ -174,7 +174,7 @@ namespace Selderex.Tests
         }
 
         [Fact]
-        public async Task J18_AmbientLightIsMeasuredAndTheCalibrationSet()
+        public async Task AmbientLightIsMeasuredAndTheCalibrationSet()
         {
             app.Ready(90005);
             var vm = app.Get<MainViewModel>();

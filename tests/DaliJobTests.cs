@@ -9,7 +9,7 @@ using Xunit;
 namespace Selderex.Tests
 {
     /// <summary>
-    /// J6, J8-J11, J16: the DALI screens as they hand over to MainViewModel; the telegrams the simulated gateway receives.
+    /// The DALI screens as they hand over to MainViewModel; the telegrams the simulated gateway receives.
     /// </summary>
     [Collection("App")]
     public class DaliJobTests
@@ -36,7 +36,7 @@ namespace Selderex.Tests
         /// codes with the application bit 0x80).
         /// </summary>
         [Fact]
-        public async Task J6_ZonePageOnOffAndScenesReachTheirZone()
+        public async Task ZonePageOnOffAndScenesReachTheirZone()
         {
             app.Ready(Comfort);
             var zonePage = ZoneButtonConfigurator.CheckCommandsSupport(ZoneType.Specific).Values.Select(b => b.Command);
@@ -49,7 +49,7 @@ namespace Selderex.Tests
         }
 
         [Fact]
-        public async Task J8_FactoryResetAndBurnInAreSent()
+        public async Task FactoryResetAndBurnInAreSent()
         {
             app.Ready(Basic);
             Assert.True(new[] { Command.FactoryReset, Command.BurnInOn, Command.BurnInOff }.All(Main.IsCommandSupported));
@@ -63,7 +63,7 @@ namespace Selderex.Tests
         /// Open in build mode, zone 2, zone 3 as multizone, HVAC relay, Finished.
         /// </summary>
         [Fact]
-        public async Task J9_BuildZonesAssignsZonesMultizoneRelayAndFinishes()
+        public async Task BuildZonesAssignsZonesMultizoneRelayAndFinishes()
         {
             app.Ready(Comfort);
             Assert.True(Main.IsDaliComfortSupported);
@@ -97,7 +97,7 @@ namespace Selderex.Tests
         }
 
         [Fact]
-        public async Task J10_StatusRequestShowsItsPageAndSendsTheZoneStatus()
+        public async Task StatusRequestShowsItsPageAndSendsTheZoneStatus()
         {
             app.Ready(Comfort);
             Assert.Equal(18, StatusList().Length);
@@ -124,7 +124,7 @@ namespace Selderex.Tests
         }
 
         [Fact]
-        public async Task J11_EnOceanTeachInModeIsSent()
+        public async Task EnOceanTeachInModeIsSent()
         {
             app.Ready(Comfort);
             await Send(Command.RfLearn);
@@ -152,7 +152,7 @@ namespace Selderex.Tests
         /// length 3, the zone and the lux value little-endian.
         /// </summary>
         [Fact]
-        public async Task J16_LuxAtDeskSendsOneExtendedMessagePerSetZone()
+        public async Task LuxAtDeskSendsOneExtendedMessagePerSetZone()
         {
             app.Ready(Comfort);
             await Main.SendLuxLevelAtDesk(new ushort[] { 500, 0, 300 });

@@ -23,7 +23,7 @@ namespace Selderex.Tests
         private static string SettingsFile => Path.Combine(FileManager.GetPlatformDocumentsPath(), "settings.json");
 
         [Fact]
-        public void J1_BackgroundSuspendsTheGatewayAndForegroundResumesIt()
+        public void BackgroundSuspendsTheGatewayAndForegroundResumesIt()
         {
             app.Connect();
             var host = (App)App.AppContext;
@@ -63,7 +63,7 @@ namespace Selderex.Tests
         }
 
         [Fact]
-        public void J2_ScanConnectDisconnectAndReconnectToTheLastGateway()
+        public void ScanConnectDisconnectAndReconnectToTheLastGateway()
         {
             var settings = app.Get<SettingsViewModel>();
             var appSettings = app.Get<AppSettingsService>();
@@ -129,7 +129,7 @@ namespace Selderex.Tests
         }
 
         [Fact]
-        public async Task J19_RenameChangesTheGatewayName()
+        public async Task RenameChangesTheGatewayName()
         {
             app.Connect();
             var raised = false;
@@ -142,7 +142,7 @@ namespace Selderex.Tests
         }
 
         [Fact]
-        public void J20_AllowScreenLockIsSavedInSettingsJson()
+        public void AllowScreenLockIsSavedInSettingsJson()
         {
             var appSettings = app.Get<AppSettingsService>();
             foreach (var allowLock in new[] { true, false })

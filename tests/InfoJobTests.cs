@@ -14,7 +14,7 @@ namespace Selderex.Tests
         public InfoJobTests(AppFixture app) => this.app = app;
 
         [Fact]
-        public void J4_DatasheetUrlOfTheSelectedProduct()
+        public void DatasheetUrlOfTheSelectedProduct()
         {
             app.SelectProduct(25380);
             var url = OnDevice("de-CH", () => Utils.GetDatasheetUrl(App.UiDispatcher, app.Get<MainViewModel>().SelectedProduct.TypNr));
@@ -38,7 +38,7 @@ namespace Selderex.Tests
         }
 
         [Fact]
-        public void J21_InfoShowsTheCountrysContactAndOpensTheWebsite()
+        public void InfoShowsTheCountrysContactAndOpensTheWebsite()
         {
             var contact = OnDevice("de-AT", () => Localization.GetContactInfo(Java.Util.Locale.Default.Country));
             Assert.Equal("www.lightvendor-at.example", contact.WebPage);

@@ -54,7 +54,7 @@ namespace Selderex.Tests
         [InlineData(ProductType.SG360PresenceDALIMaster16m, Command.Test, 0, "DALI (Type::0x00 Customer Code:0x87 Commands:04)", "DALI (Type::0x00 Customer Code:0x87 Commands:05)")]
         [InlineData(ProductType.SG360PresenceDALIMasterComfort24m, Command.DimMinus, 2, "DALI (Type::0x02 Customer Code:0x82 Commands:99-9E)")]
         [InlineData(ProductType.SG360PresenceMasterDuo24m, Command.LightOnOffChannel1, 0, "DALI (Type::0x00 Customer Code:0x82 Commands:01)")]
-        public async Task J5_ProductSendsCommandAsItsCodeTableSays(ProductType type, Command command, int zone, params string[] writes) =>
+        public async Task ProductSendsCommandAsItsCodeTableSays(ProductType type, Command command, int zone, params string[] writes) =>
             Assert.Equal(writes, await Writes(type, p => p.SendCommand(command, zone)));
 
         [Theory]
@@ -74,7 +74,7 @@ namespace Selderex.Tests
             "DALI (Type::0x00 Customer Code:0x82 Commands:00-00-00)", "DALI (Type::0x00 Customer Code:0x82 Commands:10)",
             "DALI (Type::0x00 Customer Code:0x82 Commands:16)", "DALI (Type::0x00 Customer Code:0x82 Commands:11)",
             "DALI (Type::0x00 Customer Code:0x82 Commands:00)")]
-        public async Task J12_ProductSendsConfigurationInItsOrder(ProductType type, string settings, params string[] writes)
+        public async Task ProductSendsConfigurationInItsOrder(ProductType type, string settings, params string[] writes)
         {
             SettingsBase config = settings == null ? ComfortSettings.GetDefaultSettings(type) : JsonConvert.DeserializeObject<StandardSettings>(settings);
             Assert.Equal(writes, await Writes(type, p => p.SendConfiguration(config)));
@@ -96,7 +96,7 @@ namespace Selderex.Tests
             Assert.ThrowsAsync<KeyNotFoundException>(() => Product(type).SendCommand(command));
 
         [Fact]
-        public void J2_GatewayManagerDiscoversSelectsKeepsSuspendsAndStores()
+        public void GatewayManagerDiscoversSelectsKeepsSuspendsAndStores()
         {
             var settings = AppSettingsService.LoadOrCreate();
             var central = new SimulatedCentral();
@@ -133,7 +133,7 @@ namespace Selderex.Tests
         }
 
         [Fact]
-        public async Task J2_RealManagerConnectsThroughTheCentralBehindTheLicenceCheck()
+        public async Task RealManagerConnectsThroughTheCentralBehindTheLicenceCheck()
         {
             Assert.False(KeyManager.IsUnlocked);
             Assert.Throws<InvalidOperationException>(() => CentralFactory.GetCentral());

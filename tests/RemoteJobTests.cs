@@ -9,7 +9,7 @@ using Xunit;
 namespace Selderex.Tests
 {
     /// <summary>
-    /// J5: the command tab's buttons for the non-DALI products, as CommandFragment hands them to MainViewModel.
+    /// The command tab's buttons for the non-DALI products, as CommandFragment hands them to MainViewModel.
     /// </summary>
     [Collection("App")]
     public class RemoteJobTests
@@ -42,7 +42,7 @@ namespace Selderex.Tests
         }
 
         [Fact]
-        public async Task J5_Off6hButtonSendsTheStandardRc3Word()
+        public async Task Off6hButtonSendsTheStandardRc3Word()
         {
             var writes = await Tap(41751, Command.Off);
             Assert.Equal(new[] { Rc3Cfg(15, 35, 45, 14), Rc3(0x2000) }, writes);

@@ -28,7 +28,7 @@ namespace Selderex.Tests
         private static string Unique(string name) => name + Guid.NewGuid().ToString("N");
 
         [Fact]
-        public void J14_ConfigurationIsSavedListedEmailedAndDeleted()
+        public void ConfigurationIsSavedListedEmailedAndDeleted()
         {
             var s = Settings.LoadComfortPreference(Comfort);
             s.SensType = SensType.Sectors;
@@ -64,7 +64,7 @@ namespace Selderex.Tests
         }
 
         [Fact]
-        public void J14_SummaryShowsDetectionLedOn()
+        public void SummaryShowsDetectionLedOn()
         {
             var s = new StandardSettings { TimeChannel1 = Time.T2min, DetectionLedCmd = Command.IndicationOn };
             var L = Localization.Current;
@@ -72,7 +72,7 @@ namespace Selderex.Tests
         }
 
         [Fact]
-        public void J14_SavedIndexSurvivesANewRun()
+        public void SavedIndexSurvivesANewRun()
         {
             var type = ProductType.SG4000;
             var first = new StandardSettings { Name = Unique("First"), ProductType = type };
@@ -93,7 +93,7 @@ namespace Selderex.Tests
         [Theory]
         [InlineData(ProductType.SG360PresenceDALIMasterComfort24m, false)]
         [InlineData(ProductType.SG360PresenceDALIMasterBasic12m, true)]
-        public void J14_SavingKeepsOnlyTheFieldsOfTheProductShape(ProductType type, bool basic)
+        public void SavingKeepsOnlyTheFieldsOfTheProductShape(ProductType type, bool basic)
         {
             var s = ComfortSettings.GetDefaultSettings(ProductType.SG360PresenceDALIMasterComfort24m);
             (s.ProductType, s.Name, s.IsBuiltin) = (type, Unique("Shape"), false);
@@ -107,7 +107,7 @@ namespace Selderex.Tests
         }
 
         [Fact]
-        public void J15_BrgFileIsImportedUnderANumberedName()
+        public void BrgFileIsImportedUnderANumberedName()
         {
             var type = ProductType.SG3100;
             var room = new StandardSettings { Name = Unique("Room"), ProductType = type, LuxChannel1 = LightLevel.Lux150, TimeChannel1 = Time.T2min };
@@ -123,7 +123,7 @@ namespace Selderex.Tests
         }
 
         [Fact]
-        public void J15_ComfortFileKeepsItsComfortFields()
+        public void ComfortFileKeepsItsComfortFields()
         {
             var s = ComfortSettings.GetDefaultSettings(Comfort);
             (s.Name, s.IsBuiltin, s.ProductType, s.Function) = (Unique("Hall"), false, Comfort, Mode.Corridor);
@@ -134,7 +134,7 @@ namespace Selderex.Tests
         }
 
         [Fact]
-        public void J15_MalformedFileIsIgnored()
+        public void MalformedFileIsIgnored()
         {
             var before = Settings.LoadStandardSettingsList(ProductType.SG3100).Count;
 

@@ -13,7 +13,7 @@ namespace Selderex.Tests
         public StartTests(AppFixture app) => this.app = app;
 
         [Fact]
-        public void J1_StartBuildsTheSimulatorBranchBehindTheLicenceCheck()
+        public void StartBuildsTheSimulatorBranchBehindTheLicenceCheck()
         {
             Assert.False(KeyManager.IsUnlocked);
             Assert.IsType<GatewayCenterManagerMock>(app.Get<IGatewayCenterManager>());
