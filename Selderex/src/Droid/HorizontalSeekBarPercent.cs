@@ -6,8 +6,8 @@ using Talralor.UniversalRemoteControlLibrary.Product;
 namespace Selderex.Droid
 {
 	/// <summary>
-	/// Percent seek bar whose only fixed value is NoChange, set by every constructor so XML inflation and
-	/// code creation behave the same.
+	/// Percent seek bar whose only fixed value is NoChange, set by every constructor so XML
+	/// inflation and code creation behave the same.
 	/// </summary>
 	public class HorizontalSeekBarPercent : HorizontalSeekBar<Percentage>
 	{

@@ -16,7 +16,8 @@ namespace Selderex.Droid
 
         /// <summary>
         /// Store and recall commands for the four scenes are consecutive: slot n (0 to 3) sends
-        /// SaveScene1+n to store and RecallScene1+n to recall, e.g. slot 2 sends SaveScene3 or RecallScene3.
+        /// SaveScene1+n to store and RecallScene1+n to recall, e.g. slot 2 sends SaveScene3 or
+        /// RecallScene3.
         /// </summary>
         private const int StoreSceneCommand = (int)Command.SaveScene1;
         private const int RecallSceneCommand = (int)Command.RecallScene1;
